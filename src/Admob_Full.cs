@@ -1,0 +1,21 @@
+/*
+ * On scene start, asks the shared ad object to show a full-screen ad unless INAPP[4] is above
+ * zero.
+ */
+using UnityEngine;
+
+public class Admob_Full : MonoBehaviour {
+
+    // Use this for initialization
+	void Start () {
+
+        if (Singleton<DataManager>.Instance.gameData.INAPP[4] > 0)
+        {
+            return;
+        }
+
+        FullAD_Ingame.instance.ShowAds_Full();
+	}
+	
+
+}
