@@ -6,7 +6,6 @@
  */
 using UnityEngine;
 using System.Collections;
-using JsonFx.Json;
 
 public class Enemy_InGame : MonoBehaviour {
 	

@@ -1,7 +1,5 @@
 using UnityEngine;
 using System;
-using JsonFx.Compatibility;
-using JsonFx.Json;
 
 public partial class GameScript_Lobby_RENVATEC : MonoBehaviour {
 	

@@ -4,7 +4,6 @@
  * there under a message chosen by Type_This and destroys itself.
  */
 using UnityEngine;
-using Template;
 using System.Collections;
 
 public class Gold_mag : MonoBehaviour {

@@ -1,7 +1,4 @@
 using UnityEngine;
-using UnityEngine.UI;
-using JsonFx.Json;
-using GameDB;
 
 using System.Runtime.CompilerServices;
 

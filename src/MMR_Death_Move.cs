@@ -4,7 +4,6 @@
  * spawns EF_HIT and destroys itself.
  */
 using UnityEngine;
-using Template;
 using System.Collections;
 
 public class MMR_Death_Move : MonoBehaviour {

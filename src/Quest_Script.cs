@@ -8,7 +8,6 @@
  * amount.
  */
 using UnityEngine;
-using UnityEngine.UI;
 using UnityEngine.Advertisements;//광고 있는 부분
 
 public class Quest_Script : MonoBehaviour {

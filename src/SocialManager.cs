@@ -7,7 +7,7 @@
  */
 using UnityEngine;
 using Prime31;
-using IgaworksUnityAOS.IgaworksUnityPluginAOS;
+using static IgaworksUnityAOS.IgaworksUnityPluginAOS;
 
 public class SocialManager : MonoBehaviour
 {

@@ -4,7 +4,6 @@
  */
 using UnityEngine;
 using System.Collections;
-using JsonFx.Json;
 
 public class Trainer_Skill_Ball : MonoBehaviour {
 
