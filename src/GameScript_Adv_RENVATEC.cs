@@ -286,7 +286,7 @@ public class GameScript_Adv_RENVATEC : MonoBehaviour {
 		Label_Lv_Trainer.text = ""+Singleton<DataManager>.Instance.gameData.playerLevel;
 		Sprite_Trainer_Skin.spriteName = "c_"+Singleton<DataManager>.Instance.gameData.Selected_Trainer;
 
-		Now_Exp = Singleton<DataManager>.Instance.gameData.playerExp;
+		Now_Exp = (float)Singleton<DataManager>.Instance.gameData.playerExp;
 		Need_Exp = DataBaseScript.instance.Need_Exp(Singleton<DataManager>.Instance.gameData.playerLevel);
 		Sprite_Bar_Trainer_Exp.fillAmount = Now_Exp/Need_Exp;
 

@@ -449,6 +449,28 @@ public partial class GameScript_Lobby_RENVATEC : MonoBehaviour
 		OnOff_UI_Plus ();
 	}
 
+	// The tabs of the monster menu, as State_Mergemon_T_Top; Plus, Evol and Rune belong to the selected team monster.
+	public enum SelectUI {Normal, Team, Plus, Evol, Rune, Bag}
+
+	void select_mergemon_top(SelectUI select_){
+		State_Mergemon_T_Top = (int)select_;
+		SetUI ();
+		EffectManager_Click.instance.AudioPlay_Click (0);
+	}
+
+	// 0: soulstone, which the normal quests pay.
+	public void ToPlus_Btn(int numb_){
+		switch(numb_){
+		case 0 :
+			State_All = 1;
+			State_UI = 5;
+			State_UI_QUEST = 2;
+			SetUI ();
+			break;
+		}
+		EffectManager_Click.instance.AudioPlay_Click (0);
+	}
+
 	void tolock_mergemon(){
 		Singleton<DataManager>.Instance.gameData.MergeMon_Lock[State_Mergemon_T_Select_Numb]=true;
 		PlayerData_Save ();
