@@ -198,6 +198,31 @@ public partial class GameScript_Lobby_RENVATEC : MonoBehaviour {
 		SetUI();
 		EffectManager_Click.instance.AudioPlay_Click(0);
 	}
+	private void select_shop_top(int numb_)
+	{
+		State_UI_SHOP = numb_;
+		SetUI();
+	}
+	private void select_shop_gem(int numb_)
+	{
+		State_UI_SHOP_1_GEMSHOP = numb_;
+		SetUI();
+	}
+	private void select_shop_item(int numb_)
+	{
+		State_UI_SHOP_2_ITEMSHOP = numb_;
+		SetUI();
+	}
+	private void select_shop_mm(int numb_)
+	{
+		State_UI_SHOP_3_MM = numb_;
+		SetUI();
+	}
+	private void select_shop_mileage(int numb_)
+	{
+		State_UI_SHOP_4_Mileage = numb_;
+		SetUI();
+	}
 	private void togo_explore(int stage_numb_)
 	{
 		if(this.Ticket[0]>0)

@@ -146,7 +146,7 @@ public class Shop_Script : MonoBehaviour
 
         // you do not have to use this method as Google Play properly arrives in the game after purchase. However if you need to handle Google Play subscriptions
         // you have to call this method on game start to verify the status any previously purchased subscriptions
-        string[] items = new string[]
+        items = new string[]
         {
             "com.cymelix.renvatec.gempack1",
             "com.cymelix.renvatec.gempack2",
@@ -169,6 +169,24 @@ public class Shop_Script : MonoBehaviour
         };		
 
         GoogleIAB.queryInventory( items );
+
+        // the store outlives the scene: one listener each, whatever lobby is loaded
+        GoogleIAB.purchaseSucceededEvent -= purchaseSucceeded;
+        GoogleIAB.purchaseSucceededEvent += purchaseSucceeded;
+        GoogleIAB.purchaseFailedEvent -= purchaseFailed;
+        GoogleIAB.purchaseFailedEvent += purchaseFailed;
+    }
+
+    static string[] items;
+
+    static void purchaseSucceeded(string sku)//구매 성공
+    {
+        instance.BuySuccess(System.Array.IndexOf(items, sku));
+    }
+
+    static void purchaseFailed(string error)//구매 실패
+    {
+        EffectManager.instance.SystemMessage(error, 1);
     }
 
 
@@ -198,6 +216,7 @@ public class Shop_Script : MonoBehaviour
     void Update()
     {
         Check_Time_Stream();
+        Check_Time_Btn();
     }
 
     void CheckInAppBtn()//상품 버튼 체크
