@@ -1,0 +1,71 @@
+// The lobby scene (GamePlay): the merge field, the idle stage battle and all menus.
+using System.Linq;
+using UnityEngine;
+
+public static partial class Scenes
+{
+    // Objects are created in the order their Awake and Start must run: the managers that others
+    // read at start-up first, the social manager before the options (whose Start sends the
+    // scores), the shop before the lobby (the lobby's first SetUI reads the shop's goal levels),
+    // the battle before the lobby (whose Start sets the first wave), the badges and quests after
+    // it (their Start reads the figures the lobby's Start loads).
+    static void Lobby()
+    {
+        Managers();
+        Add<DataStreamManager>("DataStreamManager");
+        Add<EffectManager_Game>("EffectManager_Game");
+        Add<UIEF_W_Script>("UIEF_W_Script");
+        Social();
+        Add<UnityAds_RENVATEC>("UnityAds_RENVATEC");
+        Add<FullAD_Ingame>("FullAD_Ingame");
+        Shop_Script shop = Add<Shop_Script>("Shop_Script");
+        shop.Free_Chest_Ob = Chest();
+        Add<Game_Option>("Game_Option");
+
+        GameScript_Lobby_Battle battle = Add<GameScript_Lobby_Battle>("Lobby_Battle");
+        battle.Ob_Skin_Trainer = Add<Trainer_Skin>("Ob_Skin_Trainer", battle.transform).gameObject;
+        battle.Pos_P_MM = Ob("Pos_P_MM", battle.transform, -8, 0).transform;
+        battle.Pos_E_MM = Ob("Pos_E_MM", battle.transform, 8, 0).transform;
+        battle.Pos_Trainer_Skill = Ob("Pos_Trainer_Skill", battle.transform, -9, 1).transform;
+        GameScript_Lobby_RENVATEC lobby = Add<GameScript_Lobby_RENVATEC>("Lobby");
+        Places(lobby);
+        Add<Lobby_UI_Script>("Lobby_UI_Script");
+        Panels(lobby, shop, Add<Quest_Script>("Quest_Script"));
+
+        Add<Coupon_Cymelix>("Coupon_Cymelix");
+        Adpopcon_Listener offerwall = Add<Adpopcon_Listener>("Adpopcon_Listener");
+        offerwall.SENDGETGOLDOB = Add<Adpopcon_Script>("Adpopcon_Script").gameObject;
+        Add<Tapjoy_Script>("Tapjoy_Script");
+        Add<Admob_Main>("Admob_Main");
+        Add<Google_Login>("Google_Login");
+
+        // Gold pickups fly to GoldFormPos and are collected by the Itembox trigger there.
+        Box(Ob("GoldFormPos", null, -8, 12, "Itembox"), 1.5f, 1.5f, true);
+        Hands();
+    }
+
+    // The free chest, shown by the shop when its cooldown is over; it sits at a random x from 0 to
+    // 10 to the right of its parent.
+    static GameObject Chest()
+    {
+        GameObject chest = Ob("Free_Chest_Ob", Ob("Free_Chest_Pos", null, -5, -8).transform, 0, 0, "Chest");
+        Box(chest, 2, 2);
+        chest.AddComponent<Item_Lobby_Chest>();
+        chest.SetActive(false);
+        return chest;
+    }
+
+    // Where dying and tamed monsters fly to.
+    static void Hands()
+    {
+        Box(Ob("Hand_player", null, -10, 1, "HandCollider"), 1, 1, true);
+        Box(Ob("Hand_player_Enemy", null, 10, 1, "HandCollider"), 1, 1, true);
+    }
+
+    static void Social()
+    {
+        SocialManager social = Add<SocialManager>("SocialManager");
+        social.A_Rank = social.I_Rank = Enumerable.Range(0, 11).Select(i => "board_" + i).ToArray();
+        social.A_Achieve = social.I_Achieve = Enumerable.Range(0, 5).Select(i => "achievement_" + i).ToArray();
+    }
+}

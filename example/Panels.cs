@@ -1,0 +1,117 @@
+// The lobby's menu screens: each panel script under the menu (and tab) that shows it, one per
+// entry of its list, its number buttons (Btn_Send_Numb) sending to the handler the menu implies.
+using System;
+using System.Linq;
+using UnityEngine;
+
+public static partial class Scenes
+{
+    // The lobby's own fields go under the menu that shows them; the rest stay on the field screen.
+    static void Places(GameScript_Lobby_RENVATEC lobby)
+    {
+        lobby.UI_ALL = Table(8, 0, i => Ob("UI_ALL[" + i + "]", lobby.transform));
+        lobby.UI_INVEN = Table(10, 0, i => Ob("UI_INVEN[" + i + "]", lobby.UI_ALL[1].transform));
+        foreach (GameObject screen in lobby.UI_ALL.Skip(1)) screen.SetActive(false);
+        string[] menus = {
+            "^(?!.*CLOSE)((UI|SPRITE)_INVEN_MERGEMON|(TEAM|SELECTED|UPGRADE|Evol)_|.*Evolv|.*(Rune|RUNE)|UI_ONOFF_PLUS|.*(?i:lvup))",
+            "^(UI|SPRITE)_INVEN_TRAINER", ".*(Skin|SKIN|_Mix_4)|^Sprite_Trainer_Icon$", "^(UI|SPRITE)_INVEN_SHOP",
+            "^(UI|SPRITE)_INVEN_OPTION", "^(UI|SPRITE)_INVEN_QUEST", "^(UI|SPRITE)_INVEN_INFOR", "^(UI|SPRITE)_INVEN_BOOK",
+            ".*(BATTLE|Tower|TOWER)|^Label_Ticket$",
+        };
+        for (int i = 0; i < menus.Length; i++) places.Add((lobby, new System.Text.RegularExpressions.Regex(menus[i]), lobby.UI_INVEN[i].transform));
+    }
+
+    // The tabs of an array field, made now so that panels can go under them.
+    static Transform[] Tabs_Of(Component owner, string field)
+    {
+        GameObject[] tabs = Table(Lengths[field], 0, i => Ob(field + "[" + i + "]", Place(owner, field)));
+        foreach (GameObject tab in tabs.Skip(1)) tab.SetActive(false);
+        owner.GetType().GetField(field).SetValue(owner, tabs);
+        return tabs.Select(t => t.transform).ToArray();
+    }
+
+    static T Panel<T>(Transform parent, int numb, Action<T> set, GameObject target = null, params string[] buttons) where T : MonoBehaviour
+    {
+        T panel = Add<T>(typeof(T).Name + "_" + numb, parent);
+        set(panel);
+        for (int i = 0; i + 1 < buttons.Length; i += 2)
+        {
+            Btn_Send_Numb b = Add<Btn_Send_Numb>(buttons[i], panel.transform);
+            b.target = target;
+            b.functionName = buttons[i + 1];
+            typeof(T).GetField(buttons[i]).SetValue(panel, b.gameObject);
+        }
+        return panel;
+    }
+
+    static void Panels(GameScript_Lobby_RENVATEC lobby, Shop_Script shop, Quest_Script quest)
+    {
+        GameObject l = lobby.gameObject, s = shop.gameObject, q = quest.gameObject;
+        Transform[] menu = lobby.UI_INVEN.Select(g => g.transform).ToArray();
+
+        // 0 monsters: the list by element, upgrades, level-ups of the field tiers, the bag, the runes
+        Transform[] inven = Tabs_Of(lobby, "UI_INVEN_MERGEMON_IN_INVEN");
+        for (int i = 12; i <= 41; i++) { int n = i; Panel<BTN_Mergemon_Inven>(inven[(n - 12) / 6], n, p => { p.Mon_Index = n; p.target = l; p.functionName = ""; }); }
+        for (int i = 1; i <= 6; i++) { int n = i; Panel<Btn_Upgrade_Mergemon>(menu[0], n, p => { p.Numb = n; p.Value_Need_star = Math.Max(1, n - 1); }, l, "Btn_Upgrade", "upgrade_plus"); }
+        for (int i = 1; i <= 11; i++) { int n = i; Panel<Btn_Lvup_MM_Normal>(menu[0], n, p => p.Index_ = n, l, "Btn_Upgrade", "tolvup_mm_normal"); }
+        for (int i = 1; i <= 11; i++) { int n = i; Panel<Btn_Warehouse_MM_Normal>(menu[0], n, p => p.Index_ = n, l, "Btn_Get", "towarehouse_get"); }
+        for (int i = 0; i <= 5; i++) { int n = i; Panel<Btn_Warehouse_MM_Rare>(menu[0], n, p => p.Index_ = n, l, "Btn_Get", "towarehouse_get_rare"); }
+        int[] runes = { 6, 6, 6, 8 };
+        for (int t = 1; t <= 4; t++)
+        {
+            int type = t;
+            GameObject[] cells = Table(runes[t - 1], 0, i => Panel<BTN_Rune_Inven>(menu[0], type * 100 + i, p => { p.Rune_numb = i; p.Rune_Type = type; p.target = l; p.functionName = ""; }).gameObject);
+            typeof(GameScript_Lobby_RENVATEC).GetField("All_Rune_Inven_" + t).SetValue(lobby, cells);
+        }
+
+        // 1 lab: lab (ruby) and hatcheries, training book (gold), trainer skills, rush (gems)
+        Transform[] lab = Tabs_Of(lobby, "UI_INVEN_TRAINER");
+        for (int i = 0; i <= 6; i++) { int n = i; Panel<Btn_Upgrade_Lab_1>(lab[0], n, p => p.Numb = n, l, "Btn_Upgrade", "toupgrade_lab_1"); }
+        for (int i = 40; i <= 44; i++) { int n = i; Panel<Btn_Upgrade_Lab_3>(lab[0], n, p => p.Numb = n, l, "Btn_Upgrade", "toupgrade_lab_1"); }
+        for (int i = 10; i <= 13; i++) { int n = i; Panel<Btn_Upgrade_Lab_1>(lab[1], n, p => { p.Numb = n; p.Gold_Bool = true; }, l, "Btn_Upgrade", "toupgrade_lab_1_gold"); }
+        for (int i = 1; i <= 5; i++) { int n = i; Panel<Btn_Skill_Lab>(lab[2], n, p => p.Numb = n, l, "Btn_Learn", "", "Btn_Upgrade", ""); }
+        for (int i = 20; i <= 23; i++) { int n = i; Panel<Btn_Upgrade_Lab_2>(lab[3], n, p => p.Numb = n, l, "Btn_Upgrade", ""); }
+        Panel<Btn_Frame_Rush>(lab[3], 0, p => { });
+
+        // 2 trainer skins
+        Transform[] stars = Tabs_Of(lobby, "UI_INVEN_SKIN_1_Skin");
+        for (int i = 1; i <= 40; i++) { int n = i; Panel<BTN_Skin_Inven>(stars[Math.Min(4, (n - 1) / 8)], n, p => { p.Skin_Index = n; p.target = l; p.functionName = ""; }); }
+        Panel<Lobby_Skin_Data>(menu[2], 0, p => { });
+
+        // 3 shop: monsters for crystals, field tiers for gems, the mileage shop, tickets
+        for (int i = 12; i <= 41; i++) { int n = i; Panel<Btn_MM_Shop>(menu[3], n, p => p.Index_ = n, s, "Btn_Buy", "buy_rare_mergemon"); }
+        for (int i = 1; i <= 11; i++) { int n = i; Panel<Btn_MM_Shop_Mat>(menu[3], n, p => p.Index_ = n, s, "Btn_Buy", "buy_mat_mergemon"); }
+        for (int i = 1; i <= 11; i++) { int n = i; Panel<Btn_MM_Shop_Mat_Mileage>(menu[3], n, p => p.Index_ = n, s, "Btn_Buy", "buy_mat_mergemon_mileage"); }
+        for (int i = 12; i <= 41; i++) { int n = i; Panel<Btn_MM_Shop_Mileage>(menu[3], n, p => p.Index_ = n, s, "Btn_Buy", "buy_rare_mergemon_mileage"); }
+        for (int i = 1; i <= 5; i++) { int n = i; Panel<Btn_Shop_Ticket>(menu[3], n, p => p.Numb = n, s, "Btn_Buy", "tobuy_ticket"); }
+
+        // 5 quests: level, merge, normal and repeat quests; the quest manager redraws them
+        Transform[] quests = Tabs_Of(lobby, "UI_INVEN_QUEST_1_MIDDLE");
+        var onoff = new System.Collections.Generic.List<GameObject>();
+        for (int i = 5; i <= 50; i += 5) { int n = i; onoff.Add(Panel<Btn_Quest_Level>(quests[1], n, p => p.Level_This = n, q, "Reward_Yet", "QuestEnd_Level").gameObject); }
+        for (int i = 7; i <= 11; i++) { int n = i; onoff.Add(Panel<Btn_Quest_Merge>(quests[2], n, p => p.Index_This = n, q, "Reward_Yet", "QuestEnd_Build").gameObject); }
+        for (int i = 1; i <= 10; i++) { int n = i; onoff.Add(Panel<Btn_Quest_Normal>(menu[5], n, p => p.Numb = n, q, "Btn_Reward", "QuestEnd_Normal", "Btn_Video", "QuestEnd_Normal_Video").gameObject); }
+        for (int i = 1; i <= 9; i++) { int n = i; onoff.Add(Panel<Btn_Quest>(menu[5], n, p => p.Numb = n, q, "Btn_Reward", "QuestEnd", "Btn_Video", "QuestEnd_Video").gameObject); }
+        quest.QUEST_ONOFF = onoff.ToArray();
+
+        // 8 battle: explore, golem and dragon stages by pages of ten, the return
+        Transform[][] pages = { Tabs_Of(lobby, "UI_INVEN_BATTLE_1_MIDDLE"), Tabs_Of(lobby, "UI_INVEN_BATTLE_2_MIDDLE"), Tabs_Of(lobby, "UI_INVEN_BATTLE_3_MIDDLE") };
+        for (int i = 1; i <= 50; i++)
+        {
+            int n = i;
+            Transform[] page = pages.Select(p => p[(n - 1) / 10]).ToArray();
+            Panel<Btn_Adv_0>(page[0], n, p => p.stage = n, l, "BTN_ENTER", "togo_explore");
+            Panel<Btn_Adv_1>(page[1], n, p => p.stage = n, l, "BTN_ENTER", "togo_golem");
+            Panel<Btn_Adv_2>(page[2], n, p => p.stage = n, l, "BTN_ENTER", "togo_nazaric");
+        }
+        Panel<Lobby_Return_Data>(menu[9], 0, p => { });
+
+        // 4 options, 6 information, 7 books
+        Panel<Lobby_Infor_Data>(menu[6], 0, p => { });
+        Panel<Lobby_Infor_Data_Property>(menu[6], 0, p => { });
+        Transform[] books = Tabs_Of(lobby, "UI_INVEN_BOOK");
+        for (int i = 1; i <= 41; i++) { int n = i; Panel<Lobby_Mergemon_Book>(books[0], n, p => p.Numb = n, l, "OB_BOOK_INFOR", "", "OB_BOOK_GETGEM", ""); }
+        for (int i = 1; i <= 40; i++) { int n = i; Panel<Lobby_Skin_Book>(books[1], n, p => p.Numb = n, l, "OB_BOOK_INFOR", "", "OB_BOOK_GETGEM", ""); }
+        Panel<Lobby_Mergemon_Book_Infor>(books[2], 0, p => { });
+    }
+}
