@@ -1,4 +1,5 @@
 // The lobby scene (GamePlay): the merge field, the idle stage battle and all menus.
+using System;
 using System.Linq;
 using UnityEngine;
 
@@ -20,6 +21,7 @@ public static partial class Scenes
         Add<FullAD_Ingame>("FullAD_Ingame");
         Shop_Script shop = Add<Shop_Script>("Shop_Script");
         shop.Free_Chest_Ob = Chest();
+        Shop_Buttons(shop);
         Add<Game_Option>("Game_Option");
 
         GameScript_Lobby_Battle battle = Add<GameScript_Lobby_Battle>("Lobby_Battle");
@@ -53,6 +55,25 @@ public static partial class Scenes
         chest.AddComponent<Item_Lobby_Chest>();
         chest.SetActive(false);
         return chest;
+    }
+
+    // The shop's own buttons: a pack's and a goal's, and the first of each timed pair (the one
+    // shown while its offer is open), sending to the shop's handler.
+    static void Shop_Buttons(Shop_Script shop)
+    {
+        Func<string, string, int, GameObject> button = (name, method, numb) => {
+            Btn_Send_Numb b = Add<Btn_Send_Numb>(name, shop.transform);
+            b.target = shop.gameObject;
+            b.functionName = method;
+            b.gameObject.SendMessage("GetNumb_", numb);
+            return b.gameObject;
+        };
+        var timed = new[] { ("BTN_BUY_SKIN_VIDEO", "tobuy_skin_video", 0), ("BTN_BUY_SKIN_GOLD", "tobuy_skin_gold", 0),
+            ("BTN_BUY_SKIN_GOLD_11X", "tobuy_skin_gold_11x", 0), ("BTN_BUY_FREE_0", "tofree_gem", 0), ("BTN_BUY_FREE_3", "tofree_video", 3), ("BTN_BUY_FREE_4", "tofree_video", 4) };
+        foreach ((string field, string method, int numb) in timed)
+            typeof(Shop_Script).GetField(field).SetValue(shop, new[] { button(field + "[0]", method, numb), null });
+        shop.BTN_ONEBUY = Table(17, 0, i => button("BTN_ONEBUY[" + i + "]", "purchase_inapp", i));
+        shop.BTN_GOALPACK_GET = Table(5, 0, i => button("BTN_GOALPACK_GET[" + i + "]", "get_reward_goalpack", i));
     }
 
     // Where dying and tamed monsters fly to.
