@@ -136,7 +136,7 @@ public partial class GameScript_Lobby_RENVATEC : MonoBehaviour
 
 	public void SetUI_Ticket()
 	{
-		if (this.State_UI == 8)
+		if (this.State_UI == 8 && this.State_All == 1)
 		{
 			for (int i = 0; i < 4; i++)
 			{
@@ -346,6 +346,10 @@ public partial class GameScript_Lobby_RENVATEC : MonoBehaviour
 				this.Sprite_Bar_Trainer_Skill[i].fillAmount = 1f;
 				this.Sprite_Trainer_Skill_Icon[i].color = Color.white;
 				this.TRAINER_SKILL_ON[i].SetActive(true);
+				if (Singleton<DataManager>.Instance.gameData.Skill_Bool[i] && DataStreamManager.instance.InBattle && PlayerPrefs.GetInt("AUTOSKILL") != 0 && Singleton<DataManager>.Instance.gameData.INAPP[4] > 0)
+				{
+					this.touse_skill(i);
+				}
 			}
 		}
 	}

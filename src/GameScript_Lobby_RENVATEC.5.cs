@@ -517,4 +517,53 @@ public partial class GameScript_Lobby_RENVATEC : MonoBehaviour
 		}
 
 	}
+	void toupgrade_lab_2(int index_){
+		int lvlab=Singleton<DataManager>.Instance.gameData.Lab_Upgrade_Lv [index_];
+		float[] LabValue=DataBaseScript.instance.Get_Data_Lab_Value (index_, lvlab);
+		if (GEM>= LabValue[1]) {
+			GEM -=(int)LabValue[1];
+			Singleton<DataManager>.Instance.gameData.Lab_Upgrade_Lv [index_]++;
+			PlayerData_Save ();
+			SetUI ();
+			EffectManager.instance.AudioPlay_Success(0);
+			UIEF_W_Script.instance.Make_UI_Effect (0);
+			UIEF_W_Script.instance.UPGRADE_LAB (index_);
+			DataStreamManager.instance.GetDataStream_Change ();
+		}
+
+	}
+
+	void select_trainer_top(int numb_){
+		State_UI_TRAINER = numb_;
+		SetUI ();
+		EffectManager_Click.instance.AudioPlay_Click (0);
+	}
+
+	void tolearn_skill(int index_){
+		float[] SkillValue=DataBaseScript.instance.Get_Data_Trainer_Skill_Value (index_, Singleton<DataManager>.Instance.gameData.Skill_Lv [index_]);
+		if (RUBY>= SkillValue[2]) {
+			RUBY -=SkillValue[2];
+			Singleton<DataManager>.Instance.gameData.Skill_Bool [index_] = true;
+			PlayerData_Save ();
+			Set_Trainer_Skill_Data ();
+			SetUI ();
+			EffectManager.instance.AudioPlay_Success(0);
+			UIEF_W_Script.instance.Make_UI_Effect (0);
+			UIEF_W_Script.instance.UPGRADE_TRAINER_SKILL (index_);
+		}
+	}
+
+	void toupgrade_skill(int index_){
+		float[] SkillValue=DataBaseScript.instance.Get_Data_Trainer_Skill_Value (index_, Singleton<DataManager>.Instance.gameData.Skill_Lv [index_]);
+		if (RUBY>= SkillValue[3]) {
+			RUBY -=SkillValue[3];
+			Singleton<DataManager>.Instance.gameData.Skill_Lv [index_]++;
+			PlayerData_Save ();
+			Set_Trainer_Skill_Data ();
+			SetUI ();
+			EffectManager.instance.AudioPlay_Success(0);
+			UIEF_W_Script.instance.Make_UI_Effect (0);
+			UIEF_W_Script.instance.UPGRADE_TRAINER_SKILL (index_);
+		}
+	}
 }
