@@ -33,6 +33,7 @@ public class DataBaseScript : MonoBehaviour {
     const float PRICE_PLUS = 10f;           // elemental stones, times (lv + 1)
     const int PLUS_DAMAGE = 2, PLUS_HP = 2, PLUS_CRI_PER = 1, PLUS_DEFENSE = 2, PLUS_CRI_DAM = 5, PLUS_TRUE_DAM = 1;   // % per upgrade
     const int DEFAULT_CRI_PER = 5;
+    const int DEFAULT_CRI_DAM = 0;          // % added to a critical hit before upgrades
     const int DEFAULT_TRUE_DAM = 0;
     const float EVOL_SOULSTONE = 100f, EVOL_GOLD = 10000f;   // times the grade; copies needed = grade
     static readonly int[] SOUL_BY_RARE = { 0, 1, 2, 10, 30, 100 };
@@ -531,6 +532,7 @@ public class DataBaseScript : MonoBehaviour {
     }
 
     public int Default_Cri_Per() { return DEFAULT_CRI_PER; }
+    public int Default_Cri_Dam() { return DEFAULT_CRI_DAM; }
     public int Default_True_Dam() { return DEFAULT_TRUE_DAM; }
 
     //-------------------------------------------------

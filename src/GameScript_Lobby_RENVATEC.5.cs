@@ -171,7 +171,7 @@ public partial class GameScript_Lobby_RENVATEC : MonoBehaviour
 			UPGRADE_Label_ELEMENTAL.text = string.Empty + DataBaseScript.instance.Get_Name_Elemental (Elemental_Name_1_);
 			UPGRADE_Label_ELEMENTAL.color = DataBaseScript.instance.Get_Color_Elemental_By_Numb (Elemental_Name_1_);
 			UPGRADE_Label_CRI_PER.text = string.Empty + DataBaseScript.instance.Default_Cri_Per () +"% + [FF9933]"+DataBaseScript.instance.Get_Plus_Cri_Per_Persent_By_Upgrade (State_Mergemon_T_Select_Numb)+"%";
-			UPGRADE_Label_CRI_DAM.text = string.Empty + DataBaseScript.instance.Default_Cri_Per () +"% + [FF9933]"+DataBaseScript.instance.Get_Plus_Cri_Dam_Persent_By_Upgrade (State_Mergemon_T_Select_Numb)+"%";
+			UPGRADE_Label_CRI_DAM.text = string.Empty + DataBaseScript.instance.Default_Cri_Dam () +"% + [FF9933]"+DataBaseScript.instance.Get_Plus_Cri_Dam_Persent_By_Upgrade (State_Mergemon_T_Select_Numb)+"%";
 			UPGRADE_Label_TRUE_DAMAGE.text = string.Empty + DataBaseScript.instance.Default_True_Dam () +"% + [FF9933]"+DataBaseScript.instance.Get_Plus_True_Dam_Persent_By_Upgrade (State_Mergemon_T_Select_Numb)+"%";
 			UPGRADE_Label_SKILL.text = DataBaseScript.instance.Get_Skill_Name_With_Star (Skill_Name_1,Mergemon_Grade_2_) ;
 			for (int i = 1; i < 6; i++) {
@@ -387,7 +387,7 @@ public partial class GameScript_Lobby_RENVATEC : MonoBehaviour
 		}
 		if (can_excute_all_) {
 			 Singleton<DataManager>.Instance.gameData.MergeMon_Have [State_Mergemon_T_Select_Numb] -= (int)Need_Price_[0];
-			 Singleton<DataManager>.Instance.gameData.SoulStone -= (int)Need_Price_[1];
+			SOULSTONE -= (int)Need_Price_[1];
 			GOLD -= Need_Price_[2];
 			Singleton<DataManager>.Instance.gameData.MergeMon_Grade [State_Mergemon_T_Select_Numb]++;
 			PlayerData_Save ();
@@ -445,15 +445,36 @@ public partial class GameScript_Lobby_RENVATEC : MonoBehaviour
 	}
 
 	void toupgrade_mmr(){
-		select_mergemon_top (SelectUI.Plus);
+		select_mergemon_top ((int)SelectUI.Plus);
 		OnOff_UI_Plus ();
 	}
 
 	// The tabs of the monster menu, as State_Mergemon_T_Top; Plus, Evol and Rune belong to the selected team monster.
 	public enum SelectUI {Normal, Team, Plus, Evol, Rune, Bag}
 
-	void select_mergemon_top(SelectUI select_){
-		State_Mergemon_T_Top = (int)select_;
+	void select_mergemon_top(int select_){
+		State_Mergemon_T_Top = select_;
+		SetUI ();
+		EffectManager_Click.instance.AudioPlay_Click (0);
+	}
+
+	// The element tabs of the monster list (element - 1).
+	void select_mergemon_inven(int inven_){
+		State_Mergemon_T_Select_Inven = inven_;
+		SetUI ();
+		EffectManager_Click.instance.AudioPlay_Click (0);
+	}
+
+	// The tabs of the bag.
+	void select_mergemon_warehouse(int warehouse_){
+		State_UI_MERGEMON_WAREHOUSE = warehouse_;
+		SetUI ();
+		EffectManager_Click.instance.AudioPlay_Click (0);
+	}
+
+	// A cell of the monster list (BTN_Mergemon_Inven) sends its monster.
+	void select_mergemon(int index_){
+		State_Mergemon_T_Select_Numb = index_;
 		SetUI ();
 		EffectManager_Click.instance.AudioPlay_Click (0);
 	}

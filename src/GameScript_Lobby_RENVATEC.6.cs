@@ -120,6 +120,123 @@ public partial class GameScript_Lobby_RENVATEC : MonoBehaviour {
 		}
 		
 	}
+	// The rune type tabs (type - 1).
+	void select_rune_top(int top_)
+	{
+		State_Rune_T_Top = top_;
+		SetUI();
+		EffectManager_Click.instance.AudioPlay_Click(0);
+	}
+	// 0: none, 1: the upgrade popup of the selected rune.
+	void select_rune_popup(int popup_)
+	{
+		State_Rune_T_Select_Popup = popup_;
+		SetUI();
+		EffectManager_Click.instance.AudioPlay_Click(0);
+	}
+	// A cell of the rune list (BTN_Rune_Inven) sends its slot; 0 is the rune the monster wears.
+	void select_rune(int numb_)
+	{
+		State_Rune_T_Select_Numb = numb_;
+		SetUI_Just_Rune();
+		EffectManager_Click.instance.AudioPlay_Click(0);
+	}
+	// The array of the open rune type among the four given.
+	T[] Rune_Type_Array<T>(T[] type_1, T[] type_2, T[] type_3, T[] type_4)
+	{
+		switch(State_Rune_T_Top)
+		{
+		case 0: return type_1;
+		case 1: return type_2;
+		case 2: return type_3;
+		}
+		return type_4;
+	}
+	// The selected inventory rune replaces the one the monster wears.
+	void toequip_rune()
+	{
+		GameData gd_ = Singleton<DataManager>.Instance.gameData;
+		Rune_Type_Array(gd_.Mergemon_Rune_Equiped_1, gd_.Mergemon_Rune_Equiped_2, gd_.Mergemon_Rune_Equiped_3, gd_.Mergemon_Rune_Equiped_4)[State_Mergemon_T_Select_Numb] = Selected_Runes_Index;
+		Rune_Type_Array(gd_.Mergemon_Rune_Equiped_Lv_1, gd_.Mergemon_Rune_Equiped_Lv_2, gd_.Mergemon_Rune_Equiped_Lv_3, gd_.Mergemon_Rune_Equiped_Lv_4)[State_Mergemon_T_Select_Numb] = Selected_Runes_Lv;
+		Rune_Type_Array(gd_.Mergemon_Rune_Equiped_Locked_1, gd_.Mergemon_Rune_Equiped_Locked_2, gd_.Mergemon_Rune_Equiped_Locked_3, gd_.Mergemon_Rune_Equiped_Locked_4)[State_Mergemon_T_Select_Numb] = Selected_Runes_Locked;
+		Delete_Rune(State_Rune_T_Top, State_Rune_T_Select_Numb);
+		State_Rune_T_Select_Numb = 0;
+		PlayerData_Save();
+		SetUI();
+		EffectManager_Click.instance.AudioPlay_Click(0);
+	}
+	void tounequip_rune()
+	{
+		if(GEM >= Selected_Runes_Price_Unequip)
+		{
+			if(DataBaseScript.instance.Check_Rune_Inven_Empty_Place(Selected_Runes_Type) != 0)
+			{
+				GEM -= Selected_Runes_Price_Unequip;
+				Unequip_Rune(State_Rune_T_Top);
+				PlayerData_Save();
+				SetUI();
+				EffectManager_Click.instance.AudioPlay_Click(0);
+			}
+			else
+			{
+				UIEF_W_Script.instance.TextUP(DataTableManager.Instance.GetLanguageData(214) + " ("+ DataTableManager.Instance.GetLanguageData(215)+")", Color.red);
+			}
+		}
+	}
+	void toupgrade_rune()
+	{
+		if(GOLD >= Selected_Runes_Price_Upgrade)
+		{
+			GOLD -= Selected_Runes_Price_Upgrade;
+			if(UnityEngine.Random.Range(0, 100) < DataBaseScript.instance.Get_Rune_Upgrade_Persent(Selected_Runes_Star, Selected_Runes_Lv))
+			{
+				GameData gd_ = Singleton<DataManager>.Instance.gameData;
+				if(State_Rune_T_Select_Numb == 0)
+				{
+					Rune_Type_Array(gd_.Mergemon_Rune_Equiped_Lv_1, gd_.Mergemon_Rune_Equiped_Lv_2, gd_.Mergemon_Rune_Equiped_Lv_3, gd_.Mergemon_Rune_Equiped_Lv_4)[State_Mergemon_T_Select_Numb]++;
+				}
+				else
+				{
+					Rune_Type_Array(gd_.Inven_Rune_Lv_Type_1, gd_.Inven_Rune_Lv_Type_2, gd_.Inven_Rune_Lv_Type_3, gd_.Inven_Rune_Lv_Type_4)[State_Rune_T_Select_Numb]++;
+				}
+				EffectManager.instance.AudioPlay_Success(0);
+				UIEF_W_Script.instance.UPGRADE_RUNE();
+			}
+			PlayerData_Save();
+			SetUI();
+		}
+	}
+	void tosell_rune()
+	{
+		GOLD += Selected_Runes_Price_Sell;
+		Delete_Rune(State_Rune_T_Top, State_Rune_T_Select_Numb);
+		PlayerData_Save();
+		SetUI();
+		EffectManager_Click.instance.AudioPlay_Click(0);
+	}
+	void tolock_rune()
+	{
+		Lock_Rune(true);
+	}
+	void tounlock_rune()
+	{
+		Lock_Rune(false);
+	}
+	void Lock_Rune(bool lock_)
+	{
+		GameData gd_ = Singleton<DataManager>.Instance.gameData;
+		if(State_Rune_T_Select_Numb == 0)
+		{
+			Rune_Type_Array(gd_.Mergemon_Rune_Equiped_Locked_1, gd_.Mergemon_Rune_Equiped_Locked_2, gd_.Mergemon_Rune_Equiped_Locked_3, gd_.Mergemon_Rune_Equiped_Locked_4)[State_Mergemon_T_Select_Numb] = lock_;
+		}
+		else
+		{
+			Rune_Type_Array(gd_.Inven_Rune_Locked_Type_1, gd_.Inven_Rune_Locked_Type_2, gd_.Inven_Rune_Locked_Type_3, gd_.Inven_Rune_Locked_Type_4)[State_Rune_T_Select_Numb] = lock_;
+		}
+		PlayerData_Save();
+		SetUI();
+		EffectManager_Click.instance.AudioPlay_Click(0);
+	}
 	public void towarehouse_get(int index_)
 	{
 		if(Singleton<DataManager>.Instance.gameData.MergeMon_Warehouse[index_]>0)
