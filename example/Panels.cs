@@ -49,18 +49,26 @@ public static partial class Scenes
         GameObject l = lobby.gameObject, s = shop.gameObject, q = quest.gameObject;
         Transform[] menu = lobby.UI_INVEN.Select(g => g.transform).ToArray();
 
-        // 0 monsters: the list by element, upgrades, level-ups of the field tiers, the bag, the runes
-        Transform[] inven = Tabs_Of(lobby, "UI_INVEN_MERGEMON_IN_INVEN");
-        for (int i = 12; i <= 41; i++) { int n = i; Panel<BTN_Mergemon_Inven>(inven[(n - 12) / 6], n, p => { p.Mon_Index = n; p.target = l; p.functionName = ""; }); }
-        for (int i = 1; i <= 6; i++) { int n = i; Panel<Btn_Upgrade_Mergemon>(menu[0], n, p => { p.Numb = n; p.Value_Need_star = Math.Max(1, n - 1); }, l, "Btn_Upgrade", "upgrade_plus"); }
-        for (int i = 1; i <= 11; i++) { int n = i; Panel<Btn_Lvup_MM_Normal>(menu[0], n, p => p.Index_ = n, l, "Btn_Upgrade", "tolvup_mm_normal"); }
-        for (int i = 1; i <= 11; i++) { int n = i; Panel<Btn_Warehouse_MM_Normal>(menu[0], n, p => p.Index_ = n, l, "Btn_Get", "towarehouse_get"); }
-        for (int i = 0; i <= 5; i++) { int n = i; Panel<Btn_Warehouse_MM_Rare>(menu[0], n, p => p.Index_ = n, l, "Btn_Get", "towarehouse_get_rare"); }
+        // 0 monsters, by the tabs of State_Mergemon_T_Top (SelectUI): 0 level-ups of the field tiers, 1 the
+        // team and the list by element, 2 plus upgrades, 3 evolution, 4 runes by type, 5 the bag (field
+        // monsters, rare eggs); the cells send their monster or rune slot to the lobby
+        Transform[] top = Tabs_Of(lobby, "UI_INVEN_MERGEMON");
+        places.Insert(0, (lobby, new System.Text.RegularExpressions.Regex("^UPGRADE_"), top[2]));
+        places.Insert(0, (lobby, new System.Text.RegularExpressions.Regex("^Evol_|Evolv"), top[3]));
+        places.Insert(0, (lobby, new System.Text.RegularExpressions.Regex("Rune|RUNE"), top[4]));
+        Transform[] inven = Tabs_Of(lobby, "UI_INVEN_MERGEMON_IN_INVEN"), rune = Tabs_Of(lobby, "UI_INVEN_RUNE"), bag = Tabs_Of(lobby, "UI_INVEN_MERGEMON_WAREHOUSE");
+        foreach (Transform t in inven) t.SetParent(top[1], false);
+        foreach (Transform t in bag) t.SetParent(top[5], false);
+        for (int i = 12; i <= 41; i++) { int n = i; Panel<BTN_Mergemon_Inven>(inven[(n - 12) / 6], n, p => { p.Mon_Index = n; p.target = l; p.functionName = "select_mergemon"; }); }
+        for (int i = 1; i <= 6; i++) { int n = i; Panel<Btn_Upgrade_Mergemon>(top[2], n, p => { p.Numb = n; p.Value_Need_star = Math.Max(1, n - 1); }, l, "Btn_Upgrade", "upgrade_plus"); }
+        for (int i = 1; i <= 11; i++) { int n = i; Panel<Btn_Lvup_MM_Normal>(top[0], n, p => p.Index_ = n, l, "Btn_Upgrade", "tolvup_mm_normal"); }
+        for (int i = 1; i <= 11; i++) { int n = i; Panel<Btn_Warehouse_MM_Normal>(bag[0], n, p => p.Index_ = n, l, "Btn_Get", "towarehouse_get"); }
+        for (int i = 0; i <= 5; i++) { int n = i; Panel<Btn_Warehouse_MM_Rare>(bag[1], n, p => p.Index_ = n, l, "Btn_Get", "towarehouse_get_rare"); }
         int[] runes = { 6, 6, 6, 8 };
         for (int t = 1; t <= 4; t++)
         {
             int type = t;
-            GameObject[] cells = Table(runes[t - 1], 0, i => Panel<BTN_Rune_Inven>(menu[0], type * 100 + i, p => { p.Rune_numb = i; p.Rune_Type = type; p.target = l; p.functionName = ""; }).gameObject);
+            GameObject[] cells = Table(runes[t - 1], 0, i => Panel<BTN_Rune_Inven>(rune[type - 1], type * 100 + i, p => { p.Rune_numb = i; p.Rune_Type = type; p.target = l; p.functionName = "select_rune"; }).gameObject);
             typeof(GameScript_Lobby_RENVATEC).GetField("All_Rune_Inven_" + t).SetValue(lobby, cells);
         }
 

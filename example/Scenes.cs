@@ -22,7 +22,7 @@ public static partial class Scenes
     };
     // The lobby's panels and their tab sprites: one entry per screen, tab or page the lobby switches to.
     static readonly (string, int)[] Tabs = {
-        ("ALL", 8), ("INVEN", 10), ("INVEN_RUNE_POPUP", 2), ("INVEN_MERGEMON", 5), ("INVEN_MERGEMON_IN_INVEN", 5),
+        ("ALL", 8), ("INVEN", 10), ("INVEN_RUNE_POPUP", 2), ("INVEN_MERGEMON", 6), ("INVEN_RUNE", 4), ("INVEN_MERGEMON_IN_INVEN", 5),
         ("INVEN_MERGEMON_TEAM_SELECT", 6), ("INVEN_MERGEMON_WAREHOUSE", 2), ("INVEN_TRAINER", 4), ("INVEN_TRAINER_1_Lab", 3),
         ("INVEN_TRAINER_4_Lab_Rush", 2), ("INVEN_SKIN", 4), ("INVEN_SKIN_1_Skin", 5), ("INVEN_SKIN_2_mix", 2), ("INVEN_SKIN_2_star", 5),
         ("INVEN_BATTLE", 5), ("INVEN_BATTLE_1_MIDDLE", 5), ("INVEN_BATTLE_2_MIDDLE", 5), ("INVEN_BATTLE_3_MIDDLE", 5),
