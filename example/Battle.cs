@@ -25,6 +25,8 @@ public static partial class Scenes
         Box(go, 1, 2);
         Player_Mergemon m = go.AddComponent<Player_Mergemon>();
         m.Enemy = enemy;
+        // Our monsters fill their skill bar in four shots, so that a lobby fight can reach it.
+        if (!enemy) m.Skill_P_Plus = 25;
         m.Bim_Ob = shots[0];
         m.Skill_Ob = shots[1];
         m.DAMAGETEXT = texts[0];

@@ -27,6 +27,10 @@ public static partial class Scenes
         battle.Pos_P_MM = Ob("Pos_P_MM", battle.transform, -8, 0).transform;
         battle.Pos_E_MM = Ob("Pos_E_MM", battle.transform, 8, 0).transform;
         battle.Pos_Trainer_Skill = Ob("Pos_Trainer_Skill", battle.transform, -9, 1).transform;
+        // The rush: the trainer walks off to the right while the bird shows.
+        battle.Trainer_Move_Script = battle.Ob_Skin_Trainer.AddComponent<Trainer_Move>();
+        battle.OB_BIRD = Ob("OB_BIRD");
+        battle.OB_BIRD.SetActive(false);
         GameScript_Lobby_RENVATEC lobby = Add<GameScript_Lobby_RENVATEC>("Lobby");
         Places(lobby);
         Add<Lobby_UI_Script>("Lobby_UI_Script");

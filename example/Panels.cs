@@ -77,8 +77,8 @@ public static partial class Scenes
         for (int i = 0; i <= 6; i++) { int n = i; Panel<Btn_Upgrade_Lab_1>(lab[0], n, p => p.Numb = n, l, "Btn_Upgrade", "toupgrade_lab_1"); }
         for (int i = 40; i <= 44; i++) { int n = i; Panel<Btn_Upgrade_Lab_3>(lab[0], n, p => p.Numb = n, l, "Btn_Upgrade", "toupgrade_lab_1"); }
         for (int i = 10; i <= 13; i++) { int n = i; Panel<Btn_Upgrade_Lab_1>(lab[1], n, p => { p.Numb = n; p.Gold_Bool = true; }, l, "Btn_Upgrade", "toupgrade_lab_1_gold"); }
-        for (int i = 1; i <= 5; i++) { int n = i; Panel<Btn_Skill_Lab>(lab[2], n, p => p.Numb = n, l, "Btn_Learn", "", "Btn_Upgrade", ""); }
-        for (int i = 20; i <= 23; i++) { int n = i; Panel<Btn_Upgrade_Lab_2>(lab[3], n, p => p.Numb = n, l, "Btn_Upgrade", ""); }
+        for (int i = 1; i <= 5; i++) { int n = i; Panel<Btn_Skill_Lab>(lab[2], n, p => p.Numb = n, l, "Btn_Learn", "tolearn_skill", "Btn_Upgrade", "toupgrade_skill"); }
+        for (int i = 20; i <= 23; i++) { int n = i; Panel<Btn_Upgrade_Lab_2>(lab[3], n, p => p.Numb = n, l, "Btn_Upgrade", "toupgrade_lab_2"); }
         Panel<Btn_Frame_Rush>(lab[3], 0, p => { });
 
         // 2 trainer skins
