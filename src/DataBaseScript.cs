@@ -76,6 +76,7 @@ public class DataBaseScript : MonoBehaviour {
     static readonly int[] REPEAT_QUEST_GEM = { 0, 10, 10, 10, 10, 10, 10, 10, 30, 30 };
     static readonly int[] NORMAL_QUEST_STEP = { 0, 10, 10, 10, 10, 10, 10, 10, 10, 10, 4 };   // target = step * (lv + 1)
     const int NORMAL_QUEST_REWARD = 5;      // times (lv + 1)
+    const int BOOK_REWARD_GEM = 10;         // once for each monster and skin of the books
 
     // lab -> { value at Lv.0, value per Lv, price per Lv, max Lv, shown as: 0 number, 1 %, 2 seconds }
     static readonly Dictionary<int, float[]> LAB = new Dictionary<int, float[]> {
@@ -814,6 +815,8 @@ public class DataBaseScript : MonoBehaviour {
     //-------------------------------------------------
     //* Quests ----------------------------------------
     //-------------------------------------------------
+    public int Get_Gem_Book_Reward() { return BOOK_REWARD_GEM; }
+
     // { reward type, monster } of the level quest; only every fifth level up to 50 has one
     public int[] Get_Quest_Level_Item(int lv_) {
         if (lv_ % LEVEL_QUEST_STEP != 0 || lv_ / LEVEL_QUEST_STEP > LEVEL_QUEST_REWARD.Length) {

@@ -62,6 +62,102 @@ using UnityEngine;
 			EffectManager_Click.instance.AudioPlay_Click(0);
 		}
 
+		public void select_book_top(int numb_)
+		{
+			State_UI_BOOK = numb_;
+			SetUI();
+			EffectManager_Click.instance.AudioPlay_Click(0);
+		}
+
+		public void select_book_mergemon(int numb_)
+		{
+			State_UI_BOOK_1_MIDDLE = numb_;
+			SetUI();
+			EffectManager_Click.instance.AudioPlay_Click(0);
+		}
+
+		public void select_book_skin(int numb_)
+		{
+			State_UI_BOOK_2_MIDDLE = numb_;
+			SetUI();
+			EffectManager_Click.instance.AudioPlay_Click(0);
+		}
+
+		public void select_infor_top(int numb_)
+		{
+			State_UI_INFOR = numb_;
+			SetUI();
+			EffectManager_Click.instance.AudioPlay_Click(0);
+		}
+
+		// A monster's page of the book (tab 2), at its first star.
+		public void toinfor_book(int index_)
+		{
+			Selected_Mergemon_Book_Index = index_;
+			Selected_Mergemon_Book_Index_Star = 0;
+			State_UI_BOOK = 2;
+			SetUI();
+			EffectManager_Click.instance.AudioPlay_Click(0);
+		}
+
+		public void select_book_star(int numb_)
+		{
+			Selected_Mergemon_Book_Index_Star = numb_;
+			SetUI();
+			EffectManager_Click.instance.AudioPlay_Click(0);
+		}
+
+		public void toright_book()
+		{
+			Selected_Mergemon_Book_Index += 1;
+			SetUI();
+		}
+
+		public void toleft_book()
+		{
+			Selected_Mergemon_Book_Index -= 1;
+			SetUI();
+		}
+
+		public void toreward_book(int index_)
+		{
+			if(Singleton<DataManager>.Instance.gameData.MergeMon_Bool[index_] && !Singleton<DataManager>.Instance.gameData.MergeMon_Book_Reward[index_])
+			{
+				Singleton<DataManager>.Instance.gameData.MergeMon_Book_Reward[index_] = true;
+				int gem_ = DataBaseScript.instance.Get_Gem_Book_Reward();
+				GetGem(gem_);
+				SetUI();
+				EffectManager.instance.SystemMessage_Gem("+" + gem_, 0);
+			}
+		}
+
+		public void toreward_book_skin(int index_)
+		{
+			if(Singleton<DataManager>.Instance.gameData.Trainer_Bool[index_] && !Singleton<DataManager>.Instance.gameData.Trainer_Book_Reward[index_])
+			{
+				Singleton<DataManager>.Instance.gameData.Trainer_Book_Reward[index_] = true;
+				int gem_ = DataBaseScript.instance.Get_Gem_Book_Reward();
+				GetGem(gem_);
+				SetUI();
+				EffectManager.instance.SystemMessage_Gem("+" + gem_, 0);
+			}
+		}
+
+		// One spare monster of the page into soul stones.
+		public void toconversion_soul()
+		{
+			int index_ = Selected_Mergemon_Book_Index;
+			if(Singleton<DataManager>.Instance.gameData.MergeMon_Have[index_] > 0)
+			{
+				int soul_ = DataBaseScript.instance.Get_Soul_By_Rare(DataTableManager.Instance.refMergemon[index_].MM_RARE);
+				Singleton<DataManager>.Instance.gameData.MergeMon_Have[index_]--;
+				SOULSTONE += soul_;
+				PlayerData_Save();
+				SetUI();
+				EffectManager.instance.SystemMessage_Soulstone("+" + soul_, 0);
+			}
+		}
+
 		
 		public void SetUI_Rune_Inven_Onoff(int numb_)
 		{

@@ -413,6 +413,26 @@ public partial class GameScript_Lobby_RENVATEC : MonoBehaviour
 		EffectManager_Click.instance.AudioPlay_Click (0);
 	}
 
+	void select_skin(int index_){
+		State_Skin_T_Select_Numb = index_;
+		SetUI ();
+		EffectManager_Click.instance.AudioPlay_Click (0);
+	}
+
+	void select_skin_top(int numb_){
+		State_UI_SKIN = numb_;
+		SetUI ();
+		EffectManager_Click.instance.AudioPlay_Click (0);
+	}
+
+	// Opening the list of a star clears the badge of its new skins, as Select_Bot does for the list shown.
+	void select_skin_star(int numb_){
+		State_UI_SKIN_1_Skin = numb_;
+		DataBaseScript.instance.Set_RedIcon_Skin (numb_ + 1, 0);
+		SetUI ();
+		EffectManager_Click.instance.AudioPlay_Click (0);
+	}
+
 	void toequip_mmr(){
 		bool have_in_team = false;
 		int index_in_team = 0;

@@ -602,6 +602,20 @@ public partial class GameScript_Lobby_RENVATEC : MonoBehaviour {
 		SetUI_Skin_Mix();
 		
 	}
+	private void select_skin_mix(int numb_)
+	{
+		State_UI_SKIN_2_mix = numb_;
+		SetUI();
+		EffectManager_Click.instance.AudioPlay_Click(0);
+	}
+	// The mix takes its star from this tab, so the skins put in for another star go back.
+	private void select_skin_mix_star(int numb_)
+	{
+		State_UI_SKIN_2_star = numb_;
+		toreset_skin_mix();
+		SetUI();
+		EffectManager_Click.instance.AudioPlay_Click(0);
+	}
 	private void to_into_skinmix()
 	{
 		int star_ = State_UI_SKIN_2_star + 1;
