@@ -193,6 +193,7 @@ public class Host
                 List<int> tiers = EngineHost.Objects.Select(g => g.GetComponent<M_Merge>()).Where(m => m != null).Select(m => m.Tier).OrderBy(t => t).ToList();
                 Figures["field"] = tiers.Count + " / " + l.MAX_MERGEMON_NORMAL + (tiers.Count > 0 ? " (tiers " + string.Join(" ", tiers) + ")" : "");
                 Figures["team"] = string.Join(" ", l.Index_MM_Rare);
+                if (GameScript_Lobby_Battle.instance != null) Figures["trainer"] = GameScript_Lobby_Battle.instance.Sprite_Trainer_Skin.spriteName;
                 Figures["screen"] = "State_All " + l.State_All + ", State_UI " + l.State_UI + (l.UI_ACTIVE ? "" : ", input blocked by a popup");
             }
             else if (GameScript_Adv_RENVATEC.instance != null)

@@ -30,6 +30,12 @@ public static partial class Scenes
         return tabs.Select(t => t.transform).ToArray();
     }
 
+    // The owner's fields that match go under that tab, before the rules made earlier.
+    static void Under(Component owner, string fields, Transform tab)
+    {
+        places.Insert(0, (owner, new System.Text.RegularExpressions.Regex(fields), tab));
+    }
+
     static T Panel<T>(Transform parent, int numb, Action<T> set, GameObject target = null, params string[] buttons) where T : MonoBehaviour
     {
         T panel = Add<T>(typeof(T).Name + "_" + numb, parent);
@@ -44,9 +50,18 @@ public static partial class Scenes
         return panel;
     }
 
+    static GameObject Button(Transform parent, string name, GameObject target, string functionName)
+    {
+        Btn_Send_Numb b = Add<Btn_Send_Numb>(name, parent);
+        b.target = target;
+        b.functionName = functionName;
+        return b.gameObject;
+    }
+
     static void Panels(GameScript_Lobby_RENVATEC lobby, Shop_Script shop, Quest_Script quest)
     {
         GameObject l = lobby.gameObject, s = shop.gameObject, q = quest.gameObject;
+        DataTableManager dtm = EngineHost.Objects.Select(g => g.GetComponent<DataTableManager>()).First(d => d != null);
         Transform[] menu = lobby.UI_INVEN.Select(g => g.transform).ToArray();
 
         // 0 monsters: the list by element, upgrades, level-ups of the field tiers, the bag, the runes
@@ -73,10 +88,16 @@ public static partial class Scenes
         for (int i = 20; i <= 23; i++) { int n = i; Panel<Btn_Upgrade_Lab_2>(lab[3], n, p => p.Numb = n, l, "Btn_Upgrade", ""); }
         Panel<Btn_Frame_Rush>(lab[3], 0, p => { });
 
-        // 2 trainer skins
-        Transform[] stars = Tabs_Of(lobby, "UI_INVEN_SKIN_1_Skin");
-        for (int i = 1; i <= 40; i++) { int n = i; Panel<BTN_Skin_Inven>(stars[Math.Min(4, (n - 1) / 8)], n, p => { p.Skin_Index = n; p.target = l; p.functionName = ""; }); }
-        Panel<Lobby_Skin_Data>(menu[2], 0, p => { });
+        // 2 trainer skins: the list by star with the selected skin, the mixes of four and of forty-four, the collections
+        Transform[] skin = Tabs_Of(lobby, "UI_INVEN_SKIN");
+        Under(lobby, "^(UI|SPRITE)_INVEN_SKIN_1|Selected_Skin|SKIN_SELECTED", skin[0]);
+        Under(lobby, "^(UI|SPRITE)_INVEN_SKIN_2|Mix_4", skin[1]);
+        Transform[] stars = Tabs_Of(lobby, "UI_INVEN_SKIN_1_Skin"), mixes = Tabs_Of(lobby, "UI_INVEN_SKIN_2_mix");
+        lobby.BTN_OB_SKIN_SELECTED_EQUIP = Button(skin[0], "BTN_OB_SKIN_SELECTED_EQUIP", l, "toequip_skin");
+        Under(lobby, "Mix_4x", mixes[0]);
+        Under(lobby, "Mix_44x", mixes[1]);
+        for (int i = 1; i <= 40; i++) { int n = i; Panel<BTN_Skin_Inven>(stars[dtm.refSkin[n].S_STAR - 1], n, p => { p.Skin_Index = n; p.target = l; p.functionName = "select_skin"; }); }
+        Panel<Lobby_Skin_Data>(skin[2], 0, p => { });
 
         // 3 shop: monsters for crystals, field tiers for gems, the mileage shop, tickets
         for (int i = 12; i <= 41; i++) { int n = i; Panel<Btn_MM_Shop>(menu[3], n, p => p.Index_ = n, s, "Btn_Buy", "buy_rare_mergemon"); }
@@ -106,12 +127,21 @@ public static partial class Scenes
         }
         Panel<Lobby_Return_Data>(menu[9], 0, p => { });
 
-        // 4 options, 6 information, 7 books
-        Panel<Lobby_Infor_Data>(menu[6], 0, p => { });
-        Panel<Lobby_Infor_Data_Property>(menu[6], 0, p => { });
+        // 4 options, 6 information (the team's bonuses, the belongings), 7 books: monsters by element, skins by star, a monster's page
+        Transform[] infor = Tabs_Of(lobby, "UI_INVEN_INFOR");
+        Panel<Lobby_Infor_Data>(infor[0], 0, p => { });
+        Panel<Lobby_Infor_Data_Property>(infor[1], 0, p => { });
         Transform[] books = Tabs_Of(lobby, "UI_INVEN_BOOK");
-        for (int i = 1; i <= 41; i++) { int n = i; Panel<Lobby_Mergemon_Book>(books[0], n, p => p.Numb = n, l, "OB_BOOK_INFOR", "", "OB_BOOK_GETGEM", ""); }
-        for (int i = 1; i <= 40; i++) { int n = i; Panel<Lobby_Skin_Book>(books[1], n, p => p.Numb = n, l, "OB_BOOK_INFOR", "", "OB_BOOK_GETGEM", ""); }
-        Panel<Lobby_Mergemon_Book_Infor>(books[2], 0, p => { });
+        Under(lobby, "^(UI|SPRITE)_INVEN_BOOK_1", books[0]);
+        Under(lobby, "^(UI|SPRITE)_INVEN_BOOK_2", books[1]);
+        Transform[] elements = Tabs_Of(lobby, "UI_INVEN_BOOK_1_MIDDLE"), book_stars = Tabs_Of(lobby, "UI_INVEN_BOOK_2_MIDDLE");
+        for (int i = 1; i <= 41; i++) { int n = i; Panel<Lobby_Mergemon_Book>(elements[dtm.refMergemon[n].MM_ELEMENTAL], n, p => p.Numb = n, l, "OB_BOOK_INFOR", "toinfor_book", "OB_BOOK_GETGEM", "toreward_book"); }
+        for (int i = 1; i <= 40; i++) { int n = i; Panel<Lobby_Skin_Book>(book_stars[dtm.refSkin[n].S_STAR - 1], n, p => p.Numb = n, l, "OB_BOOK_INFOR", "", "OB_BOOK_GETGEM", "toreward_book_skin"); }
+        Panel<Lobby_Mergemon_Book_Infor>(books[2], 0, p =>
+        {
+            p.OB_UI_SOULSTONE = Ob("OB_UI_SOULSTONE", p.transform);
+            p.UI_CONVERSION_ON = Ob("UI_CONVERSION_ON", p.OB_UI_SOULSTONE.transform);
+            Button(p.UI_CONVERSION_ON.transform, "Btn_Conversion", l, "toconversion_soul");
+        }, l, "BTN_RIGHT", "toright_book", "BTN_LEFT", "toleft_book");
     }
 }
