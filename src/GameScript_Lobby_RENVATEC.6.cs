@@ -418,6 +418,18 @@ public partial class GameScript_Lobby_RENVATEC : MonoBehaviour {
 		State_UI_QUEST_1_MIDDLE = 0;
 		SetUI();
 	}
+	void select_quest_top(int numb_)
+	{
+		State_UI_QUEST = numb_;
+		SetUI();
+		EffectManager_Click.instance.AudioPlay_Click(0);
+	}
+	void select_quest_1_middle(int numb_)
+	{
+		State_UI_QUEST_1_MIDDLE = numb_;
+		SetUI();
+		EffectManager_Click.instance.AudioPlay_Click(0);
+	}
 	public void ViewTutorial_Set(int numb_)
 	{
 		switch(numb_)

@@ -269,8 +269,8 @@ public class Quest_Script : MonoBehaviour {
 	/// <summary>
 	/// Claims level quest q_n. Entry 1 of Get_Quest_Level_Item picks the path. A value of 12 or
 	/// more is used directly as a merge monster index: an unlocked monster gets one more owned, and
-	/// a new one is unlocked at grade 1. Below 12, only Can_Possible_Make is checked, and when it
-	/// fails the red gauge text is shown.
+	/// a new one is unlocked at grade 1. Below 12 it is a field tier, made on the field when
+	/// Can_Possible_Make allows; when it fails the red gauge text is shown.
 	/// </summary>
 	void QuestEnd_Level(int q_n)
 	{
@@ -278,7 +278,7 @@ public class Quest_Script : MonoBehaviour {
 
 		int Item_Quest = DataBaseScript.instance.Get_Quest_Level_Item(q_n)[1];
 
-		if (Item_Quest >= 12)
+		if (Item_Quest >= 12 || GameScript_Lobby_RENVATEC.instance.Can_Possible_Make() == true)
 		{
 			UIEF_W_Script.instance.Make_UI_Effect(0);
 			EffectManager_Click.instance.AudioPlay_Click(0);
@@ -334,23 +334,12 @@ public class Quest_Script : MonoBehaviour {
 		}
 		else
 		{
+			GameScript_Lobby_RENVATEC.instance.CloseUI();
 
-			if (GameScript_Lobby_RENVATEC.instance.Can_Possible_Make() == true)
-			{
-
-
-
-
-			}
-			else
-			{
-				GameScript_Lobby_RENVATEC.instance.CloseUI();
-
-				// Joins language strings 214 and 215 as "first (second)" and floats it in red
-				// through TextUP.
-				string PointStat = DataTableManager.Instance.GetLanguageData(214) + " (" + DataTableManager.Instance.GetLanguageData(215) + ")"; //게이지 부족 게이지 부족함
-				UIEF_W_Script.instance.TextUP(PointStat, Color.red);
-			}
+			// Joins language strings 214 and 215 as "first (second)" and floats it in red
+			// through TextUP.
+			string PointStat = DataTableManager.Instance.GetLanguageData(214) + " (" + DataTableManager.Instance.GetLanguageData(215) + ")"; //게이지 부족 게이지 부족함
+			UIEF_W_Script.instance.TextUP(PointStat, Color.red);
 		}
 
 
@@ -611,14 +600,13 @@ public class Quest_Script : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Pays twice Quest_Get_Gem as GEM and calls Quest_Minus. It also raises QuestLv_Normal at the
-	/// same index q_numb, and checks nothing itself.
+	/// Pays twice Quest_Get_Gem as GEM and calls Quest_Minus, as QuestEnd does once; it checks
+	/// nothing itself.
 	/// </summary>
 	public void Quest_End_VideoView(int q_numb)
 	{
 		int GEM_Qu = DataBaseScript.instance.Quest_Get_Gem(q_numb)*2;
 
-		Singleton<DataManager>.Instance.gameData.QuestLv_Normal[q_numb] += 1;
 		GameScript_Lobby_RENVATEC.instance.GEM += GEM_Qu;
 
 		DataBaseScript.instance.Quest_Minus(q_numb);
