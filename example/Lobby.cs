@@ -62,6 +62,19 @@ public static partial class Scenes
         Box(Ob("Hand_player_Enemy", null, 10, 1, "HandCollider"), 1, 1, true);
     }
 
+    // The area choice: one button per area, sending its number to the script.
+    static void Select_Map()
+    {
+        Select_Map_Script map = Add<Select_Map_Script>("Select_Map_Script");
+        for (int i = 1; i <= 5; i++)
+        {
+            Btn_Send_Numb b = Add<Btn_Send_Numb>("Btn_Area_" + i, map.transform);
+            b.target = map.gameObject;
+            b.functionName = "toselect_map";
+            b.gameObject.SendMessage("GetNumb_", i);
+        }
+    }
+
     static void Social()
     {
         SocialManager social = Add<SocialManager>("SocialManager");

@@ -85,13 +85,18 @@ public static partial class Scenes
         for (int i = 12; i <= 41; i++) { int n = i; Panel<Btn_MM_Shop_Mileage>(menu[3], n, p => p.Index_ = n, s, "Btn_Buy", "buy_rare_mergemon_mileage"); }
         for (int i = 1; i <= 5; i++) { int n = i; Panel<Btn_Shop_Ticket>(menu[3], n, p => p.Numb = n, s, "Btn_Buy", "tobuy_ticket"); }
 
-        // 5 quests: level, merge, normal and repeat quests; the quest manager redraws them
+        // 5 quests, by the tabs the quest badges and ToPlus_Btn imply: 0 level and merge quests (middle
+        // tabs 0 and 1), 1 normal quests for gems, 2 normal quests for soul stones, 3 repeat quests;
+        // the quest manager redraws them
+        Transform[] quest_tabs = Tabs_Of(lobby, "UI_INVEN_QUEST");
         Transform[] quests = Tabs_Of(lobby, "UI_INVEN_QUEST_1_MIDDLE");
+        foreach (Transform t in quests) t.SetParent(quest_tabs[0], false);
         var onoff = new System.Collections.Generic.List<GameObject>();
-        for (int i = 5; i <= 50; i += 5) { int n = i; onoff.Add(Panel<Btn_Quest_Level>(quests[1], n, p => p.Level_This = n, q, "Reward_Yet", "QuestEnd_Level").gameObject); }
-        for (int i = 7; i <= 11; i++) { int n = i; onoff.Add(Panel<Btn_Quest_Merge>(quests[2], n, p => p.Index_This = n, q, "Reward_Yet", "QuestEnd_Build").gameObject); }
-        for (int i = 1; i <= 10; i++) { int n = i; onoff.Add(Panel<Btn_Quest_Normal>(menu[5], n, p => p.Numb = n, q, "Btn_Reward", "QuestEnd_Normal", "Btn_Video", "QuestEnd_Normal_Video").gameObject); }
-        for (int i = 1; i <= 9; i++) { int n = i; onoff.Add(Panel<Btn_Quest>(menu[5], n, p => p.Numb = n, q, "Btn_Reward", "QuestEnd", "Btn_Video", "QuestEnd_Video").gameObject); }
+        for (int i = 5; i <= 50; i += 5) { int n = i; onoff.Add(Panel<Btn_Quest_Level>(quests[0], n, p => p.Level_This = n, q, "Reward_Yet", "QuestEnd_Level").gameObject); }
+        for (int i = 7; i <= 11; i++) { int n = i; onoff.Add(Panel<Btn_Quest_Merge>(quests[1], n, p => p.Index_This = n, q, "Reward_Yet", "QuestEnd_Build").gameObject); }
+        for (int i = 1; i <= 10; i++) { int n = i; onoff.Add(Panel<Btn_Quest_Normal>(quest_tabs[1], n, p => p.Numb = n, q, "Btn_Reward", "QuestEnd_Normal_Gem", "Btn_Video", "QuestEnd_Normal_Video_Gem").gameObject); }
+        for (int i = 1; i <= 10; i++) { int n = i; onoff.Add(Panel<Btn_Quest_Normal>(quest_tabs[2], n, p => p.Numb = n, q, "Btn_Reward", "QuestEnd_Normal", "Btn_Video", "QuestEnd_Normal_Video").gameObject); }
+        for (int i = 1; i <= 9; i++) { int n = i; onoff.Add(Panel<Btn_Quest>(quest_tabs[3], n, p => p.Numb = n, q, "Btn_Reward", "QuestEnd", "Btn_Video", "QuestEnd_Video").gameObject); }
         quest.QUEST_ONOFF = onoff.ToArray();
 
         // 8 battle: explore, golem and dragon stages by pages of ten, the return

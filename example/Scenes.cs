@@ -59,8 +59,10 @@ public static partial class Scenes
             case "GamePlay":
             case "5_Loading_tolobby":
             case "5_Loading_tolobby_move":
-            case "8_Loading_toselectmap": // the area choice is not built yet
                 Build(Lobby);
+                break;
+            case "8_Loading_toselectmap":
+                Build(Select_Map);
                 break;
             case "4_Loading_togame":
                 Build(Adventure);
