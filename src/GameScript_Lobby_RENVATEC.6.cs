@@ -535,12 +535,14 @@ public partial class GameScript_Lobby_RENVATEC : MonoBehaviour {
 		State_UI_QUEST_1_MIDDLE = 0;
 		SetUI();
 	}
+	// The quest tabs: 0 level and merge quests, 1 normal quests for gems, 2 for soul stones, 3 repeat quests.
 	void select_quest_top(int numb_)
 	{
 		State_UI_QUEST = numb_;
 		SetUI();
 		EffectManager_Click.instance.AudioPlay_Click(0);
 	}
+	// 0: level quests, 1: merge quests.
 	void select_quest_1_middle(int numb_)
 	{
 		State_UI_QUEST_1_MIDDLE = numb_;
