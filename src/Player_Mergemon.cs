@@ -220,7 +220,7 @@ public class Player_Mergemon : MonoBehaviour
         Set_Hp_Bar();
 
         GameObject text_ = cri_ ? DAMAGETEXT_CRI : DAMAGETEXT;
-        if (text_)
+        if (text_ && PlayerPrefs.GetInt("texton1") == 0)
         {
             GameObject Text_Ob = Instantiate(text_, transform.position + new Vector3(0, 1, 0), transform.rotation) as GameObject;
             Text_Ob.SendMessage("SetTextData", (int)dam_get_, SendMessageOptions.DontRequireReceiver);

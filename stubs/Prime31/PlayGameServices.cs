@@ -1,5 +1,6 @@
 // Stand-in for the Google Play Games sign-in and cloud plugin: a local player signs in for the
-// session; scores, achievements and saved-game snapshots are kept in files of the data folder.
+// session; scores, achievements and saved-game snapshots are kept in files of the data folder. The
+// snapshot results come back on the next frame, as the plugin's would.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -77,21 +78,22 @@ namespace Prime31
 
         public static void saveSnapshot(string name, string data) {
             if (!signedIn) {
-                if (snapshotSaveFailedEvent != null) snapshotSaveFailedEvent("not signed in");
+                EngineHost.Later(() => snapshotSaveFailedEvent?.Invoke("not signed in"));
                 return;
             }
             File.WriteAllText(DataFile("snapshot_" + name + ".txt"), data);
-            if (snapshotSavedEvent != null) snapshotSavedEvent();
+            EngineHost.Later(() => snapshotSavedEvent?.Invoke());
         }
 
         public static void loadSnapshot(string name) {
             string path = DataFile("snapshot_" + name + ".txt");
             if (!signedIn) {
-                if (snapshotLoadFailedEvent != null) snapshotLoadFailedEvent("not signed in");
+                EngineHost.Later(() => snapshotLoadFailedEvent?.Invoke("not signed in"));
             } else if (!File.Exists(path)) {
-                if (snapshotLoadFailedEvent != null) snapshotLoadFailedEvent("no snapshot named " + name);
+                EngineHost.Later(() => snapshotLoadFailedEvent?.Invoke("no snapshot named " + name));
             } else {
-                if (snapshotLoadedEvent != null) snapshotLoadedEvent(File.ReadAllText(path));
+                string data = File.ReadAllText(path);
+                EngineHost.Later(() => snapshotLoadedEvent?.Invoke(data));
             }
         }
 

@@ -15,6 +15,7 @@ namespace UnityEngine {
     internal static readonly List<Component> components = new List<Component>();
     internal static readonly List<(Object obj, float time)> pendingDestroys = new List<(Object, float)>();
     static readonly List<Coroutine> routines = new List<Coroutine>();
+    static readonly List<(int frame, Action call)> later = new List<(int, Action)>();
     static HashSet<(int, int)> contacts = new HashSet<(int, int)>();
     static readonly Dictionary<(Type, string), MethodInfo[]> methods = new Dictionary<(Type, string), MethodInfo[]>();
     static bool loading;
@@ -35,6 +36,7 @@ namespace UnityEngine {
       objects.Clear();
       components.Clear();
       routines.Clear();
+      later.Clear();
       pendingDestroys.Clear();
       contacts.Clear();
       Input.EndFrame();
@@ -69,10 +71,17 @@ namespace UnityEngine {
 
     public static void ResetPrefsCache() { PlayerPrefs.Drop(); }
 
+    // An SDK's callback, delivered at the start of the next frame, as a plugin's answer would come.
+    internal static void Later(Action call) { later.Add((frame, call)); }
+
     public static void Step(float dt) {
       frame++;
       Time.deltaTime = dt * Time.timeScale;
       Time.time += Time.deltaTime;
+      foreach (var l in later.Where(l => l.frame < frame).ToArray()) {
+        later.Remove(l);
+        l.call();
+      }
       foreach (MonoBehaviour b in Live())
         if (b.live && !b.started) {
           b.started = true;

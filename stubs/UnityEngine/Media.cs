@@ -30,8 +30,9 @@ namespace UnityEngine {
     public AudioClip clip;
     public bool mute;
     public float volume = 1f;
-    public void Play() { }
-    public void PlayOneShot(AudioClip clip) { }
+    public bool isPlaying { get; private set; }
+    public void Play() { isPlaying = true; }
+    public void PlayOneShot(AudioClip clip) { isPlaying = true; }
   }
 
   public sealed class Sprite : Object { }
