@@ -46,6 +46,13 @@ using UnityEngine;
 
 		}
 
+		public void select_option_top(int numb_)
+		{
+			State_UI_OPTION = numb_;
+			SetUI();
+			EffectManager_Click.instance.AudioPlay_Click(0);
+		}
+
 		public void Open_Monster_Inven(int numb_)
 		{
 			State_All = 1;
