@@ -37,7 +37,7 @@ public class Host
             switch (w[0])
             {
                 case "send": Send(w[1], w[2], w.Length > 3 ? string.Join(" ", w.Skip(3)) : null); break;
-                case "click": Send(w[1], "OnClick", null); break;
+                case "click": if (!Locked(w[1])) Send(w[1], "OnClick", null); break;
                 case "down": Mouse(Points(w)[0], true, true, false); break;
                 case "move": Mouse(Points(w)[0], false, true, false); break;
                 case "up": Mouse(Points(w)[0], false, true, false); Mouse(Points(w)[0], false, false, true); break;
@@ -166,6 +166,20 @@ public class Host
         }
         output.WriteLine("shown: " + string.Join(", ", now.Shown.Select(kv => kv.Key + Count(kv.Value))));
         foreach (var kv in now.Labels.Where(kv => kv.Key.Contains(filter))) output.WriteLine("label " + kv.Key + ": " + kv.Value);
+        if (filter == "") return;
+        foreach (UISprite s in EngineHost.Objects.Where(g => g.activeInHierarchy && Path(g).Contains(filter)).Select(g => g.GetComponent<UISprite>()).Where(s => s != null))
+            output.WriteLine("sprite " + Path(s.gameObject) + ": " + s.spriteName + " " + s.color);
+    }
+
+    // NGUI sends a click only to an object whose collider is on.
+    bool Locked(string name)
+    {
+        GameObject go = Object(name);
+        if (go == null) return true;
+        Collider c = go.GetComponent<Collider>();
+        if (c == null || c.enabled) return false;
+        output.WriteLine(Path(go) + " is locked");
+        return true;
     }
 
     // What a command may change: the figures, the visible labels, and which top objects, panels
@@ -201,6 +215,7 @@ public class Host
                 Figures["stage"] = "mode " + a.GAME_MODE + " stage " + a.GAME_NUMB;
                 Figures["screen"] = "State_UI " + a.State_UI;
             }
+            if (BGM_MANAGER.instance != null) Figures["music"] = BGM_MANAGER.instance.thisaudio.mute ? "off" : "on";
             Figures["battle"] = GameObject.FindGameObjectsWithTag("PLAYERMM").Length + " of ours against " + GameObject.FindGameObjectsWithTag("ENEMYMM").Length;
 
             var seen = new Dictionary<string, int>();

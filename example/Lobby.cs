@@ -16,8 +16,10 @@ public static partial class Scenes
         Add<EffectManager_Game>("EffectManager_Game");
         Add<UIEF_W_Script>("UIEF_W_Script");
         Social();
+        Add<Google_Login>("Google_Login");
         Add<UnityAds_RENVATEC>("UnityAds_RENVATEC");
         Add<FullAD_Ingame>("FullAD_Ingame");
+        if (scene.StartsWith("5_")) Add<Admob_Full>("Admob_Full");
         Shop_Script shop = Add<Shop_Script>("Shop_Script");
         shop.Free_Chest_Ob = Chest();
         Add<Game_Option>("Game_Option");
@@ -29,15 +31,14 @@ public static partial class Scenes
         battle.Pos_Trainer_Skill = Ob("Pos_Trainer_Skill", battle.transform, -9, 1).transform;
         GameScript_Lobby_RENVATEC lobby = Add<GameScript_Lobby_RENVATEC>("Lobby");
         Places(lobby);
-        Add<Lobby_UI_Script>("Lobby_UI_Script");
+        Bottom_Bar(Add<Lobby_UI_Script>("Lobby_UI_Script"), lobby);
         Panels(lobby, shop, Add<Quest_Script>("Quest_Script"));
 
         Add<Coupon_Cymelix>("Coupon_Cymelix");
         Adpopcon_Listener offerwall = Add<Adpopcon_Listener>("Adpopcon_Listener");
         offerwall.SENDGETGOLDOB = Add<Adpopcon_Script>("Adpopcon_Script").gameObject;
-        Add<Tapjoy_Script>("Tapjoy_Script");
+        Add<Tapjoy_Script>("Tapjoy_Script").PlacementName = "offerwall";
         Add<Admob_Main>("Admob_Main");
-        Add<Google_Login>("Google_Login");
 
         // Gold pickups fly to GoldFormPos and are collected by the Itembox trigger there.
         Box(Ob("GoldFormPos", null, -8, 12, "Itembox"), 1.5f, 1.5f, true);
@@ -53,6 +54,24 @@ public static partial class Scenes
         chest.AddComponent<Item_Lobby_Chest>();
         chest.SetActive(false);
         return chest;
+    }
+
+    // A number button per menu; the locked ones have their collider off until the level opens them.
+    static void Bottom_Bar(Lobby_UI_Script ui, GameScript_Lobby_RENVATEC lobby)
+    {
+        string[] menus = { "MONSTER", "LAB", "TRAINER", "SHOP", "OPTION", "QUEST", "INFOR", "BOOK", "BATTLE", "RETURN" };
+        Btn_Send_Numb b = null;
+        for (int i = 0; i < menus.Length; i++)
+        {
+            b = Add<Btn_Send_Numb>("BTN_BOT_" + menus[i], ui.transform);
+            b.target = lobby.gameObject;
+            b.functionName = "Select_Bot";
+            b.gameObject.SendMessage("GetNumb_", i);
+            typeof(Lobby_UI_Script).GetField("BTN_BOT_COLLIDER_" + menus[i])?.SetValue(ui, b.gameObject.AddComponent<BoxCollider>());
+        }
+        ui.BTN_BOT_RETURN = b.gameObject;
+        lobby.OB_LV_0_FINGER = Table(2, 0, i => Ob("OB_LV_0_FINGER[" + i + "]", lobby.UI_ALL[0].transform));
+        foreach (GameObject finger in lobby.OB_LV_0_FINGER) finger.SetActive(false);
     }
 
     // Where dying and tamed monsters fly to.

@@ -93,7 +93,10 @@ public static partial class Scenes
         em.OB_GET_Mergemon = Get_Mergemon("UI_Get_Mergemon", false, false);
         em.OB_GET_Mergemon_With_Egg = Get_Mergemon("UI_Get_Mergemon_With_Egg", true, false);
         em.OB_GET_Mergemon_With_Evol = Get_Mergemon("UI_Get_Mergemon_With_Evol", false, true);
-        em.OB_LV_Up = Prefab(Add<UI_LV_Up>("UI_LV_Up"));
+        // The level-up pop-up also carries the unlock pop-up, which takes the same GetNum_.
+        UI_LV_Up lvup = Add<UI_LV_Up>("UI_LV_Up");
+        Fill(lvup.gameObject.AddComponent<UI_UNLOCK_TUTO>());
+        em.OB_LV_Up = Prefab(lvup);
         em.OB_Tuto_Popup = Prefab(Add<UI_Tuto_Popup>("UI_Tuto_Popup"));
         em.OB_Skin_Draw = Skin_Draw("Skin_Draw_Item", null);
         Draw_Skin_10X draw = Add<Draw_Skin_10X>("Draw_Skin_10X");

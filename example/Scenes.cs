@@ -18,7 +18,7 @@ public static partial class Scenes
         ["INS_OB_IN_PLAYERMM"] = 50, ["INS_OB_IN_PLAYERMM_RARE"] = 6, ["INS_OB_IN_ENEMYMM"] = 20,
         ["BTN_ONEBUY"] = 17, ["BTN_ONEBUY_BUYED"] = 17, ["WEAPONOB"] = 11, ["Label_Elemental_Stone"] = 6,
         ["AudioSound_"] = 9, ["Language_Selected"] = 10, ["Sprite"] = 10, ["OBUI_GET_POS_SETTING"] = 8,
-        ["EF_LVUP_NORMAL_MM"] = 12, ["EF_UPGRADE_RARE_PLUS"] = 7, ["EF_UPGRADE_LAB"] = 45,
+        ["EF_LVUP_NORMAL_MM"] = 12, ["Sprite_Fps"] = 2, ["EF_UPGRADE_RARE_PLUS"] = 7, ["EF_UPGRADE_LAB"] = 45,
     };
     // The lobby's panels and their tab sprites: one entry per screen, tab or page the lobby switches to.
     static readonly (string, int)[] Tabs = {
@@ -49,11 +49,13 @@ public static partial class Scenes
     static readonly Regex Select = new Regex("^OB_[A-Z]+_IMG$");
     static Dictionary<string, GameObject> effects = new Dictionary<string, GameObject>();
     static List<(Component owner, Regex field, Transform parent)> places = new List<(Component, Regex, Transform)>();
+    static string scene = "";
 
     // The scene of that name, after everything of the old one is gone; also what Application.LoadLevel leads to.
     public static void Load(string name)
     {
         EngineHost.LevelLoader = Load;
+        scene = name;
         switch (name)
         {
             case "GamePlay":
@@ -101,6 +103,8 @@ public static partial class Scenes
                 if (f.Name == "instance" || f.Name == "Instance") f.SetValue(null, null);
         typeof(Singleton<DataManager>).GetField("instance", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
         EngineHost.ResetPrefsCache();
+        // The sign-in lasts a session: a new start signs in again.
+        typeof(Prime31.PlayGameServices).GetField("signedIn", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, false);
         EngineHost.QuitRequested = false;
     }
 
