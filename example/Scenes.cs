@@ -19,6 +19,10 @@ public static partial class Scenes
         ["BTN_ONEBUY"] = 17, ["BTN_ONEBUY_BUYED"] = 17, ["WEAPONOB"] = 11, ["Label_Elemental_Stone"] = 6,
         ["AudioSound_"] = 9, ["Language_Selected"] = 10, ["Sprite"] = 10, ["OBUI_GET_POS_SETTING"] = 8,
         ["EF_LVUP_NORMAL_MM"] = 12, ["Sprite_Fps"] = 2, ["EF_UPGRADE_RARE_PLUS"] = 7, ["EF_UPGRADE_LAB"] = 45,
+        ["RedIcon_Monster_Btn"] = 2, ["RedIcon_Monster_Upgrade_In"] = 2, ["RedIcon_Monster_Bag"] = 2, ["RedIcon_Monster_Upgrade_Rune"] = 4,
+        ["RedIcon_Lab_Tap"] = 3, ["RedIcon_Lab_Production_Tap"] = 3, ["RedIcon_Trainer_Tap"] = 4, ["RedIcon_Trainer_Bot"] = 5,
+        ["RedIcon_Shop_Tap"] = 3, ["RedIcon_Shop_Tap_1"] = 4, ["RedIcon_Shop_Tap_2"] = 4, ["RedIcon_Advanture_Tap"] = 5,
+        ["RedIcon_Book_Tap"] = 4, ["RedIcon_Book_Tap_skin"] = 5,
     };
     // The lobby's panels and their tab sprites: one entry per screen, tab or page the lobby switches to.
     static readonly (string, int)[] Tabs = {
