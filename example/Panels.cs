@@ -49,18 +49,26 @@ public static partial class Scenes
         GameObject l = lobby.gameObject, s = shop.gameObject, q = quest.gameObject;
         Transform[] menu = lobby.UI_INVEN.Select(g => g.transform).ToArray();
 
-        // 0 monsters: the list by element, upgrades, level-ups of the field tiers, the bag, the runes
-        Transform[] inven = Tabs_Of(lobby, "UI_INVEN_MERGEMON_IN_INVEN");
-        for (int i = 12; i <= 41; i++) { int n = i; Panel<BTN_Mergemon_Inven>(inven[(n - 12) / 6], n, p => { p.Mon_Index = n; p.target = l; p.functionName = ""; }); }
-        for (int i = 1; i <= 6; i++) { int n = i; Panel<Btn_Upgrade_Mergemon>(menu[0], n, p => { p.Numb = n; p.Value_Need_star = Math.Max(1, n - 1); }, l, "Btn_Upgrade", "upgrade_plus"); }
-        for (int i = 1; i <= 11; i++) { int n = i; Panel<Btn_Lvup_MM_Normal>(menu[0], n, p => p.Index_ = n, l, "Btn_Upgrade", "tolvup_mm_normal"); }
-        for (int i = 1; i <= 11; i++) { int n = i; Panel<Btn_Warehouse_MM_Normal>(menu[0], n, p => p.Index_ = n, l, "Btn_Get", "towarehouse_get"); }
-        for (int i = 0; i <= 5; i++) { int n = i; Panel<Btn_Warehouse_MM_Rare>(menu[0], n, p => p.Index_ = n, l, "Btn_Get", "towarehouse_get_rare"); }
+        // 0 monsters, by the tabs of State_Mergemon_T_Top (SelectUI): 0 level-ups of the field tiers, 1 the
+        // team and the list by element, 2 plus upgrades, 3 evolution, 4 runes by type, 5 the bag (field
+        // monsters, rare eggs); the cells send their monster or rune slot to the lobby
+        Transform[] top = Tabs_Of(lobby, "UI_INVEN_MERGEMON");
+        places.Insert(0, (lobby, new System.Text.RegularExpressions.Regex("^UPGRADE_"), top[2]));
+        places.Insert(0, (lobby, new System.Text.RegularExpressions.Regex("^Evol_|Evolv"), top[3]));
+        places.Insert(0, (lobby, new System.Text.RegularExpressions.Regex("Rune|RUNE"), top[4]));
+        Transform[] inven = Tabs_Of(lobby, "UI_INVEN_MERGEMON_IN_INVEN"), rune = Tabs_Of(lobby, "UI_INVEN_RUNE"), bag = Tabs_Of(lobby, "UI_INVEN_MERGEMON_WAREHOUSE");
+        foreach (Transform t in inven) t.SetParent(top[1], false);
+        foreach (Transform t in bag) t.SetParent(top[5], false);
+        for (int i = 12; i <= 41; i++) { int n = i; Panel<BTN_Mergemon_Inven>(inven[(n - 12) / 6], n, p => { p.Mon_Index = n; p.target = l; p.functionName = "select_mergemon"; }); }
+        for (int i = 1; i <= 6; i++) { int n = i; Panel<Btn_Upgrade_Mergemon>(top[2], n, p => { p.Numb = n; p.Value_Need_star = Math.Max(1, n - 1); }, l, "Btn_Upgrade", "upgrade_plus"); }
+        for (int i = 1; i <= 11; i++) { int n = i; Panel<Btn_Lvup_MM_Normal>(top[0], n, p => p.Index_ = n, l, "Btn_Upgrade", "tolvup_mm_normal"); }
+        for (int i = 1; i <= 11; i++) { int n = i; Panel<Btn_Warehouse_MM_Normal>(bag[0], n, p => p.Index_ = n, l, "Btn_Get", "towarehouse_get"); }
+        for (int i = 0; i <= 5; i++) { int n = i; Panel<Btn_Warehouse_MM_Rare>(bag[1], n, p => p.Index_ = n, l, "Btn_Get", "towarehouse_get_rare"); }
         int[] runes = { 6, 6, 6, 8 };
         for (int t = 1; t <= 4; t++)
         {
             int type = t;
-            GameObject[] cells = Table(runes[t - 1], 0, i => Panel<BTN_Rune_Inven>(menu[0], type * 100 + i, p => { p.Rune_numb = i; p.Rune_Type = type; p.target = l; p.functionName = ""; }).gameObject);
+            GameObject[] cells = Table(runes[t - 1], 0, i => Panel<BTN_Rune_Inven>(rune[type - 1], type * 100 + i, p => { p.Rune_numb = i; p.Rune_Type = type; p.target = l; p.functionName = "select_rune"; }).gameObject);
             typeof(GameScript_Lobby_RENVATEC).GetField("All_Rune_Inven_" + t).SetValue(lobby, cells);
         }
 
@@ -85,13 +93,18 @@ public static partial class Scenes
         for (int i = 12; i <= 41; i++) { int n = i; Panel<Btn_MM_Shop_Mileage>(menu[3], n, p => p.Index_ = n, s, "Btn_Buy", "buy_rare_mergemon_mileage"); }
         for (int i = 1; i <= 5; i++) { int n = i; Panel<Btn_Shop_Ticket>(menu[3], n, p => p.Numb = n, s, "Btn_Buy", "tobuy_ticket"); }
 
-        // 5 quests: level, merge, normal and repeat quests; the quest manager redraws them
+        // 5 quests, by the tabs the quest badges and ToPlus_Btn imply: 0 level and merge quests (middle
+        // tabs 0 and 1), 1 normal quests for gems, 2 normal quests for soul stones, 3 repeat quests;
+        // the quest manager redraws them
+        Transform[] quest_tabs = Tabs_Of(lobby, "UI_INVEN_QUEST");
         Transform[] quests = Tabs_Of(lobby, "UI_INVEN_QUEST_1_MIDDLE");
+        foreach (Transform t in quests) t.SetParent(quest_tabs[0], false);
         var onoff = new System.Collections.Generic.List<GameObject>();
-        for (int i = 5; i <= 50; i += 5) { int n = i; onoff.Add(Panel<Btn_Quest_Level>(quests[1], n, p => p.Level_This = n, q, "Reward_Yet", "QuestEnd_Level").gameObject); }
-        for (int i = 7; i <= 11; i++) { int n = i; onoff.Add(Panel<Btn_Quest_Merge>(quests[2], n, p => p.Index_This = n, q, "Reward_Yet", "QuestEnd_Build").gameObject); }
-        for (int i = 1; i <= 10; i++) { int n = i; onoff.Add(Panel<Btn_Quest_Normal>(menu[5], n, p => p.Numb = n, q, "Btn_Reward", "QuestEnd_Normal", "Btn_Video", "QuestEnd_Normal_Video").gameObject); }
-        for (int i = 1; i <= 9; i++) { int n = i; onoff.Add(Panel<Btn_Quest>(menu[5], n, p => p.Numb = n, q, "Btn_Reward", "QuestEnd", "Btn_Video", "QuestEnd_Video").gameObject); }
+        for (int i = 5; i <= 50; i += 5) { int n = i; onoff.Add(Panel<Btn_Quest_Level>(quests[0], n, p => p.Level_This = n, q, "Reward_Yet", "QuestEnd_Level").gameObject); }
+        for (int i = 7; i <= 11; i++) { int n = i; onoff.Add(Panel<Btn_Quest_Merge>(quests[1], n, p => p.Index_This = n, q, "Reward_Yet", "QuestEnd_Build").gameObject); }
+        for (int i = 1; i <= 10; i++) { int n = i; onoff.Add(Panel<Btn_Quest_Normal>(quest_tabs[1], n, p => p.Numb = n, q, "Btn_Reward", "QuestEnd_Normal_Gem", "Btn_Video", "QuestEnd_Normal_Video_Gem").gameObject); }
+        for (int i = 1; i <= 10; i++) { int n = i; onoff.Add(Panel<Btn_Quest_Normal>(quest_tabs[2], n, p => p.Numb = n, q, "Btn_Reward", "QuestEnd_Normal", "Btn_Video", "QuestEnd_Normal_Video").gameObject); }
+        for (int i = 1; i <= 9; i++) { int n = i; onoff.Add(Panel<Btn_Quest>(quest_tabs[3], n, p => p.Numb = n, q, "Btn_Reward", "QuestEnd", "Btn_Video", "QuestEnd_Video").gameObject); }
         quest.QUEST_ONOFF = onoff.ToArray();
 
         // 8 battle: explore, golem and dragon stages by pages of ten, the return
