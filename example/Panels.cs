@@ -68,9 +68,9 @@ public static partial class Scenes
         // team and the list by element, 2 plus upgrades, 3 evolution, 4 runes by type, 5 the bag (field
         // monsters, rare eggs); the cells send their monster or rune slot to the lobby
         Transform[] top = Tabs_Of(lobby, "UI_INVEN_MERGEMON");
-        places.Insert(0, (lobby, new System.Text.RegularExpressions.Regex("^UPGRADE_"), top[2]));
-        places.Insert(0, (lobby, new System.Text.RegularExpressions.Regex("^Evol_|Evolv"), top[3]));
-        places.Insert(0, (lobby, new System.Text.RegularExpressions.Regex("Rune|RUNE"), top[4]));
+        Under(lobby, "^UPGRADE_", top[2]);
+        Under(lobby, "^Evol_|Evolv", top[3]);
+        Under(lobby, "Rune|RUNE", top[4]);
         Transform[] inven = Tabs_Of(lobby, "UI_INVEN_MERGEMON_IN_INVEN"), rune = Tabs_Of(lobby, "UI_INVEN_RUNE"), bag = Tabs_Of(lobby, "UI_INVEN_MERGEMON_WAREHOUSE");
         foreach (Transform t in inven) t.SetParent(top[1], false);
         foreach (Transform t in bag) t.SetParent(top[5], false);
