@@ -87,14 +87,17 @@ public static partial class Scenes
             typeof(GameScript_Lobby_RENVATEC).GetField("All_Rune_Inven_" + t).SetValue(lobby, cells);
         }
 
-        // 1 lab: lab (ruby) and hatcheries, training book (gold), trainer skills, rush (gems)
+        // 1 lab: lab (ruby) by pages (eggs and field, merge chances, hatcheries), training book (gold), trainer skills, rush (gem upgrades, figures)
         Transform[] lab = Tabs_Of(lobby, "UI_INVEN_TRAINER");
-        for (int i = 0; i <= 6; i++) { int n = i; Panel<Btn_Upgrade_Lab_1>(lab[0], n, p => p.Numb = n, l, "Btn_Upgrade", "toupgrade_lab_1"); }
-        for (int i = 40; i <= 44; i++) { int n = i; Panel<Btn_Upgrade_Lab_3>(lab[0], n, p => p.Numb = n, l, "Btn_Upgrade", "toupgrade_lab_1"); }
+        Under(lobby, "^(UI|SPRITE)_INVEN_TRAINER_1", lab[0]);
+        Under(lobby, "^(UI|SPRITE)_INVEN_TRAINER_4", lab[3]);
+        Transform[] lines = Tabs_Of(lobby, "UI_INVEN_TRAINER_1_Lab"), rush = Tabs_Of(lobby, "UI_INVEN_TRAINER_4_Lab_Rush");
+        for (int i = 0; i <= 6; i++) { int n = i; Panel<Btn_Upgrade_Lab_1>(lines[n == 4 ? 2 : n / 5], n, p => p.Numb = n, l, "Btn_Upgrade", "toupgrade_lab_1"); }
+        for (int i = 40; i <= 44; i++) { int n = i; Panel<Btn_Upgrade_Lab_3>(lines[2], n, p => p.Numb = n, l, "Btn_Upgrade", "toupgrade_lab_1"); }
         for (int i = 10; i <= 13; i++) { int n = i; Panel<Btn_Upgrade_Lab_1>(lab[1], n, p => { p.Numb = n; p.Gold_Bool = true; }, l, "Btn_Upgrade", "toupgrade_lab_1_gold"); }
         for (int i = 1; i <= 5; i++) { int n = i; Panel<Btn_Skill_Lab>(lab[2], n, p => p.Numb = n, l, "Btn_Learn", "tolearn_skill", "Btn_Upgrade", "toupgrade_skill"); }
-        for (int i = 20; i <= 23; i++) { int n = i; Panel<Btn_Upgrade_Lab_2>(lab[3], n, p => p.Numb = n, l, "Btn_Upgrade", "toupgrade_lab_2"); }
-        Panel<Btn_Frame_Rush>(lab[3], 0, p => { });
+        for (int i = 20; i <= 23; i++) { int n = i; Panel<Btn_Upgrade_Lab_2>(rush[0], n, p => p.Numb = n, l, "Btn_Upgrade", "toupgrade_lab_2"); }
+        Panel<Btn_Frame_Rush>(rush[1], 0, p => { });
 
         // 2 trainer skins: the list by star with the selected skin, the mixes of four and of forty-four, the collections
         Transform[] skin = Tabs_Of(lobby, "UI_INVEN_SKIN");

@@ -580,6 +580,18 @@ public partial class GameScript_Lobby_RENVATEC : MonoBehaviour
 		EffectManager_Click.instance.AudioPlay_Click (0);
 	}
 
+	void select_trainer_lab(int numb_){
+		State_UI_TRAINER_1_Lab = numb_;
+		SetUI ();
+		EffectManager_Click.instance.AudioPlay_Click (0);
+	}
+
+	void select_trainer_rush(int numb_){
+		State_UI_TRAINER_4_Lab_Rush = numb_;
+		SetUI ();
+		EffectManager_Click.instance.AudioPlay_Click (0);
+	}
+
 	void tolearn_skill(int index_){
 		float[] SkillValue=DataBaseScript.instance.Get_Data_Trainer_Skill_Value (index_, Singleton<DataManager>.Instance.gameData.Skill_Lv [index_]);
 		if (RUBY>= SkillValue[2]) {

@@ -93,6 +93,7 @@ public class LabTests : IDisposable
         Lab(3);
         L.GEM = 50;
         host.Run("click Btn_Upgrade_Lab_2_20/Btn_Upgrade");
+        host.Run("send Lobby select_trainer_rush 1");
 
         Assert.Equal(1, gd.Lab_Upgrade_Lv[20]);
         Assert.Equal(0, gd.Gem);
@@ -122,7 +123,8 @@ public class LabTests : IDisposable
     {
         gd.Lab_Upgrade_Lv[3] = 5;
         Lab(0);
-        foreach (string b in new[] { "Btn_Upgrade_Lab_1_0", "Btn_Upgrade_Lab_1_3", "Btn_Upgrade_Lab_3_40" }) host.Run("click " + b + "/Btn_Upgrade");
+        host.Run("click Btn_Upgrade_Lab_1_0/Btn_Upgrade");
+        host.Run("click Btn_Upgrade_Lab_1_3/Btn_Upgrade");
         host.Run("send Lobby select_trainer_top 1");
         host.Run("click Btn_Upgrade_Lab_1_10/Btn_Upgrade");
         host.Run("send Lobby select_trainer_top 3");
@@ -133,12 +135,13 @@ public class LabTests : IDisposable
         host.Run("click Btn_Skill_Lab_2/Btn_Learn");
         Assert.True(Shown("Btn_Skill_Lab_2/Btn_Locked"));
         host.Run("send Lobby select_trainer_top 0");
-        host.Run("click Btn_Upgrade_Lab_3_40/Btn_Upgrade");
         host.Run("click Btn_Upgrade_Lab_1_3/Btn_Upgrade");
+        Assert.True(Shown("Btn_Upgrade_Lab_1_3/Btn_Max"));
+        host.Run("send Lobby select_trainer_lab 2");
+        host.Run("click Btn_Upgrade_Lab_3_40/Btn_Upgrade");
 
         Assert.Equal(new[] { 0, 5, 0, 0, 0 }, new[] { 0, 3, 40, 10, 20 }.Select(i => gd.Lab_Upgrade_Lv[i]));
         Assert.False(gd.Skill_Bool[1] || gd.Skill_Bool[2]);
-        Assert.True(Shown("Btn_Upgrade_Lab_1_3/Btn_Max"));
         Assert.True(Shown("Btn_Upgrade_Lab_3_40/Btn_Locked"));
         Assert.Equal(10000, L.RUBY);
     }
