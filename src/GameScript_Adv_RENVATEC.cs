@@ -154,7 +154,7 @@ public class GameScript_Adv_RENVATEC : MonoBehaviour {
 	}
 
 	public void Check_UI_Taming(){
-		Label_Now_Gem.text = ""+DataBaseScript.instance.Get_String_Number_Gold(Singleton<DataManager>.Instance.gameData.Gem);
+		Label_Now_Gem.text = ""+DataBaseScript.instance.Get_String_Number_Gold(Gem_Now);
 		Label_Taming_Price_Free.text = DataTableManager.Instance.GetLanguageData(57)+" ("+Taming_Free_Chance_Now+" / "+Taming_Free_Chance_Max+")";
 		Label_Taming_Price_Gem.text = ""+DataBaseScript.instance.Get_String_Number_Gold(Taming_Gem_Price);
 		BTN_VIDEO_PLUS_TAMING.SetActive(false);
@@ -168,7 +168,7 @@ public class GameScript_Adv_RENVATEC : MonoBehaviour {
 				BTN_VIDEO_PLUS_TAMING.SetActive(true);
 			}
 		}
-		if(Singleton<DataManager>.Instance.gameData.Gem >= Taming_Gem_Price){
+		if(Gem_Now >= Taming_Gem_Price){
 			Sprite_Btn_Taming_Gem.alpha = 1;
 		}else{
 			Sprite_Btn_Taming_Gem.alpha = 0.3f;
@@ -734,6 +734,7 @@ public class GameScript_Adv_RENVATEC : MonoBehaviour {
 			}else{
 				if(!Singleton<DataManager>.Instance.gameData.MergeMon_Bool[GetMergemon_Index]){
 					Singleton<DataManager>.Instance.gameData.MergeMon_Bool[GetMergemon_Index] = true;
+					Singleton<DataManager>.Instance.gameData.MergeMon_Grade[GetMergemon_Index] = 1;
 				}else{
 					Singleton<DataManager>.Instance.gameData.MergeMon_Have[GetMergemon_Index]++;
 				}
@@ -806,7 +807,7 @@ public class GameScript_Adv_RENVATEC : MonoBehaviour {
 		}
 	}
 	void togo_taming_gem(){
-		if(Singleton<DataManager>.Instance.gameData.Gem >= Taming_Gem_Price){
+		if(Gem_Now >= Taming_Gem_Price){
 			EffectManager_Click.instance.AudioPlay_Click (0);
 			Gem_Now = Gem_Now - Taming_Gem_Price;
 			instance.State_UI = 7;

@@ -198,6 +198,36 @@ public partial class GameScript_Lobby_RENVATEC : MonoBehaviour {
 		SetUI();
 		EffectManager_Click.instance.AudioPlay_Click(0);
 	}
+	private void select_battle_top(int numb_)
+	{
+		State_UI_BATTLE = numb_;
+		SetUI();
+		EffectManager_Click.instance.AudioPlay_Click(0);
+	}
+	private void select_battle_1_middle(int numb_)
+	{
+		State_UI_BATTLE_1_MIDDLE = numb_;
+		SetUI();
+		EffectManager_Click.instance.AudioPlay_Click(0);
+	}
+	private void select_battle_2_middle(int numb_)
+	{
+		State_UI_BATTLE_2_MIDDLE = numb_;
+		SetUI();
+		EffectManager_Click.instance.AudioPlay_Click(0);
+	}
+	private void select_battle_3_middle(int numb_)
+	{
+		State_UI_BATTLE_3_MIDDLE = numb_;
+		SetUI();
+		EffectManager_Click.instance.AudioPlay_Click(0);
+	}
+	private void select_battle_5_middle(int numb_)
+	{
+		State_UI_BATTLE_5_MIDDLE = numb_;
+		SetUI();
+		EffectManager_Click.instance.AudioPlay_Click(0);
+	}
 	private void togo_explore(int stage_numb_)
 	{
 		if(this.Ticket[0]>0)
