@@ -107,8 +107,13 @@ public static partial class Scenes
         for (int i = 1; i <= 9; i++) { int n = i; onoff.Add(Panel<Btn_Quest>(quest_tabs[3], n, p => p.Numb = n, q, "Btn_Reward", "QuestEnd", "Btn_Video", "QuestEnd_Video").gameObject); }
         quest.QUEST_ONOFF = onoff.ToArray();
 
-        // 8 battle: explore, golem and dragon stages by pages of ten, the return
+        // 8 battle, by the tabs of State_UI_BATTLE: 0 explore, 1 golem and 2 dragon stages by pages of ten
+        // (their middle tabs), 4 the tower and its difficulties; the return
+        Transform[] battle = Tabs_Of(lobby, "UI_INVEN_BATTLE");
+        places.Insert(0, (lobby, new System.Text.RegularExpressions.Regex("Tower|TOWER"), battle[4]));
+        foreach (Transform t in Tabs_Of(lobby, "UI_INVEN_BATTLE_5_MIDDLE")) t.SetParent(battle[4], false);
         Transform[][] pages = { Tabs_Of(lobby, "UI_INVEN_BATTLE_1_MIDDLE"), Tabs_Of(lobby, "UI_INVEN_BATTLE_2_MIDDLE"), Tabs_Of(lobby, "UI_INVEN_BATTLE_3_MIDDLE") };
+        for (int t = 0; t < 3; t++) foreach (Transform page in pages[t]) page.SetParent(battle[t], false);
         for (int i = 1; i <= 50; i++)
         {
             int n = i;

@@ -51,10 +51,11 @@ public class BattleTests : IDisposable
         Assert.True(done());
     }
 
-    // Into the adventure by a battle menu button, until the wave is out.
-    void Enter(string button)
+    // Into the adventure by a button of a battle menu tab, until the wave is out.
+    void Enter(int tab, string button)
     {
         host.Run("send Lobby Select_Bot 8");
+        host.Run("send Lobby select_battle_top " + tab);
         host.Run("click " + button);
         Until(() => adv != null && adv.State_UI == 0 && GameScript_Adv_Battle.instance.InBattle);
     }
@@ -109,11 +110,12 @@ public class BattleTests : IDisposable
         host.Run("send Lobby Select_Bot 8");
         host.Run("click Btn_Adv_0_1/BTN_ENTER");
         host.Run("send Lobby togo_tower");
-        foreach (string b in new[] { "Btn_Adv_1_1", "Btn_Adv_2_1" })
+        for (int tab = 1; tab <= 2; tab++)
         {
             UIEF_W_Script.instance.Label_Infor_up.text = "";
             host.Run("send Lobby Select_Bot 8");
-            host.Run("click " + b + "/BTN_ENTER");
+            host.Run("send Lobby select_battle_top " + tab);
+            host.Run("click Btn_Adv_" + tab + "_1/BTN_ENTER");
             Assert.Contains(DataTableManager.Instance.GetLanguageData(215), UIEF_W_Script.instance.Label_Infor_up.text);
         }
 
@@ -125,7 +127,7 @@ public class BattleTests : IDisposable
     public void ExploreClearPaysSavesAndSpendsItsTicket()
     {
         Start(150);
-        Enter("Btn_Adv_0_1/BTN_ENTER");
+        Enter(0, "Btn_Adv_0_1/BTN_ENTER");
         GameScript_Adv_Battle battle = GameScript_Adv_Battle.instance;
         adv.Taming_Bool = true;
         adv.Taming_Index = 13;
@@ -154,7 +156,7 @@ public class BattleTests : IDisposable
     public void GolemAndDragonStagesFightTheirBossesAndKeepTheRune()
     {
         Start(150);
-        Enter("Btn_Adv_1_1/BTN_ENTER");
+        Enter(1, "Btn_Adv_1_1/BTN_ENTER");
         Until(() => GameObject.Find("Golem_1(Clone)") != null);
         GameScript_Adv_Battle.instance.Bool_Get_Rune = true;
         GameScript_Adv_Battle.instance.GET_MAP_RUNE_INDEX = 31;
@@ -162,7 +164,7 @@ public class BattleTests : IDisposable
         Assert.Equal(new[] { 31, 4 }, new[] { gd.Inven_Rune_Index_Type_2[1], gd.Ticket[1] });
 
         host.Run("send Adventure toexit");
-        Enter("Btn_Adv_2_1/BTN_ENTER");
+        Enter(2, "Btn_Adv_2_1/BTN_ENTER");
         Until(() => GameObject.Find("Ancient_1(Clone)") != null);
         Assert.Equal(2, adv.GAME_MODE);
         Assert.Equal(errors, EngineHost.ErrorCount);
@@ -173,6 +175,7 @@ public class BattleTests : IDisposable
     {
         Start(150);
         host.Run("send Lobby Select_Bot 8");
+        host.Run("send Lobby select_battle_top 4");
         host.Run("send Lobby select_battle_5_middle 1");
         host.Run("send Lobby toright_tower");
         Assert.Equal("Tower 2", lobby.Label_Tower_Label.text);
@@ -190,7 +193,7 @@ public class BattleTests : IDisposable
     public void TeamAndTrainerSkillsAreUsedByHandOnly()
     {
         Start(150, g => g.Skill_Bool[1] = true);
-        Enter("Btn_Adv_0_1/BTN_ENTER");
+        Enter(0, "Btn_Adv_0_1/BTN_ENTER");
         Player_Mergemon mon = GameScript_Adv_Battle.instance.INS_OB_IN_PLAYERMM_RARE_Compo[0];
         Func<string, int> used = s => { mon.SKILL_P_STREAM = mon.SKILL_P_PERSENT; host.Run("wait 0.1"); host.Run(s); return (int)mon.SKILL_P_STREAM; };
         Vector3 p = mon.transform.position;
@@ -213,7 +216,7 @@ public class BattleTests : IDisposable
     public void PauseStopsTheFightAndLeavingSpendsNothing()
     {
         Start(150);
-        Enter("Btn_Adv_0_1/BTN_ENTER");
+        Enter(0, "Btn_Adv_0_1/BTN_ENTER");
         host.Run("esc");
         Vector3 p = GameScript_Adv_Battle.instance.INS_OB_IN_PLAYERMM_RARE[0].transform.position;
         host.Run("wait 1");
@@ -232,7 +235,7 @@ public class BattleTests : IDisposable
     public void LossSavesNothing()
     {
         Start(0);
-        Enter("Btn_Adv_0_1/BTN_ENTER");
+        Enter(0, "Btn_Adv_0_1/BTN_ENTER");
         string saved = Data("gamedata.json");
         Until(() => adv.State_UI == 8);
 
@@ -245,7 +248,7 @@ public class BattleTests : IDisposable
     void Taming(Action<GameData> more)
     {
         Start(150, more);
-        Enter("Btn_Adv_0_1/BTN_ENTER");
+        Enter(0, "Btn_Adv_0_1/BTN_ENTER");
         adv.Taming_Bool = true;
         adv.Taming_Index = 13;
         adv.Taming_Gem_Price = 10;
