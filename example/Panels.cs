@@ -131,10 +131,9 @@ public static partial class Scenes
         // 8 battle, by the tabs of State_UI_BATTLE: 0 explore, 1 golem and 2 dragon stages by pages of ten
         // (their middle tabs), 4 the tower and its difficulties; the return
         Transform[] battle = Tabs_Of(lobby, "UI_INVEN_BATTLE");
-        places.Insert(0, (lobby, new System.Text.RegularExpressions.Regex("Tower|TOWER"), battle[4]));
-        foreach (Transform t in Tabs_Of(lobby, "UI_INVEN_BATTLE_5_MIDDLE")) t.SetParent(battle[4], false);
+        for (int t = 0; t < 3; t++) Under(lobby, "^(UI|SPRITE)_INVEN_BATTLE_" + (t + 1), battle[t]);
+        Under(lobby, "^(UI|SPRITE)_INVEN_BATTLE_5|Tower|TOWER", battle[4]);
         Transform[][] pages = { Tabs_Of(lobby, "UI_INVEN_BATTLE_1_MIDDLE"), Tabs_Of(lobby, "UI_INVEN_BATTLE_2_MIDDLE"), Tabs_Of(lobby, "UI_INVEN_BATTLE_3_MIDDLE") };
-        for (int t = 0; t < 3; t++) foreach (Transform page in pages[t]) page.SetParent(battle[t], false);
         for (int i = 1; i <= 50; i++)
         {
             int n = i;
