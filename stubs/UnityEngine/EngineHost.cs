@@ -41,6 +41,7 @@ namespace UnityEngine {
       contacts.Clear();
       Input.EndFrame();
       Time.timeScale = 1f;
+      Time.time = 0f;
       loading = false;
       pendingLevel = null;
     }
