@@ -17,8 +17,10 @@ public static partial class Scenes
         Add<EffectManager_Game>("EffectManager_Game");
         Add<UIEF_W_Script>("UIEF_W_Script");
         Social();
+        Add<Google_Login>("Google_Login");
         Add<UnityAds_RENVATEC>("UnityAds_RENVATEC");
         Add<FullAD_Ingame>("FullAD_Ingame");
+        if (scene.StartsWith("5_")) Add<Admob_Full>("Admob_Full");
         Shop_Script shop = Add<Shop_Script>("Shop_Script");
         shop.Free_Chest_Ob = Chest();
         Shop_Buttons(shop);
@@ -29,17 +31,20 @@ public static partial class Scenes
         battle.Pos_P_MM = Ob("Pos_P_MM", battle.transform, -8, 0).transform;
         battle.Pos_E_MM = Ob("Pos_E_MM", battle.transform, 8, 0).transform;
         battle.Pos_Trainer_Skill = Ob("Pos_Trainer_Skill", battle.transform, -9, 1).transform;
+        // The rush: the trainer walks off to the right while the bird shows.
+        battle.Trainer_Move_Script = battle.Ob_Skin_Trainer.AddComponent<Trainer_Move>();
+        battle.OB_BIRD = Ob("OB_BIRD");
+        battle.OB_BIRD.SetActive(false);
         GameScript_Lobby_RENVATEC lobby = Add<GameScript_Lobby_RENVATEC>("Lobby");
         Places(lobby);
-        Add<Lobby_UI_Script>("Lobby_UI_Script");
+        Bottom_Bar(Add<Lobby_UI_Script>("Lobby_UI_Script"), lobby);
         Panels(lobby, shop, Add<Quest_Script>("Quest_Script"));
 
         Add<Coupon_Cymelix>("Coupon_Cymelix");
         Adpopcon_Listener offerwall = Add<Adpopcon_Listener>("Adpopcon_Listener");
         offerwall.SENDGETGOLDOB = Add<Adpopcon_Script>("Adpopcon_Script").gameObject;
-        Add<Tapjoy_Script>("Tapjoy_Script");
+        Add<Tapjoy_Script>("Tapjoy_Script").PlacementName = "offerwall";
         Add<Admob_Main>("Admob_Main");
-        Add<Google_Login>("Google_Login");
 
         // Gold pickups fly to GoldFormPos and are collected by the Itembox trigger there.
         Box(Ob("GoldFormPos", null, -8, 12, "Itembox"), 1.5f, 1.5f, true);
@@ -57,16 +62,32 @@ public static partial class Scenes
         return chest;
     }
 
+    // A number button per menu; the locked ones have their collider off until the level opens them.
+    static void Bottom_Bar(Lobby_UI_Script ui, GameScript_Lobby_RENVATEC lobby)
+    {
+        string[] menus = { "MONSTER", "LAB", "TRAINER", "SHOP", "OPTION", "QUEST", "INFOR", "BOOK", "BATTLE", "RETURN" };
+        Btn_Send_Numb b = null;
+        for (int i = 0; i < menus.Length; i++)
+        {
+            b = Add<Btn_Send_Numb>("BTN_BOT_" + menus[i], ui.transform);
+            b.target = lobby.gameObject;
+            b.functionName = "Select_Bot";
+            b.gameObject.SendMessage("GetNumb_", i);
+            typeof(Lobby_UI_Script).GetField("BTN_BOT_COLLIDER_" + menus[i])?.SetValue(ui, b.gameObject.AddComponent<BoxCollider>());
+        }
+        ui.BTN_BOT_RETURN = b.gameObject;
+        lobby.OB_LV_0_FINGER = Table(2, 0, i => Ob("OB_LV_0_FINGER[" + i + "]", lobby.UI_ALL[0].transform));
+        foreach (GameObject finger in lobby.OB_LV_0_FINGER) finger.SetActive(false);
+    }
+
     // The shop's own buttons: a pack's and a goal's, and the first of each timed pair (the one
     // shown while its offer is open), sending to the shop's handler.
     static void Shop_Buttons(Shop_Script shop)
     {
         Func<string, string, int, GameObject> button = (name, method, numb) => {
-            Btn_Send_Numb b = Add<Btn_Send_Numb>(name, shop.transform);
-            b.target = shop.gameObject;
-            b.functionName = method;
-            b.gameObject.SendMessage("GetNumb_", numb);
-            return b.gameObject;
+            GameObject b = Button(shop.transform, name, shop.gameObject, method);
+            b.SendMessage("GetNumb_", numb);
+            return b;
         };
         var timed = new[] { ("BTN_BUY_SKIN_VIDEO", "tobuy_skin_video", 0), ("BTN_BUY_SKIN_GOLD", "tobuy_skin_gold", 0),
             ("BTN_BUY_SKIN_GOLD_11X", "tobuy_skin_gold_11x", 0), ("BTN_BUY_FREE_0", "tofree_gem", 0), ("BTN_BUY_FREE_3", "tofree_video", 3), ("BTN_BUY_FREE_4", "tofree_video", 4) };
@@ -81,6 +102,19 @@ public static partial class Scenes
     {
         Box(Ob("Hand_player", null, -10, 1, "HandCollider"), 1, 1, true);
         Box(Ob("Hand_player_Enemy", null, 10, 1, "HandCollider"), 1, 1, true);
+    }
+
+    // The area choice: one button per area, sending its number to the script.
+    static void Select_Map()
+    {
+        Select_Map_Script map = Add<Select_Map_Script>("Select_Map_Script");
+        for (int i = 1; i <= 5; i++)
+        {
+            Btn_Send_Numb b = Add<Btn_Send_Numb>("Btn_Area_" + i, map.transform);
+            b.target = map.gameObject;
+            b.functionName = "toselect_map";
+            b.gameObject.SendMessage("GetNumb_", i);
+        }
     }
 
     static void Social()

@@ -18,11 +18,15 @@ public static partial class Scenes
         ["INS_OB_IN_PLAYERMM"] = 50, ["INS_OB_IN_PLAYERMM_RARE"] = 6, ["INS_OB_IN_ENEMYMM"] = 20,
         ["BTN_ONEBUY"] = 17, ["BTN_ONEBUY_BUYED"] = 17, ["WEAPONOB"] = 11, ["Label_Elemental_Stone"] = 6,
         ["AudioSound_"] = 9, ["Language_Selected"] = 10, ["Sprite"] = 10, ["OBUI_GET_POS_SETTING"] = 8,
-        ["EF_LVUP_NORMAL_MM"] = 12, ["EF_UPGRADE_RARE_PLUS"] = 7, ["EF_UPGRADE_LAB"] = 45,
+        ["EF_LVUP_NORMAL_MM"] = 12, ["Sprite_Fps"] = 2, ["EF_UPGRADE_RARE_PLUS"] = 7, ["EF_UPGRADE_LAB"] = 45,
+        ["RedIcon_Monster_Btn"] = 2, ["RedIcon_Monster_Upgrade_In"] = 2, ["RedIcon_Monster_Bag"] = 2, ["RedIcon_Monster_Upgrade_Rune"] = 4,
+        ["RedIcon_Lab_Tap"] = 3, ["RedIcon_Lab_Production_Tap"] = 3, ["RedIcon_Trainer_Tap"] = 4, ["RedIcon_Trainer_Bot"] = 5,
+        ["RedIcon_Shop_Tap"] = 3, ["RedIcon_Shop_Tap_1"] = 4, ["RedIcon_Shop_Tap_2"] = 4, ["RedIcon_Advanture_Tap"] = 5,
+        ["RedIcon_Book_Tap"] = 4, ["RedIcon_Book_Tap_skin"] = 5,
     };
     // The lobby's panels and their tab sprites: one entry per screen, tab or page the lobby switches to.
     static readonly (string, int)[] Tabs = {
-        ("ALL", 8), ("INVEN", 10), ("INVEN_RUNE_POPUP", 2), ("INVEN_MERGEMON", 5), ("INVEN_MERGEMON_IN_INVEN", 5),
+        ("ALL", 8), ("INVEN", 10), ("INVEN_RUNE_POPUP", 2), ("INVEN_MERGEMON", 6), ("INVEN_RUNE", 4), ("INVEN_MERGEMON_IN_INVEN", 5),
         ("INVEN_MERGEMON_TEAM_SELECT", 6), ("INVEN_MERGEMON_WAREHOUSE", 2), ("INVEN_TRAINER", 4), ("INVEN_TRAINER_1_Lab", 3),
         ("INVEN_TRAINER_4_Lab_Rush", 2), ("INVEN_SKIN", 4), ("INVEN_SKIN_1_Skin", 5), ("INVEN_SKIN_2_mix", 2), ("INVEN_SKIN_2_star", 5),
         ("INVEN_BATTLE", 5), ("INVEN_BATTLE_1_MIDDLE", 5), ("INVEN_BATTLE_2_MIDDLE", 5), ("INVEN_BATTLE_3_MIDDLE", 5),
@@ -49,18 +53,22 @@ public static partial class Scenes
     static readonly Regex Select = new Regex("^OB_[A-Z]+_IMG$");
     static Dictionary<string, GameObject> effects = new Dictionary<string, GameObject>();
     static List<(Component owner, Regex field, Transform parent)> places = new List<(Component, Regex, Transform)>();
+    static string scene = "";
 
     // The scene of that name, after everything of the old one is gone; also what Application.LoadLevel leads to.
     public static void Load(string name)
     {
         EngineHost.LevelLoader = Load;
+        scene = name;
         switch (name)
         {
             case "GamePlay":
             case "5_Loading_tolobby":
             case "5_Loading_tolobby_move":
-            case "8_Loading_toselectmap": // the area choice is not built yet
                 Build(Lobby);
+                break;
+            case "8_Loading_toselectmap":
+                Build(Select_Map);
                 break;
             case "4_Loading_togame":
                 Build(Adventure);
@@ -101,6 +109,8 @@ public static partial class Scenes
                 if (f.Name == "instance" || f.Name == "Instance") f.SetValue(null, null);
         typeof(Singleton<DataManager>).GetField("instance", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
         EngineHost.ResetPrefsCache();
+        // The sign-in lasts a session: a new start signs in again.
+        typeof(Prime31.PlayGameServices).GetField("signedIn", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, false);
         EngineHost.QuitRequested = false;
     }
 

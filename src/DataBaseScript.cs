@@ -33,6 +33,7 @@ public class DataBaseScript : MonoBehaviour {
     const float PRICE_PLUS = 10f;           // elemental stones, times (lv + 1)
     const int PLUS_DAMAGE = 2, PLUS_HP = 2, PLUS_CRI_PER = 1, PLUS_DEFENSE = 2, PLUS_CRI_DAM = 5, PLUS_TRUE_DAM = 1;   // % per upgrade
     const int DEFAULT_CRI_PER = 5;
+    const int DEFAULT_CRI_DAM = 0;          // % added to a critical hit before upgrades
     const int DEFAULT_TRUE_DAM = 0;
     const float EVOL_SOULSTONE = 100f, EVOL_GOLD = 10000f;   // times the grade; copies needed = grade
     static readonly int[] SOUL_BY_RARE = { 0, 1, 2, 10, 30, 100 };
@@ -76,6 +77,7 @@ public class DataBaseScript : MonoBehaviour {
     static readonly int[] REPEAT_QUEST_GEM = { 0, 10, 10, 10, 10, 10, 10, 10, 30, 30 };
     static readonly int[] NORMAL_QUEST_STEP = { 0, 10, 10, 10, 10, 10, 10, 10, 10, 10, 4 };   // target = step * (lv + 1)
     const int NORMAL_QUEST_REWARD = 5;      // times (lv + 1)
+    const int BOOK_REWARD_GEM = 10;         // once for each monster and skin of the books
 
     // lab -> { value at Lv.0, value per Lv, price per Lv, max Lv, shown as: 0 number, 1 %, 2 seconds }
     static readonly Dictionary<int, float[]> LAB = new Dictionary<int, float[]> {
@@ -531,6 +533,7 @@ public class DataBaseScript : MonoBehaviour {
     }
 
     public int Default_Cri_Per() { return DEFAULT_CRI_PER; }
+    public int Default_Cri_Dam() { return DEFAULT_CRI_DAM; }
     public int Default_True_Dam() { return DEFAULT_TRUE_DAM; }
 
     //-------------------------------------------------
@@ -814,6 +817,8 @@ public class DataBaseScript : MonoBehaviour {
     //-------------------------------------------------
     //* Quests ----------------------------------------
     //-------------------------------------------------
+    public int Get_Gem_Book_Reward() { return BOOK_REWARD_GEM; }
+
     // { reward type, monster } of the level quest; only every fifth level up to 50 has one
     public int[] Get_Quest_Level_Item(int lv_) {
         if (lv_ % LEVEL_QUEST_STEP != 0 || lv_ / LEVEL_QUEST_STEP > LEVEL_QUEST_REWARD.Length) {

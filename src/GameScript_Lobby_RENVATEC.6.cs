@@ -120,6 +120,123 @@ public partial class GameScript_Lobby_RENVATEC : MonoBehaviour {
 		}
 		
 	}
+	// The rune type tabs (type - 1).
+	void select_rune_top(int top_)
+	{
+		State_Rune_T_Top = top_;
+		SetUI();
+		EffectManager_Click.instance.AudioPlay_Click(0);
+	}
+	// 0: none, 1: the upgrade popup of the selected rune.
+	void select_rune_popup(int popup_)
+	{
+		State_Rune_T_Select_Popup = popup_;
+		SetUI();
+		EffectManager_Click.instance.AudioPlay_Click(0);
+	}
+	// A cell of the rune list (BTN_Rune_Inven) sends its slot; 0 is the rune the monster wears.
+	void select_rune(int numb_)
+	{
+		State_Rune_T_Select_Numb = numb_;
+		SetUI_Just_Rune();
+		EffectManager_Click.instance.AudioPlay_Click(0);
+	}
+	// The array of the open rune type among the four given.
+	T[] Rune_Type_Array<T>(T[] type_1, T[] type_2, T[] type_3, T[] type_4)
+	{
+		switch(State_Rune_T_Top)
+		{
+		case 0: return type_1;
+		case 1: return type_2;
+		case 2: return type_3;
+		}
+		return type_4;
+	}
+	// The selected inventory rune replaces the one the monster wears.
+	void toequip_rune()
+	{
+		GameData gd_ = Singleton<DataManager>.Instance.gameData;
+		Rune_Type_Array(gd_.Mergemon_Rune_Equiped_1, gd_.Mergemon_Rune_Equiped_2, gd_.Mergemon_Rune_Equiped_3, gd_.Mergemon_Rune_Equiped_4)[State_Mergemon_T_Select_Numb] = Selected_Runes_Index;
+		Rune_Type_Array(gd_.Mergemon_Rune_Equiped_Lv_1, gd_.Mergemon_Rune_Equiped_Lv_2, gd_.Mergemon_Rune_Equiped_Lv_3, gd_.Mergemon_Rune_Equiped_Lv_4)[State_Mergemon_T_Select_Numb] = Selected_Runes_Lv;
+		Rune_Type_Array(gd_.Mergemon_Rune_Equiped_Locked_1, gd_.Mergemon_Rune_Equiped_Locked_2, gd_.Mergemon_Rune_Equiped_Locked_3, gd_.Mergemon_Rune_Equiped_Locked_4)[State_Mergemon_T_Select_Numb] = Selected_Runes_Locked;
+		Delete_Rune(State_Rune_T_Top, State_Rune_T_Select_Numb);
+		State_Rune_T_Select_Numb = 0;
+		PlayerData_Save();
+		SetUI();
+		EffectManager_Click.instance.AudioPlay_Click(0);
+	}
+	void tounequip_rune()
+	{
+		if(GEM >= Selected_Runes_Price_Unequip)
+		{
+			if(DataBaseScript.instance.Check_Rune_Inven_Empty_Place(Selected_Runes_Type) != 0)
+			{
+				GEM -= Selected_Runes_Price_Unequip;
+				Unequip_Rune(State_Rune_T_Top);
+				PlayerData_Save();
+				SetUI();
+				EffectManager_Click.instance.AudioPlay_Click(0);
+			}
+			else
+			{
+				UIEF_W_Script.instance.TextUP(DataTableManager.Instance.GetLanguageData(214) + " ("+ DataTableManager.Instance.GetLanguageData(215)+")", Color.red);
+			}
+		}
+	}
+	void toupgrade_rune()
+	{
+		if(GOLD >= Selected_Runes_Price_Upgrade)
+		{
+			GOLD -= Selected_Runes_Price_Upgrade;
+			if(UnityEngine.Random.Range(0, 100) < DataBaseScript.instance.Get_Rune_Upgrade_Persent(Selected_Runes_Star, Selected_Runes_Lv))
+			{
+				GameData gd_ = Singleton<DataManager>.Instance.gameData;
+				if(State_Rune_T_Select_Numb == 0)
+				{
+					Rune_Type_Array(gd_.Mergemon_Rune_Equiped_Lv_1, gd_.Mergemon_Rune_Equiped_Lv_2, gd_.Mergemon_Rune_Equiped_Lv_3, gd_.Mergemon_Rune_Equiped_Lv_4)[State_Mergemon_T_Select_Numb]++;
+				}
+				else
+				{
+					Rune_Type_Array(gd_.Inven_Rune_Lv_Type_1, gd_.Inven_Rune_Lv_Type_2, gd_.Inven_Rune_Lv_Type_3, gd_.Inven_Rune_Lv_Type_4)[State_Rune_T_Select_Numb]++;
+				}
+				EffectManager.instance.AudioPlay_Success(0);
+				UIEF_W_Script.instance.UPGRADE_RUNE();
+			}
+			PlayerData_Save();
+			SetUI();
+		}
+	}
+	void tosell_rune()
+	{
+		GOLD += Selected_Runes_Price_Sell;
+		Delete_Rune(State_Rune_T_Top, State_Rune_T_Select_Numb);
+		PlayerData_Save();
+		SetUI();
+		EffectManager_Click.instance.AudioPlay_Click(0);
+	}
+	void tolock_rune()
+	{
+		Lock_Rune(true);
+	}
+	void tounlock_rune()
+	{
+		Lock_Rune(false);
+	}
+	void Lock_Rune(bool lock_)
+	{
+		GameData gd_ = Singleton<DataManager>.Instance.gameData;
+		if(State_Rune_T_Select_Numb == 0)
+		{
+			Rune_Type_Array(gd_.Mergemon_Rune_Equiped_Locked_1, gd_.Mergemon_Rune_Equiped_Locked_2, gd_.Mergemon_Rune_Equiped_Locked_3, gd_.Mergemon_Rune_Equiped_Locked_4)[State_Mergemon_T_Select_Numb] = lock_;
+		}
+		else
+		{
+			Rune_Type_Array(gd_.Inven_Rune_Locked_Type_1, gd_.Inven_Rune_Locked_Type_2, gd_.Inven_Rune_Locked_Type_3, gd_.Inven_Rune_Locked_Type_4)[State_Rune_T_Select_Numb] = lock_;
+		}
+		PlayerData_Save();
+		SetUI();
+		EffectManager_Click.instance.AudioPlay_Click(0);
+	}
 	public void towarehouse_get(int index_)
 	{
 		if(Singleton<DataManager>.Instance.gameData.MergeMon_Warehouse[index_]>0)
@@ -198,30 +315,65 @@ public partial class GameScript_Lobby_RENVATEC : MonoBehaviour {
 		SetUI();
 		EffectManager_Click.instance.AudioPlay_Click(0);
 	}
+	private void select_battle_top(int numb_)
+	{
+		State_UI_BATTLE = numb_;
+		SetUI();
+		EffectManager_Click.instance.AudioPlay_Click(0);
+	}
+	private void select_battle_1_middle(int numb_)
+	{
+		State_UI_BATTLE_1_MIDDLE = numb_;
+		SetUI();
+		EffectManager_Click.instance.AudioPlay_Click(0);
+	}
+	private void select_battle_2_middle(int numb_)
+	{
+		State_UI_BATTLE_2_MIDDLE = numb_;
+		SetUI();
+		EffectManager_Click.instance.AudioPlay_Click(0);
+	}
+	private void select_battle_3_middle(int numb_)
+	{
+		State_UI_BATTLE_3_MIDDLE = numb_;
+		SetUI();
+		EffectManager_Click.instance.AudioPlay_Click(0);
+	}
+	private void select_battle_5_middle(int numb_)
+	{
+		State_UI_BATTLE_5_MIDDLE = numb_;
+		SetUI();
+		EffectManager_Click.instance.AudioPlay_Click(0);
+	}
 	private void select_shop_top(int numb_)
 	{
 		State_UI_SHOP = numb_;
 		SetUI();
+		EffectManager_Click.instance.AudioPlay_Click(0);
 	}
 	private void select_shop_gem(int numb_)
 	{
 		State_UI_SHOP_1_GEMSHOP = numb_;
 		SetUI();
+		EffectManager_Click.instance.AudioPlay_Click(0);
 	}
 	private void select_shop_item(int numb_)
 	{
 		State_UI_SHOP_2_ITEMSHOP = numb_;
 		SetUI();
+		EffectManager_Click.instance.AudioPlay_Click(0);
 	}
 	private void select_shop_mm(int numb_)
 	{
 		State_UI_SHOP_3_MM = numb_;
 		SetUI();
+		EffectManager_Click.instance.AudioPlay_Click(0);
 	}
 	private void select_shop_mileage(int numb_)
 	{
 		State_UI_SHOP_4_Mileage = numb_;
 		SetUI();
+		EffectManager_Click.instance.AudioPlay_Click(0);
 	}
 	private void togo_explore(int stage_numb_)
 	{
@@ -443,6 +595,20 @@ public partial class GameScript_Lobby_RENVATEC : MonoBehaviour {
 		State_UI_QUEST_1_MIDDLE = 0;
 		SetUI();
 	}
+	// The quest tabs: 0 level and merge quests, 1 normal quests for gems, 2 for soul stones, 3 repeat quests.
+	void select_quest_top(int numb_)
+	{
+		State_UI_QUEST = numb_;
+		SetUI();
+		EffectManager_Click.instance.AudioPlay_Click(0);
+	}
+	// 0: level quests, 1: merge quests.
+	void select_quest_1_middle(int numb_)
+	{
+		State_UI_QUEST_1_MIDDLE = numb_;
+		SetUI();
+		EffectManager_Click.instance.AudioPlay_Click(0);
+	}
 	public void ViewTutorial_Set(int numb_)
 	{
 		switch(numb_)
@@ -626,6 +792,20 @@ public partial class GameScript_Lobby_RENVATEC : MonoBehaviour {
 		Can_Mix_Skin_44x = false;
 		SetUI_Skin_Mix();
 		
+	}
+	private void select_skin_mix(int numb_)
+	{
+		State_UI_SKIN_2_mix = numb_;
+		SetUI();
+		EffectManager_Click.instance.AudioPlay_Click(0);
+	}
+	// The mix takes its star from this tab, so the skins put in for another star go back.
+	private void select_skin_mix_star(int numb_)
+	{
+		State_UI_SKIN_2_star = numb_;
+		toreset_skin_mix();
+		SetUI();
+		EffectManager_Click.instance.AudioPlay_Click(0);
 	}
 	private void to_into_skinmix()
 	{
