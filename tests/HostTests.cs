@@ -5,27 +5,10 @@ using UnityEngine;
 using Xunit;
 
 // The lobby's field jobs, through the host's scene builders and commands.
-public class HostTests : IDisposable
+public class HostTests : LobbyTest
 {
-    readonly string oldDir = Environment.GetEnvironmentVariable("GAME_DATA_DIR");
-    readonly StringWriter output = new StringWriter();
-    readonly Host host;
-    readonly int errors;
-
-    public HostTests()
+    public HostTests() : base("hosttest")
     {
-        Environment.SetEnvironmentVariable("GAME_DATA_DIR", Path.Combine(Path.GetTempPath(), "hosttest_" + Guid.NewGuid().ToString("N")));
-        Scenes.Restart();
-        host = new Host(output);
-        host.Run("wait 0.1");
-        host.Run("send UI_Tuto_Popup DesThis");
-        errors = EngineHost.ErrorCount;
-    }
-
-    public void Dispose()
-    {
-        Environment.SetEnvironmentVariable("GAME_DATA_DIR", oldDir);
-        Scenes.Drop_Statics();
     }
 
     static M_Merge[] Field()

@@ -5,42 +5,18 @@ using UnityEngine;
 using Xunit;
 
 // The lab menu's jobs (State_UI 1) and the lobby battle's skills and rush, through the host's scene builders and commands.
-public class LabTests : IDisposable
+public class LabTests : LobbyTest
 {
-    readonly string oldDir = Environment.GetEnvironmentVariable("GAME_DATA_DIR");
-    readonly StringWriter output = new StringWriter();
-    readonly Host host;
-    readonly int errors;
-
-    static GameData gd => Singleton<DataManager>.Instance.gameData;
-    static GameScript_Lobby_RENVATEC L => GameScript_Lobby_RENVATEC.instance;
     static GameScript_Lobby_Battle LB => GameScript_Lobby_Battle.instance;
 
-    public LabTests()
+    public LabTests() : base("labtest")
     {
-        Environment.SetEnvironmentVariable("GAME_DATA_DIR", Path.Combine(Path.GetTempPath(), "labtest_" + Guid.NewGuid().ToString("N")));
-        Scenes.Restart();
-        host = new Host(output);
-        host.Run("wait 0.1");
-        host.Run("send UI_Tuto_Popup DesThis");
-        errors = EngineHost.ErrorCount;
     }
 
-    public void Dispose()
+    public override void Dispose()
     {
         Assert.Equal(errors, EngineHost.ErrorCount);
-        Environment.SetEnvironmentVariable("GAME_DATA_DIR", oldDir);
-        Scenes.Drop_Statics();
-    }
-
-    static bool Shown(string name)
-    {
-        return Host.Matches(name)[0].activeInHierarchy;
-    }
-
-    static string Label(string name)
-    {
-        return Host.Matches(name)[0].GetComponent<UILabel>().text;
+        base.Dispose();
     }
 
     static int Count(string name)

@@ -6,42 +6,18 @@ using UnityEngine;
 using Xunit;
 
 // The monster menu's jobs (State_UI 0), through the host's scene builders and commands.
-public class MonsterMenuTests : IDisposable
+public class MonsterMenuTests : LobbyTest
 {
-    readonly string oldDir = Environment.GetEnvironmentVariable("GAME_DATA_DIR");
-    readonly StringWriter output = new StringWriter();
-    readonly Host host;
-    readonly int errors;
-
-    static GameData gd => Singleton<DataManager>.Instance.gameData;
-    static GameScript_Lobby_RENVATEC L => GameScript_Lobby_RENVATEC.instance;
-
-    public MonsterMenuTests()
+    public MonsterMenuTests() : base("monstertest")
     {
-        Environment.SetEnvironmentVariable("GAME_DATA_DIR", Path.Combine(Path.GetTempPath(), "monstertest_" + Guid.NewGuid().ToString("N")));
-        Scenes.Restart();
-        host = new Host(output);
-        host.Run("wait 0.1");
-        host.Run("send UI_Tuto_Popup DesThis");
         host.Run("send Lobby Select_Bot 0");
         errors = EngineHost.ErrorCount;
     }
 
-    public void Dispose()
+    public override void Dispose()
     {
         Assert.Equal(errors, EngineHost.ErrorCount);
-        Environment.SetEnvironmentVariable("GAME_DATA_DIR", oldDir);
-        Scenes.Drop_Statics();
-    }
-
-    static bool Shown(string name)
-    {
-        return Host.Matches(name)[0].activeInHierarchy;
-    }
-
-    static string Label(string name)
-    {
-        return Host.Matches(name)[0].GetComponent<UILabel>().text;
+        base.Dispose();
     }
 
     // Monster 12 (the team leader) wears fire rune 7 at level 2; the fire inventory holds rune 1 in slot 1.

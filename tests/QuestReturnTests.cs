@@ -6,27 +6,10 @@ using UnityEngine;
 using Xunit;
 
 // The quest menu and the return with its area choice, through the host's scene builders and commands.
-public class QuestReturnTests : IDisposable
+public class QuestReturnTests : LobbyTest
 {
-    readonly string oldDir = Environment.GetEnvironmentVariable("GAME_DATA_DIR");
-    readonly StringWriter output = new StringWriter();
-    readonly Host host;
-    readonly int errors;
-
-    public QuestReturnTests()
+    public QuestReturnTests() : base("questtest")
     {
-        Environment.SetEnvironmentVariable("GAME_DATA_DIR", Path.Combine(Path.GetTempPath(), "questtest_" + Guid.NewGuid().ToString("N")));
-        Scenes.Restart();
-        host = new Host(output);
-        host.Run("wait 0.1");
-        host.Run("send UI_Tuto_Popup DesThis");
-        errors = EngineHost.ErrorCount;
-    }
-
-    public void Dispose()
-    {
-        Environment.SetEnvironmentVariable("GAME_DATA_DIR", oldDir);
-        Scenes.Drop_Statics();
     }
 
     static GameData Gd => Singleton<DataManager>.Instance.gameData;

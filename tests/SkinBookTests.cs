@@ -5,33 +5,18 @@ using UnityEngine;
 using Xunit;
 
 // The trainer skin menu (State_UI 2), the books (7) and the information menu (6), through the host's scene builders and commands.
-public class SkinBookTests : IDisposable
+public class SkinBookTests : LobbyTest
 {
-    readonly string oldDir = Environment.GetEnvironmentVariable("GAME_DATA_DIR");
-    readonly Host host = new Host(new StringWriter());
-    readonly int errors;
-
-    static GameData gd => Singleton<DataManager>.Instance.gameData;
-    static GameScript_Lobby_RENVATEC L => GameScript_Lobby_RENVATEC.instance;
-
-    public SkinBookTests()
+    public SkinBookTests() : base("skinbooktest")
     {
-        Environment.SetEnvironmentVariable("GAME_DATA_DIR", Path.Combine(Path.GetTempPath(), "skinbooktest_" + Guid.NewGuid().ToString("N")));
-        Scenes.Restart();
-        host.Run("wait 0.1");
-        host.Run("send UI_Tuto_Popup DesThis");
-        errors = EngineHost.ErrorCount;
     }
 
-    public void Dispose()
+    public override void Dispose()
     {
         Assert.Equal(errors, EngineHost.ErrorCount);
-        Environment.SetEnvironmentVariable("GAME_DATA_DIR", oldDir);
-        Scenes.Drop_Statics();
+        base.Dispose();
     }
 
-    static bool Shown(string name) => Host.Matches(name)[0].activeInHierarchy;
-    static string Label(string name) => Host.Matches(name)[0].GetComponent<UILabel>().text;
     static int Owned() => gd.Trainer_Have.Sum() + gd.Trainer_Bool.Count(b => b);
 
     void Run(params string[] lines)
