@@ -12,9 +12,6 @@ public class QuestReturnTests : LobbyTest
     {
     }
 
-    static GameData Gd => Singleton<DataManager>.Instance.gameData;
-    static GameScript_Lobby_RENVATEC Lobby => GameScript_Lobby_RENVATEC.instance;
-
     static T Find<T>() where T : Component
     {
         return EngineHost.Objects.Select(g => g.GetComponent<T>()).FirstOrDefault(c => c != null);
@@ -25,13 +22,13 @@ public class QuestReturnTests : LobbyTest
     {
         host.Run("send Lobby Select_Bot 5");
         host.Run("send Lobby select_quest_top 3");
-        Assert.True(Lobby.UI_INVEN_QUEST[3].activeInHierarchy);
-        Assert.False(Lobby.UI_INVEN_QUEST[0].activeInHierarchy);
+        Assert.True(L.UI_INVEN_QUEST[3].activeInHierarchy);
+        Assert.False(L.UI_INVEN_QUEST[0].activeInHierarchy);
 
         host.Run("send Lobby select_quest_top 0");
         host.Run("send Lobby select_quest_1_middle 0");
-        Assert.True(Lobby.UI_INVEN_QUEST_1_MIDDLE[0].activeInHierarchy);
-        Assert.False(Lobby.UI_INVEN_QUEST_1_MIDDLE[1].activeInHierarchy);
+        Assert.True(L.UI_INVEN_QUEST_1_MIDDLE[0].activeInHierarchy);
+        Assert.False(L.UI_INVEN_QUEST_1_MIDDLE[1].activeInHierarchy);
         Assert.Equal(errors, EngineHost.ErrorCount);
     }
 
@@ -44,25 +41,25 @@ public class QuestReturnTests : LobbyTest
         rewards[0] = 3;
         try
         {
-            Lobby.LV = Gd.playerLevel = 10;
-            for (int i = 0; i < Lobby.MAX_MERGEMON_NORMAL; i++) Lobby.Index_MM_Normal[i] = 1;
+            L.LV = gd.playerLevel = 10;
+            for (int i = 0; i < L.MAX_MERGEMON_NORMAL; i++) L.Index_MM_Normal[i] = 1;
             host.Run("send Lobby Select_Bot 5");
             host.Run("send Lobby select_quest_1_middle 0");
             Assert.True(Quest_Script.instance.Red_Icon_1_1_Level.activeSelf);
             host.Run("click Btn_Quest_Level_5/Reward_Yet");
-            Assert.False(Gd.Quest_LV_Quest_End_Level[5]);
+            Assert.False(gd.Quest_LV_Quest_End_Level[5]);
             Assert.Contains(DataTableManager.Instance.GetLanguageData(214), output.ToString());
 
-            Array.Clear(Lobby.Index_MM_Normal);
+            Array.Clear(L.Index_MM_Normal);
             host.Run("send Lobby Select_Bot 5");
             host.Run("click Btn_Quest_Level_5/Reward_Yet");
-            Assert.True(Gd.Quest_LV_Quest_End_Level[5]);
-            Assert.Equal(3, Assert.Single(Lobby.Index_MM_Normal, n => n != 0));
+            Assert.True(gd.Quest_LV_Quest_End_Level[5]);
+            Assert.Equal(3, Assert.Single(L.Index_MM_Normal, n => n != 0));
             host.Run("send UI_Get_Mergemon DesThis");
             host.Run("send Lobby Select_Bot 5");
             host.Run("click Btn_Quest_Level_10/Reward_Yet");
-            Assert.True(Gd.MergeMon_Bool[18]);
-            Assert.Equal(1, Gd.MergeMon_Grade[18]);
+            Assert.True(gd.MergeMon_Bool[18]);
+            Assert.Equal(1, gd.MergeMon_Grade[18]);
             Assert.False(Quest_Script.instance.Red_Icon_1_1_Level.activeSelf);
         }
         finally
@@ -75,14 +72,14 @@ public class QuestReturnTests : LobbyTest
     [Fact]
     public void MergeQuestPutsTheTierBelowOnTheField()
     {
-        Gd.MergeMon_Bool[7] = true;
+        gd.MergeMon_Bool[7] = true;
         host.Run("send Lobby Select_Bot 5");
         Assert.True(Quest_Script.instance.Red_Icon_1_2_Merge.activeSelf);
 
         host.Run("click Btn_Quest_Merge_7/Reward_Yet");
 
-        Assert.True(Gd.Quest_LV_Quest_End_Build[7]);
-        Assert.Equal(6, Assert.Single(Lobby.Index_MM_Normal, n => n != 0));
+        Assert.True(gd.Quest_LV_Quest_End_Build[7]);
+        Assert.Equal(6, Assert.Single(L.Index_MM_Normal, n => n != 0));
         Assert.False(Quest_Script.instance.Red_Icon_1_2_Merge.activeSelf);
         Assert.Equal(errors, EngineHost.ErrorCount);
     }
@@ -91,37 +88,37 @@ public class QuestReturnTests : LobbyTest
     [Fact]
     public void NormalQuestPaysSoulStonesOrGemsAndTwiceWithAVideo()
     {
-        Gd.Max_Stage[1] = 40;
+        gd.Max_Stage[1] = 40;
         host.Run("send Lobby Select_Bot 5");
         host.Run("send Lobby select_quest_top 2");
         host.Run("click UI_INVEN_QUEST[2]/Btn_Quest_Normal_1/Btn_Reward");
         host.Run("click UI_INVEN_QUEST[2]/Btn_Quest_Normal_1/Btn_Video");
-        Assert.Equal(5 + 20, Lobby.SOULSTONE);
+        Assert.Equal(5 + 20, L.SOULSTONE);
         host.Run("send Lobby select_quest_top 1");
         host.Run("click UI_INVEN_QUEST[1]/Btn_Quest_Normal_1/Btn_Reward");
         host.Run("click UI_INVEN_QUEST[1]/Btn_Quest_Normal_1/Btn_Video");
-        Assert.Equal(15 + 40, Lobby.GEM);
-        Assert.Equal(4, Gd.QuestLv_Normal[1]);
+        Assert.Equal(15 + 40, L.GEM);
+        Assert.Equal(4, gd.QuestLv_Normal[1]);
         Assert.False(Quest_Script.instance.Red_Icon_3_Normal.activeSelf);
 
         host.Run("click UI_INVEN_QUEST[1]/Btn_Quest_Normal_1/Btn_Reward");
-        Assert.Equal(55, Lobby.GEM);
+        Assert.Equal(55, L.GEM);
         Assert.Equal(errors, EngineHost.ErrorCount);
     }
 
     [Fact]
     public void RepeatQuestPaysGemsTwiceWithAVideoAndTakesItsTarget()
     {
-        Gd.Infor_Clear_Number = 25;
+        gd.Infor_Clear_Number = 25;
         host.Run("send Lobby Select_Bot 5");
         host.Run("send Lobby select_quest_top 3");
         host.Run("click Btn_Quest_7/Btn_Reward");
         host.Run("click Btn_Quest_7/Btn_Video");
         host.Run("click Btn_Quest_7/Btn_Reward");
 
-        Assert.Equal(10 + 20, Lobby.GEM);
-        Assert.Equal(5, Gd.Infor_Clear_Number);
-        Assert.Equal(0, Gd.QuestLv_Normal[7]);
+        Assert.Equal(10 + 20, L.GEM);
+        Assert.Equal(5, gd.Infor_Clear_Number);
+        Assert.Equal(0, gd.QuestLv_Normal[7]);
         Assert.Equal(errors, EngineHost.ErrorCount);
     }
 
@@ -148,9 +145,9 @@ public class QuestReturnTests : LobbyTest
         GameScript_Lobby_Battle.instance.NowStage = 35;
         host.Run("send Lobby togo_Return");
         Assert.NotNull(Find<Select_Map_Script>());
-        Assert.Equal(35000, Gd.Gold);
-        Assert.Equal(3, Gd.Stone_Elemental[1]);
-        Assert.Equal(35, Gd.Max_Stage[1]);
+        Assert.Equal(35000, gd.Gold);
+        Assert.Equal(3, gd.Stone_Elemental[1]);
+        Assert.Equal(35, gd.Max_Stage[1]);
 
         host.Run("click Btn_Area_2");
         host.Run("wait 0.1");
@@ -159,7 +156,7 @@ public class QuestReturnTests : LobbyTest
         GameScript_Lobby_Battle battle = GameScript_Lobby_Battle.instance;
         Assert.Equal(1, battle.NowStage);
         Assert.Equal(DataTableManager.Instance.refStage_2[1].STAGE_LV, battle.LV_MM);
-        Assert.Equal(DataBaseScript.instance.Get_String_Area_Name(2) + " 1", Lobby.Label_Stage.text);
+        Assert.Equal(DataBaseScript.instance.Get_String_Area_Name(2) + " 1", L.Label_Stage.text);
         Assert.Equal(errors, EngineHost.ErrorCount);
     }
 
@@ -167,17 +164,17 @@ public class QuestReturnTests : LobbyTest
     public void DoubleReturnNeedsItsGems()
     {
         GameScript_Lobby_Battle.instance.NowStage = 40;
-        Lobby.GEM = 99;
+        L.GEM = 99;
         host.Run("send Lobby togo_Return_2x");
         Assert.Same(GameScript_Lobby_Battle.instance, Find<GameScript_Lobby_Battle>());
-        Assert.Equal(0, Lobby.GOLD);
+        Assert.Equal(0, L.GOLD);
 
-        Lobby.GEM = 150;
+        L.GEM = 150;
         host.Run("send Lobby togo_Return_2x");
-        Assert.Equal(50, Gd.Gem);
-        Assert.Equal(80000, Gd.Gold);
-        Assert.Equal(8, Gd.Stone_Elemental[1]);
-        Assert.Equal(1, Gd.Now_Stage);
+        Assert.Equal(50, gd.Gem);
+        Assert.Equal(80000, gd.Gold);
+        Assert.Equal(8, gd.Stone_Elemental[1]);
+        Assert.Equal(1, gd.Now_Stage);
         Assert.Equal(errors, EngineHost.ErrorCount);
     }
 }

@@ -6,31 +6,10 @@ using UnityEngine;
 using Xunit;
 
 // The shop's jobs (State_UI 3), through the host's scene builders and commands.
-public class ShopTests : IDisposable
+public class ShopTests : LobbyTest
 {
-    readonly string oldDir = Environment.GetEnvironmentVariable("GAME_DATA_DIR");
-    readonly StringWriter output = new StringWriter();
-    readonly Host host;
-    readonly GameScript_Lobby_RENVATEC lobby;
-    readonly GameData gd;
-    readonly int errors;
-
-    public ShopTests()
+    public ShopTests() : base("shoptest")
     {
-        Environment.SetEnvironmentVariable("GAME_DATA_DIR", Path.Combine(Path.GetTempPath(), "shoptest_" + Guid.NewGuid().ToString("N")));
-        Scenes.Restart();
-        host = new Host(output);
-        host.Run("wait 0.1");
-        host.Run("send UI_Tuto_Popup DesThis");
-        lobby = GameScript_Lobby_RENVATEC.instance;
-        gd = DataManager.Instance.gameData;
-        errors = EngineHost.ErrorCount;
-    }
-
-    public void Dispose()
-    {
-        Environment.SetEnvironmentVariable("GAME_DATA_DIR", oldDir);
-        Scenes.Drop_Statics();
     }
 
     // Every skin drawn adds one: a new skin owned or one more of it.
@@ -55,9 +34,9 @@ public class ShopTests : IDisposable
         Run("send Lobby Select_Bot 3", "send Lobby select_shop_top 3", "send Lobby select_shop_gem 1", "send Lobby select_shop_item 2",
             "send Lobby select_shop_mm 1", "send Lobby select_shop_mileage 1");
 
-        Assert.True(lobby.UI_INVEN[3].activeInHierarchy);
-        Assert.Equal(new[] { 3, 1, 2, 1, 1 }, new[] { lobby.UI_INVEN_SHOP, lobby.UI_INVEN_SHOP_1_GEMSHOP, lobby.UI_INVEN_SHOP_2_ITEMSHOP,
-            lobby.UI_INVEN_SHOP_3_MM, lobby.UI_INVEN_SHOP_4_Mileage }.Select(tabs => Array.FindIndex(tabs, t => t.activeSelf)));
+        Assert.True(L.UI_INVEN[3].activeInHierarchy);
+        Assert.Equal(new[] { 3, 1, 2, 1, 1 }, new[] { L.UI_INVEN_SHOP, L.UI_INVEN_SHOP_1_GEMSHOP, L.UI_INVEN_SHOP_2_ITEMSHOP,
+            L.UI_INVEN_SHOP_3_MM, L.UI_INVEN_SHOP_4_Mileage }.Select(tabs => Array.FindIndex(tabs, t => t.activeSelf)));
     }
 
     [Fact]
@@ -67,7 +46,7 @@ public class ShopTests : IDisposable
         Run("click BTN_ONEBUY[0]", "click BTN_ONEBUY[7]", "click BTN_GOALPACK_GET[0]");
 
         Assert.All(gd.INAPP, n => Assert.Equal(0, n));
-        Assert.Equal(0, lobby.GEM);
+        Assert.Equal(0, L.GEM);
         Assert.False(gd.GOALPACK_END[0]);
         Assert.Contains("label System_Message(Clone)#1: purchase of com.cymelix.renvatec.pk4 refused", output.ToString());
     }
@@ -87,7 +66,7 @@ public class ShopTests : IDisposable
         }
 
         Assert.Equal(new[] { 1, 0, 0, 0, 0, 0, 0, 1 }, gd.INAPP.Take(8));
-        Assert.Equal(220 + 200, lobby.GEM);
+        Assert.Equal(220 + 200, L.GEM);
         Assert.True(gd.GOALPACK_END[0]);
         Assert.Equal(errors, EngineHost.ErrorCount);
     }
@@ -96,12 +75,12 @@ public class ShopTests : IDisposable
     public void FreeGemsComeBackAfterTheirCooldown()
     {
         Run("click BTN_BUY_FREE_0[0]", "click BTN_BUY_FREE_0[0]");
-        Assert.Equal(5, lobby.GEM);
+        Assert.Equal(5, L.GEM);
         Assert.True(DataStreamManager.instance.BuffBool[0]);
 
         DataStreamManager.instance.TimeBuff[0] = 1;
         Run("wait 1.5", "click BTN_BUY_FREE_0[0]");
-        Assert.Equal(10, lobby.GEM);
+        Assert.Equal(10, L.GEM);
     }
 
     [Fact]
@@ -109,8 +88,8 @@ public class ShopTests : IDisposable
     {
         Run("click BTN_BUY_FREE_3[0]", "click BTN_BUY_FREE_4[0]");
 
-        Assert.Equal(15, lobby.GEM);
-        Assert.Equal(10, lobby.RUBY);
+        Assert.Equal(15, L.GEM);
+        Assert.Equal(10, L.RUBY);
         Assert.Equal(errors, EngineHost.ErrorCount);
     }
 
@@ -128,36 +107,36 @@ public class ShopTests : IDisposable
     [Fact]
     public void SkinDrawsForGemsAndGoldNeedTheirPrice()
     {
-        lobby.GEM = 1100;
-        lobby.GOLD = 50000;
+        L.GEM = 1100;
+        L.GOLD = 50000;
         int before = Skins();
         Run("send Shop_Script tobuy_skin_gem", "send Shop_Script tobuy_skin_gem_11x", "send Shop_Script tobuy_skin_gold_11x", "send Shop_Script tobuy_skin_gem");
 
         Assert.Equal(before + 23, Skins());
-        Assert.Equal(new double[] { 0, 0, 110 }, new double[] { lobby.GEM, lobby.GOLD, lobby.MILEAGE });
+        Assert.Equal(new double[] { 0, 0, 110 }, new double[] { L.GEM, L.GOLD, L.MILEAGE });
         Assert.True(DataStreamManager.instance.BuffBool[5]);
     }
 
     [Fact]
     public void MileageBuysASkinBoxThatOpensOnce()
     {
-        lobby.MILEAGE = 300;
+        L.MILEAGE = 300;
         int before = Skins();
         Run("send Shop_Script tobuy_m_skinbox", "send Shop_Script tobuy_skin_gift", "send Shop_Script tobuy_skin_gift");
 
         Assert.Equal(before + 1, Skins());
         Assert.Equal(0, gd.Gift[0]);
-        Assert.Equal(0, lobby.MILEAGE);
+        Assert.Equal(0, L.MILEAGE);
     }
 
     [Fact]
     public void TicketsAreBoughtForGems()
     {
-        lobby.GEM = 130;
+        L.GEM = 130;
         Run("send Lobby Select_Bot 3", "click Btn_Shop_Ticket_1/Btn_Buy", "click Btn_Shop_Ticket_5/Btn_Buy", "click Btn_Shop_Ticket_5/Btn_Buy");
 
-        Assert.Equal(new[] { 1, 1 }, new[] { lobby.Ticket[0], lobby.Ticket_Tower });
-        Assert.Equal(0, lobby.GEM);
+        Assert.Equal(new[] { 1, 1 }, new[] { L.Ticket[0], L.Ticket_Tower });
+        Assert.Equal(0, L.GEM);
         Assert.Contains("Btn_Shop_Ticket_1/Label_NowTicket: 1 / 5", output.ToString());
     }
 
@@ -165,44 +144,44 @@ public class ShopTests : IDisposable
     public void FieldMonsterForGemsNeedsRoomOnTheField()
     {
         gd.MergeMon_Bool[2] = true;
-        lobby.GEM = 40;
+        L.GEM = 40;
         Run("send Lobby Select_Bot 3", "click Btn_MM_Shop_Mat_2/Btn_Buy", "send UI_Get_Mergemon DesThis");
         Assert.Equal(1, Field());
-        Assert.Equal(20, lobby.GEM);
+        Assert.Equal(20, L.GEM);
 
-        for (int i = 1; i < 15; i++) lobby.Make_Merge_Mon_Direct_Tier(1);
+        for (int i = 1; i < 15; i++) L.Make_Merge_Mon_Direct_Tier(1);
         Run("send Lobby Select_Bot 3", "click Btn_MM_Shop_Mat_2/Btn_Buy");
         Assert.Equal(15, Field());
-        Assert.Equal(20, lobby.GEM);
+        Assert.Equal(20, L.GEM);
         Assert.Contains("Label_Infor_up: Not possible (No room left)", output.ToString());
     }
 
     [Fact]
     public void RareMonsterForCrystalsNeedsItsCrystals()
     {
-        lobby.Cristacl[3] = 50;
+        L.Cristacl[3] = 50;
         Run("send Lobby Select_Bot 3", "click Btn_MM_Shop_13/Btn_Buy", "send UI_Get_Mergemon DesThis",
             "send Lobby Select_Bot 3", "click Btn_MM_Shop_14/Btn_Buy");
 
         Assert.True(gd.MergeMon_Bool[13]);
         Assert.Equal(1, gd.MergeMon_Grade[13]);
         Assert.False(gd.MergeMon_Bool[14]);
-        Assert.True(lobby.UI_INVEN[3].activeInHierarchy);
-        Assert.Equal(0, lobby.Cristacl[3]);
+        Assert.True(L.UI_INVEN[3].activeInHierarchy);
+        Assert.Equal(0, L.Cristacl[3]);
     }
 
     [Fact]
     public void MileageBuysMonstersAndCrystals()
     {
         gd.MergeMon_Bool[1] = true;
-        lobby.MILEAGE = 10 + 500 + 100;
+        L.MILEAGE = 10 + 500 + 100;
         Run("send Lobby Select_Bot 3", "click Btn_MM_Shop_Mat_Mileage_1/Btn_Buy", "send UI_Get_Mergemon DesThis",
             "send Lobby Select_Bot 3", "click Btn_MM_Shop_Mileage_12/Btn_Buy", "send UI_Get_Mergemon DesThis", "send Shop_Script tobuy_m_cristal 3");
 
         Assert.Equal(1, Field());
         Assert.Equal(1, gd.MergeMon_Have[12]);
-        Assert.Equal(10, lobby.Cristacl[3]);
-        Assert.Equal(0, lobby.MILEAGE);
+        Assert.Equal(10, L.Cristacl[3]);
+        Assert.Equal(0, L.MILEAGE);
     }
 
     [Fact]
