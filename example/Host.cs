@@ -36,7 +36,7 @@ public class Host
         {
             switch (w[0])
             {
-                case "send": Send(w[1], w[2], w.Length > 3 ? string.Join(" ", w.Skip(3)) : null); break;
+                case "send": if (!Answer(w[1], w[2])) Send(w[1], w[2], w.Length > 3 ? string.Join(" ", w.Skip(3)) : null); break;
                 case "click": if (!Locked(w[1])) Send(w[1], "OnClick", null); break;
                 case "down": Mouse(Points(w)[0], true, true, false); break;
                 case "move": Mouse(Points(w)[0], false, true, false); break;
@@ -169,6 +169,27 @@ public class Host
         if (filter == "") return;
         foreach (UISprite s in EngineHost.Objects.Where(g => g.activeInHierarchy && Path(g).Contains(filter)).Select(g => g.GetComponent<UISprite>()).Where(s => s != null))
             output.WriteLine("sprite " + Path(s.gameObject) + ": " + s.spriteName + " " + s.color);
+    }
+
+    // What only an outside service's answer calls (the store, offerwall, coupon and cloud save):
+    // no typed command stands in for it.
+    static readonly HashSet<string> Answers = new HashSet<string>
+    {
+        "Shop_Script.BuySuccess", "Shop_Script.FakeInApp",
+        "Adpopcon_Listener.mOnGetRewardInfo", "Adpopcon_Listener.mOnDidGiveRewardItemRequestResult", "Adpopcon_Listener.mOnClosedOfferwallPage",
+        "Adpopcon_Script.GetGold", "Tapjoy_Script.GetGold",
+        "Coupon_Cymelix.mOnSendCouponSucceed", "Coupon_Cymelix.mOnSendCouponFailed",
+        "Game_Option.loadend", "Game_Option.loadend_error", "Game_Option.saveend"
+    };
+
+    bool Answer(string name, string method)
+    {
+        GameObject go = Object(name);
+        if (go == null) return true;
+        string answer = go.GetComponents<MonoBehaviour>().Select(b => b.GetType().Name + "." + method).FirstOrDefault(Answers.Contains);
+        if (answer == null) return false;
+        output.WriteLine(answer + " is only an outside service's answer: send does not call it");
+        return true;
     }
 
     // NGUI sends a click only to an object whose collider is on.

@@ -171,17 +171,17 @@ public class Shop_Script : MonoBehaviour
         GoogleIAB.queryInventory( items );
 
         // the store outlives the scene: one listener each, whatever lobby is loaded
-        GoogleIAB.purchaseSucceededEvent -= purchaseSucceeded;
-        GoogleIAB.purchaseSucceededEvent += purchaseSucceeded;
-        GoogleIAB.purchaseFailedEvent -= purchaseFailed;
-        GoogleIAB.purchaseFailedEvent += purchaseFailed;
+        GoogleIABManager.purchaseSucceededEvent -= purchaseSucceeded;
+        GoogleIABManager.purchaseSucceededEvent += purchaseSucceeded;
+        GoogleIABManager.purchaseFailedEvent -= purchaseFailed;
+        GoogleIABManager.purchaseFailedEvent += purchaseFailed;
     }
 
     static string[] items;
 
-    static void purchaseSucceeded(string sku)//구매 성공
+    static void purchaseSucceeded(GooglePurchase purchase)//구매 성공
     {
-        instance.BuySuccess(System.Array.IndexOf(items, sku));
+        instance.BuySuccess(System.Array.IndexOf(items, purchase.productId));
     }
 
     static void purchaseFailed(string error)//구매 실패

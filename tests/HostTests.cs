@@ -88,4 +88,14 @@ public class HostTests : LobbyTest
         Assert.Equal(before, after);
         Assert.Equal(errors, EngineHost.ErrorCount);
     }
+
+    [Fact]
+    public void SendDoesNotAnswerForTheStoreOrTheCloud()
+    {
+        host.Run("send Shop_Script BuySuccess 4");
+        host.Run("send Game_Option loadend x");
+
+        Assert.All(gd.INAPP, n => Assert.Equal(0, n));
+        Assert.Contains("Game_Option.loadend is only an outside service's answer", output.ToString());
+    }
 }

@@ -1,5 +1,6 @@
 // Stand-in for the Google Play billing plugin: a store that answers unpaid. Every purchase asks
-// `store`, which refuses unless a test replaces it, and the outcome comes back as an event.
+// `store`, which refuses unless a test replaces it, and the outcome comes back as an event of
+// GoogleIABManager.
 using System;
 using UnityEngine;
 
@@ -8,9 +9,6 @@ namespace Prime31
     public static class GoogleIAB
     {
         public static Func<string, bool> store = sku => false;
-
-        public static event Action<string> purchaseSucceededEvent;
-        public static event Action<string> purchaseFailedEvent;
 
         public static void init(string publicKey) {
             Debug.Log("Store: billing started");
@@ -22,10 +20,10 @@ namespace Prime31
 
         public static void purchaseProduct(string sku) {
             if (store(sku)) {
-                if (purchaseSucceededEvent != null) purchaseSucceededEvent(sku);
+                GoogleIABManager.purchaseSucceeded(new GooglePurchase(sku));
             } else {
                 Debug.Log("Store: purchase of " + sku + " refused (no payment here)");
-                if (purchaseFailedEvent != null) purchaseFailedEvent("purchase of " + sku + " refused: no payment here");
+                GoogleIABManager.purchaseFailed("purchase of " + sku + " refused: no payment here");
             }
         }
     }
