@@ -135,6 +135,8 @@ public static partial class Scenes
         foreach (FieldInfo f in typeof(DataTableManager).GetFields())
             if (f.FieldType == typeof(TextAsset))
                 f.SetValue(dtm, new TextAsset(File.ReadAllText(Path.Combine(dir, f.Name.Substring(4) + ".csv"))));
+        // The languages the tables hold (their EN and KO columns); the others fall back to English.
+        dtm.EN = dtm.KR = true;
         typeof(DataTableManager).GetMethod("Initialize", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(dtm, null);
         dtm.enabled = false;
     }

@@ -60,7 +60,13 @@ public class OptionFieldTests : IDisposable
         Assert.True(Ob("Language_Selected[1]").activeSelf);
         Assert.False(Ob("Language_Selected[0]").activeSelf);
         Assert.Contains("OpenURL: https://example.com/community", console.ToString());
-        Assert.Equal(DataTableManager.Instance.refLanguage[214].EN, DataTableManager.Instance.GetLanguageData(214));
+        Assert.Equal("불의 계곡 1", Ob("Label_Stage").GetComponent<UILabel>().text);
+        host.Run("send Game_Option BTN_LANGUAGE 0");
+        host.Run("send UI_Tuto_Popup DesThis");
+        Assert.Equal("Fire Valley 1", Ob("Label_Stage").GetComponent<UILabel>().text);
+        host.Run("send Game_Option BTN_LANGUAGE 2");
+        host.Run("send UI_Tuto_Popup DesThis");
+        Assert.Equal("Fire Valley 1", Ob("Label_Stage").GetComponent<UILabel>().text);
     }
 
     [Fact]
