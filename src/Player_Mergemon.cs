@@ -106,10 +106,22 @@ public class Player_Mergemon : MonoBehaviour
             Send_Dam[4] = DataBaseScript.instance.Default_True_Dam() + DataBaseScript.instance.Get_Plus_True_Dam_Persent_By_Upgrade(Index);
         }
 
+        float at_speed_ = Ref_.MM_AT_SPEED;
+        if (!Enemy)
+        {
+            int[] per_ = Bonus_Per(Ref_.MM_ELEMENTAL);
+            Damage = Damage * (100 + per_[0]) / 100f;
+            Hp_Max = Hp_Max * (100 + per_[1]) / 100f;
+            Defense = Defense * (100 + per_[2]) / 100f;
+            Send_Dam[2] += per_[3];
+            Send_Dam[3] += per_[4];
+            at_speed_ = at_speed_ * (100 + per_[5]) / 100f;
+        }
+
         //SET_DAMAGE array: 0 elemental, 1 damage, 2 critical %, 3 critical damage %, 4 true damage %
         Send_Dam[0] = Ref_.MM_ELEMENTAL;
         Send_Dam[1] = Damage;
-        Attack_Term = 1f / Ref_.MM_AT_SPEED;
+        Attack_Term = 1f / at_speed_;
         Move_Speed = Ref_.MM_MOVE_SPEED;
         SKILL_P_PERSENT = Ref_.MM_SP1_PERSENT;
         Skill_Value = Ref_.MM_SP1_VALUE;
@@ -118,6 +130,37 @@ public class Player_Mergemon : MonoBehaviour
         Add_Hp_Total(Hp_Max, Hp_Max);
         Set_Hp_Bar();
         Alive = true;
+    }
+
+    // Our side's bonus percentages { damage, hp, defense, critical %, critical damage %, attack speed }: the team's and
+    // the element's as the info panel shows them, and the abilities of the runes this monster wears (ability n at n - 1).
+    int[] Bonus_Per(int elemental_)
+    {
+        DataBaseScript db_ = DataBaseScript.instance;
+        GameData gd = Singleton<DataManager>.Instance.gameData;
+        int[] per_ = {
+            db_.Skin_Damge_Per() + db_.Training_Book_Damage_Per() + db_.GetData_SkinCL_Added_Damage_All(),
+            db_.Skin_Hp_Per() + db_.Training_Book_Hp_Per() + db_.GetData_SkinCL_Added_Hp_All(),
+            db_.Skin_Defense_Per() + db_.GetData_SkinCL_Added_Def_All(),
+            db_.Training_Book_CriPer_Per() + db_.GetData_SkinCL_Added_Cri_Per_All(),
+            db_.Training_Book_CriDam_Per() + db_.GetData_SkinCL_Added_Cri_Dam_All(),
+            db_.Skin_ATK_Speed_Per() + db_.GetData_SkinCL_Added_As_All() };
+        if (elemental_ > 0)
+        {
+            per_[0] += db_.Elemental_Damage_Per(elemental_) + db_.Elemental_Damage_Per_Mergemon_PE(elemental_) + db_.GetData_SkinCL_Added_Damage_Elemental(elemental_);
+            per_[1] += db_.Elemental_Hp_Per(elemental_) + db_.Elemental_Hp_Per_Mergemon_PE(elemental_) + db_.GetData_SkinCL_Added_Hp_Elemental(elemental_);
+            per_[2] += db_.Elemental_Defense_Per(elemental_) + db_.Elemental_Defense_Per_Mergemon_PE(elemental_) + db_.GetData_SkinCL_Added_Defense_Elemental(elemental_);
+        }
+        int[] runes_ = { gd.Mergemon_Rune_Equiped_1[Index], gd.Mergemon_Rune_Equiped_2[Index], gd.Mergemon_Rune_Equiped_3[Index], gd.Mergemon_Rune_Equiped_4[Index] };
+        int[] lvs_ = { gd.Mergemon_Rune_Equiped_Lv_1[Index], gd.Mergemon_Rune_Equiped_Lv_2[Index], gd.Mergemon_Rune_Equiped_Lv_3[Index], gd.Mergemon_Rune_Equiped_Lv_4[Index] };
+        for (int i = 0; i < runes_.Length; i++)
+        {
+            if (runes_[i] != 0)
+            {
+                per_[DataTableManager.Instance.refRune[runes_[i]].R_AB_INDEX - 1] += db_.Get_Data_Rune(runes_[i], lvs_[i]);
+            }
+        }
+        return per_;
     }
 
     void Update()

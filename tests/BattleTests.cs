@@ -288,3 +288,46 @@ public class BattleTests : IDisposable
         Assert.Equal(errors, EngineHost.ErrorCount);
     }
 }
+
+// Our team monster in the lobby fight takes the bonuses that the lab, the skins and the runes sell.
+public class TeamBonusTests : LobbyTest
+{
+    static GameScript_Lobby_Battle LB => GameScript_Lobby_Battle.instance;
+
+    public TeamBonusTests() : base("bonustest")
+    {
+    }
+
+    // The team monster's max HP once a new start has spawned it.
+    float Hp()
+    {
+        foreach (string s in new[] { "restart", "wait 0.1", "send UI_Tuto_Popup DesThis" }) host.Run(s);
+        for (int i = 0; i < 20 && !LB.InBattle; i++) host.Run("wait 0.5");
+        return LB.INS_OB_IN_PLAYERMM_RARE_Compo[0].Hp_Max;
+    }
+
+    [Fact]
+    public void TeamMonsterHpRisesByTheLabSkinAndRuneBonuses()
+    {
+        float hp = Hp();
+        L.GOLD = 1000;
+        foreach (string s in new[] { "Select_Bot 1", "select_trainer_top 1" }) host.Run("send Lobby " + s);
+        host.Run("click Btn_Upgrade_Lab_1_11/Btn_Upgrade");
+        host.Run("send Lobby Select_Bot 6");
+        Assert.Equal("+1%", Label("Label_Added_Hp[0]"));
+        Assert.Equal(hp * 1.01f, Hp(), 3);
+
+        gd.Trainer_Bool[7] = true;
+        foreach (string s in new[] { "send Lobby Select_Bot 2", "click BTN_Skin_Inven_7", "click BTN_OB_SKIN_SELECTED_EQUIP", "send Lobby Select_Bot 6" }) host.Run(s);
+        Assert.Equal("+5%", Label("Label_Added_Hp[0]"));
+        Assert.Equal(hp * 1.05f, Hp(), 3);
+
+        gd.Inven_Rune_Index_Type_2[1] = 31;
+        foreach (string s in new[] { "Select_Bot 0", "select_mergemon_top 4", "select_rune_top 1" }) host.Run("send Lobby " + s);
+        host.Run("click BTN_Rune_Inven_201");
+        host.Run("send Lobby toequip_rune");
+        Assert.Equal("+3%", Label("Label_Selected_Rune_Value"));
+        Assert.Equal(hp * 1.08f, Hp(), 3);
+        Assert.Equal(errors, EngineHost.ErrorCount);
+    }
+}
