@@ -171,11 +171,16 @@ public class Host
             output.WriteLine("sprite " + Path(s.gameObject) + ": " + s.spriteName + " " + s.color);
     }
 
-    // NGUI sends a click only to an object whose collider is on.
+    // NGUI sends a click only to a shown object whose collider is on.
     bool Locked(string name)
     {
         GameObject go = Object(name);
         if (go == null) return true;
+        if (!go.activeInHierarchy)
+        {
+            output.WriteLine(Path(go) + " is hidden");
+            return true;
+        }
         Collider c = go.GetComponent<Collider>();
         if (c == null || c.enabled) return false;
         output.WriteLine(Path(go) + " is locked");

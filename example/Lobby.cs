@@ -23,7 +23,7 @@ public static partial class Scenes
         if (scene.StartsWith("5_")) Add<Admob_Full>("Admob_Full");
         Shop_Script shop = Add<Shop_Script>("Shop_Script");
         shop.Free_Chest_Ob = Chest();
-        Shop_Buttons(shop);
+        shop.GOAL_LV = new[] { 5, 10, 15, 20, 25 };
         Add<Game_Option>("Game_Option");
 
         GameScript_Lobby_Battle battle = Add<GameScript_Lobby_Battle>("Lobby_Battle");
@@ -80,13 +80,15 @@ public static partial class Scenes
         foreach (GameObject finger in lobby.OB_LV_0_FINGER) finger.SetActive(false);
     }
 
-    // The shop's own buttons: a pack's and a goal's, and the first of each timed pair (the one
-    // shown while its offer is open), sending to the shop's handler.
+    // The shop's own buttons, on the pages its places say: a pack's and a goal's, the first of each
+    // timed pair (the one shown while its offer is open), and the draws and mileage buys that no field
+    // holds, each with the check that dims it by what it costs; each sends to the shop's handler.
     static void Shop_Buttons(Shop_Script shop)
     {
         Func<string, string, int, GameObject> button = (name, method, numb) => {
             GameObject b = Button(shop.transform, name, shop.gameObject, method);
             b.SendMessage("GetNumb_", numb);
+            b.transform.SetParent(Place(shop, name), false);
             return b;
         };
         var timed = new[] { ("BTN_BUY_SKIN_VIDEO", "tobuy_skin_video", 0), ("BTN_BUY_SKIN_GOLD", "tobuy_skin_gold", 0),
@@ -95,6 +97,13 @@ public static partial class Scenes
             typeof(Shop_Script).GetField(field).SetValue(shop, new[] { button(field + "[0]", method, numb), null });
         shop.BTN_ONEBUY = Table(17, 0, i => button("BTN_ONEBUY[" + i + "]", "purchase_inapp", i));
         shop.BTN_GOALPACK_GET = Table(5, 0, i => button("BTN_GOALPACK_GET[" + i + "]", "get_reward_goalpack", i));
+        DataBaseScript db = EngineHost.Objects.Select(g => g.GetComponent<DataBaseScript>()).First(d => d != null);
+        button("BTN_BUY_SKIN_GIFT", "tobuy_skin_gift", 0).AddComponent<Btn_Check_Box>();
+        button("BTN_BUY_SKIN_GEM", "tobuy_skin_gem", 0).AddComponent<Btn_Check_Gem>().NeedGem = db.Get_Price_Skin_1x_gem();
+        button("BTN_BUY_SKIN_GEM_11X", "tobuy_skin_gem_11x", 0).AddComponent<Btn_Check_Gem>().NeedGem = db.Get_Price_Skin_11x_gem();
+        shop.BTN_BUY_SKIN_GOLD_11X[0].AddComponent<Btn_Check_Gold>().NeedGold = db.Get_Price_Skin_11x_gold();
+        button("BTN_BUY_M_SKINBOX", "tobuy_m_skinbox", 0).AddComponent<Btn_Check_Mileage>().NeedGem = db.Get_Mileage_Price_Skinbox();
+        for (int i = 3; i <= 5; i++) button("BTN_BUY_M_CRISTAL_" + i, "tobuy_m_cristal", i).AddComponent<Btn_Check_Mileage>().NeedGem = db.Get_Mileage_Price_Cristal(i);
     }
 
     // Where dying and tamed monsters fly to.

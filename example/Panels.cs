@@ -36,16 +36,19 @@ public static partial class Scenes
         places.Insert(0, (owner, new System.Text.RegularExpressions.Regex(fields), tab));
     }
 
+    // A panel's buttons go where its places say (the panel itself unless told); its collider field
+    // is its button's own collider, which the panel switches off to lock the button.
     static T Panel<T>(Transform parent, int numb, Action<T> set, GameObject target = null, params string[] buttons) where T : MonoBehaviour
     {
         T panel = Add<T>(typeof(T).Name + "_" + numb, parent);
         set(panel);
         for (int i = 0; i + 1 < buttons.Length; i += 2)
         {
-            Btn_Send_Numb b = Add<Btn_Send_Numb>(buttons[i], panel.transform);
+            Btn_Send_Numb b = Add<Btn_Send_Numb>(buttons[i], Place(panel, buttons[i]));
             b.target = target;
             b.functionName = buttons[i + 1];
             typeof(T).GetField(buttons[i]).SetValue(panel, b.gameObject);
+            typeof(T).GetFields().FirstOrDefault(f => f.FieldType == typeof(Collider))?.SetValue(panel, b.gameObject.AddComponent<BoxCollider>());
         }
         return panel;
     }
@@ -75,7 +78,7 @@ public static partial class Scenes
         foreach (Transform t in inven) t.SetParent(top[1], false);
         foreach (Transform t in bag) t.SetParent(top[5], false);
         for (int i = 12; i <= 41; i++) { int n = i; Panel<BTN_Mergemon_Inven>(inven[(n - 12) / 6], n, p => { p.Mon_Index = n; p.target = l; p.functionName = "select_mergemon"; }); }
-        for (int i = 1; i <= 6; i++) { int n = i; Panel<Btn_Upgrade_Mergemon>(top[2], n, p => { p.Numb = n; p.Value_Need_star = Math.Max(1, n - 1); }, l, "Btn_Upgrade", "upgrade_plus"); }
+        for (int i = 1; i <= 6; i++) { int n = i; Panel<Btn_Upgrade_Mergemon>(top[2], n, p => { p.Numb = n; p.Value_Need_star = Math.Max(1, n - 1); Under(p, "^Btn_", (p.UI_ACTIVE = Ob("UI_ACTIVE", p.transform)).transform); }, l, "Btn_Upgrade", "upgrade_plus"); }
         for (int i = 1; i <= 11; i++) { int n = i; Panel<Btn_Lvup_MM_Normal>(top[0], n, p => p.Index_ = n, l, "Btn_Upgrade", "tolvup_mm_normal"); }
         for (int i = 1; i <= 11; i++) { int n = i; Panel<Btn_Warehouse_MM_Normal>(bag[0], n, p => p.Index_ = n, l, "Btn_Get", "towarehouse_get"); }
         for (int i = 0; i <= 5; i++) { int n = i; Panel<Btn_Warehouse_MM_Rare>(bag[1], n, p => p.Index_ = n, l, "Btn_Get", "towarehouse_get_rare"); }
@@ -110,12 +113,24 @@ public static partial class Scenes
         for (int i = 1; i <= 40; i++) { int n = i; Panel<BTN_Skin_Inven>(stars[dtm.refSkin[n].S_STAR - 1], n, p => { p.Skin_Index = n; p.target = l; p.functionName = "select_skin"; }); }
         Panel<Lobby_Skin_Data>(skin[2], 0, p => { });
 
-        // 3 shop: monsters for crystals, field tiers for gems, the mileage shop, tickets
-        for (int i = 12; i <= 41; i++) { int n = i; Panel<Btn_MM_Shop>(menu[3], n, p => p.Index_ = n, s, "Btn_Buy", "buy_rare_mergemon"); }
-        for (int i = 1; i <= 11; i++) { int n = i; Panel<Btn_MM_Shop_Mat>(menu[3], n, p => p.Index_ = n, s, "Btn_Buy", "buy_mat_mergemon"); }
-        for (int i = 1; i <= 11; i++) { int n = i; Panel<Btn_MM_Shop_Mat_Mileage>(menu[3], n, p => p.Index_ = n, s, "Btn_Buy", "buy_mat_mergemon_mileage"); }
-        for (int i = 12; i <= 41; i++) { int n = i; Panel<Btn_MM_Shop_Mileage>(menu[3], n, p => p.Index_ = n, s, "Btn_Buy", "buy_rare_mergemon_mileage"); }
-        for (int i = 1; i <= 5; i++) { int n = i; Panel<Btn_Shop_Ticket>(menu[3], n, p => p.Numb = n, s, "Btn_Buy", "tobuy_ticket"); }
+        // 3 shop, by the tabs the red icons, toticket and Select_Bot imply: 0 gems (0 packs, 1 goal packs, 3 free
+        // gems), 1 items (0 skin draws, 1 tickets), 2 monsters (0 for crystals, 1 field tiers for gems), 3 mileage
+        // (0 monsters, 1 the skin box and crystals); the shop's own buttons and their labels go on those pages
+        Transform[] shop_tabs = Tabs_Of(lobby, "UI_INVEN_SHOP");
+        for (int t = 0; t < 4; t++) Under(lobby, "^(UI|SPRITE)_INVEN_SHOP_" + (t + 1), shop_tabs[t]);
+        Transform[] gem = Tabs_Of(lobby, "UI_INVEN_SHOP_1_GEMSHOP"), item = Tabs_Of(lobby, "UI_INVEN_SHOP_2_ITEMSHOP");
+        Transform[] mm = Tabs_Of(lobby, "UI_INVEN_SHOP_3_MM"), mileage = Tabs_Of(lobby, "UI_INVEN_SHOP_4_Mileage");
+        Under(shop, "ONEBUY", gem[0]);
+        Under(shop, "GOALPACK", gem[1]);
+        Under(shop, "FREE", gem[3]);
+        Under(shop, "SKIN", item[0]);
+        Under(shop, "_M_", mileage[1]);
+        Shop_Buttons(shop);
+        for (int i = 12; i <= 41; i++) { int n = i; Panel<Btn_MM_Shop>(mm[0], n, p => p.Index_ = n, s, "Btn_Buy", "buy_rare_mergemon"); }
+        for (int i = 1; i <= 11; i++) { int n = i; Panel<Btn_MM_Shop_Mat>(mm[1], n, p => p.Index_ = n, s, "Btn_Buy", "buy_mat_mergemon"); }
+        for (int i = 1; i <= 11; i++) { int n = i; Panel<Btn_MM_Shop_Mat_Mileage>(mileage[0], n, p => p.Index_ = n, s, "Btn_Buy", "buy_mat_mergemon_mileage"); }
+        for (int i = 12; i <= 41; i++) { int n = i; Panel<Btn_MM_Shop_Mileage>(mileage[0], n, p => p.Index_ = n, s, "Btn_Buy", "buy_rare_mergemon_mileage"); }
+        for (int i = 1; i <= 5; i++) { int n = i; Panel<Btn_Shop_Ticket>(item[1], n, p => p.Numb = n, s, "Btn_Buy", "tobuy_ticket"); }
 
         // 5 quests, by the tabs the quest badges and ToPlus_Btn imply: 0 level and merge quests (middle
         // tabs 0 and 1), 1 normal quests for gems, 2 normal quests for soul stones, 3 repeat quests;

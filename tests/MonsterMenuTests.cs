@@ -91,7 +91,7 @@ public class MonsterMenuTests : LobbyTest
         L.Elemental_Stone[1] = 100;
         host.Run("send Lobby toupgrade_mmr");
         Assert.Equal(DataBaseScript.instance.Default_Cri_Dam() + "% + [FF9933]0%", Label("UPGRADE_Label_CRI_DAM"));
-        host.Run("click Btn_Upgrade_Mergemon_1/Btn_Upgrade");
+        host.Run("click Btn_Upgrade_Mergemon_1/UI_ACTIVE/Btn_Upgrade");
 
         Assert.Equal(1, gd.MergeMon_Plus_1[12]);
         Assert.Equal(100 - DataBaseScript.instance.Get_Price_Upgrade_Mergemon_Rare(0), gd.Stone_Elemental[1]);

@@ -43,7 +43,8 @@ public class ShopTests : LobbyTest
     public void UnpaidPacksAndGoalPacksGrantNothing()
     {
         Assert.False(Shop_Script.instance.OfflineMode);
-        Run("click BTN_ONEBUY[0]", "click BTN_ONEBUY[7]", "click BTN_GOALPACK_GET[0]");
+        Run("send Lobby Select_Bot 3", "click BTN_ONEBUY[0]", "send Lobby Select_Bot 3", "click BTN_ONEBUY[7]", "send Lobby Select_Bot 3",
+            "send Lobby select_shop_gem 1", "click BTN_GOALPACK_GET[0]");
 
         Assert.All(gd.INAPP, n => Assert.Equal(0, n));
         Assert.Equal(0, L.GEM);
@@ -56,9 +57,11 @@ public class ShopTests : LobbyTest
     {
         Func<string, bool> unpaid = GoogleIAB.store;
         GoogleIAB.store = sku => true;
+        L.LV = gd.playerLevel = 5;
         try
         {
-            Run("click BTN_ONEBUY[0]", "click BTN_ONEBUY[7]", "click BTN_GOALPACK_GET[0]");
+            Run("send Lobby Select_Bot 3", "click BTN_ONEBUY[0]", "send Lobby Select_Bot 3", "click BTN_ONEBUY[7]", "send Lobby Select_Bot 3",
+                "send Lobby select_shop_gem 1", "click BTN_GOALPACK_GET[0]");
         }
         finally
         {
@@ -74,7 +77,7 @@ public class ShopTests : LobbyTest
     [Fact]
     public void FreeGemsComeBackAfterTheirCooldown()
     {
-        Run("click BTN_BUY_FREE_0[0]", "click BTN_BUY_FREE_0[0]");
+        Run("send Lobby Select_Bot 3", "send Lobby select_shop_gem 3", "click BTN_BUY_FREE_0[0]", "click BTN_BUY_FREE_0[0]");
         Assert.Equal(5, L.GEM);
         Assert.True(DataStreamManager.instance.BuffBool[0]);
 
@@ -86,7 +89,7 @@ public class ShopTests : LobbyTest
     [Fact]
     public void VideosGiveGemsAndRubies()
     {
-        Run("click BTN_BUY_FREE_3[0]", "click BTN_BUY_FREE_4[0]");
+        Run("send Lobby Select_Bot 3", "send Lobby select_shop_gem 3", "click BTN_BUY_FREE_3[0]", "click BTN_BUY_FREE_4[0]");
 
         Assert.Equal(15, L.GEM);
         Assert.Equal(10, L.RUBY);
@@ -97,7 +100,8 @@ public class ShopTests : LobbyTest
     public void VideoAndFreeDrawsGiveASkinEachThenWait()
     {
         int before = Skins();
-        Run("click BTN_BUY_SKIN_VIDEO[0]", "click BTN_BUY_SKIN_GOLD[0]", "click BTN_BUY_SKIN_VIDEO[0]", "click BTN_BUY_SKIN_GOLD[0]");
+        Run("send Lobby Select_Bot 3", "send Lobby select_shop_top 1", "click BTN_BUY_SKIN_VIDEO[0]", "send Skin_Draw_Item DesThis", "send Lobby Select_Bot 3",
+            "click BTN_BUY_SKIN_GOLD[0]", "send Skin_Draw_Item DesThis", "send Lobby Select_Bot 3", "click BTN_BUY_SKIN_VIDEO[0]", "click BTN_BUY_SKIN_GOLD[0]");
 
         Assert.Equal(before + 2, Skins());
         Assert.True(DataStreamManager.instance.BuffBool[1] && DataStreamManager.instance.BuffBool[2]);
@@ -133,7 +137,7 @@ public class ShopTests : LobbyTest
     public void TicketsAreBoughtForGems()
     {
         L.GEM = 130;
-        Run("send Lobby Select_Bot 3", "click Btn_Shop_Ticket_1/Btn_Buy", "click Btn_Shop_Ticket_5/Btn_Buy", "click Btn_Shop_Ticket_5/Btn_Buy");
+        Run("send Lobby Select_Bot 3", "send Lobby select_shop_top 1", "send Lobby select_shop_item 1", "click Btn_Shop_Ticket_1/Btn_Buy", "click Btn_Shop_Ticket_5/Btn_Buy", "click Btn_Shop_Ticket_5/Btn_Buy");
 
         Assert.Equal(new[] { 1, 1 }, new[] { L.Ticket[0], L.Ticket_Tower });
         Assert.Equal(0, L.GEM);
@@ -145,7 +149,7 @@ public class ShopTests : LobbyTest
     {
         gd.MergeMon_Bool[2] = true;
         L.GEM = 40;
-        Run("send Lobby Select_Bot 3", "click Btn_MM_Shop_Mat_2/Btn_Buy", "send UI_Get_Mergemon DesThis");
+        Run("send Lobby Select_Bot 3", "send Lobby select_shop_top 2", "send Lobby select_shop_mm 1", "click Btn_MM_Shop_Mat_2/Btn_Buy", "send UI_Get_Mergemon DesThis");
         Assert.Equal(1, Field());
         Assert.Equal(20, L.GEM);
 
@@ -160,7 +164,7 @@ public class ShopTests : LobbyTest
     public void RareMonsterForCrystalsNeedsItsCrystals()
     {
         L.Cristacl[3] = 50;
-        Run("send Lobby Select_Bot 3", "click Btn_MM_Shop_13/Btn_Buy", "send UI_Get_Mergemon DesThis",
+        Run("send Lobby Select_Bot 3", "send Lobby select_shop_top 2", "click Btn_MM_Shop_13/Btn_Buy", "send UI_Get_Mergemon DesThis",
             "send Lobby Select_Bot 3", "click Btn_MM_Shop_14/Btn_Buy");
 
         Assert.True(gd.MergeMon_Bool[13]);
@@ -175,7 +179,7 @@ public class ShopTests : LobbyTest
     {
         gd.MergeMon_Bool[1] = true;
         L.MILEAGE = 10 + 500 + 100;
-        Run("send Lobby Select_Bot 3", "click Btn_MM_Shop_Mat_Mileage_1/Btn_Buy", "send UI_Get_Mergemon DesThis",
+        Run("send Lobby Select_Bot 3", "send Lobby select_shop_top 3", "click Btn_MM_Shop_Mat_Mileage_1/Btn_Buy", "send UI_Get_Mergemon DesThis",
             "send Lobby Select_Bot 3", "click Btn_MM_Shop_Mileage_12/Btn_Buy", "send UI_Get_Mergemon DesThis", "send Shop_Script tobuy_m_cristal 3");
 
         Assert.Equal(1, Field());
