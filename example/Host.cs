@@ -36,7 +36,7 @@ public class Host
         {
             switch (w[0])
             {
-                case "send": if (!Answer(w[1], w[2])) Send(w[1], w[2], w.Length > 3 ? string.Join(" ", w.Skip(3)) : null); break;
+                case "send": Send(w[1], w[2], w.Length > 3 ? string.Join(" ", w.Skip(3)) : null); break;
                 case "click": if (!Locked(w[1])) Send(w[1], "OnClick", null); break;
                 case "down": Mouse(Points(w)[0], true, true, false); break;
                 case "move": Mouse(Points(w)[0], false, true, false); break;
@@ -97,7 +97,7 @@ public class Host
     {
         Frames(1);
         GameObject go = Object(name);
-        if (go == null) return;
+        if (go == null || Answer(go, method)) return;
         System.Reflection.MethodInfo m = go.GetComponents<MonoBehaviour>()
             .SelectMany(b => b.GetType().GetMethods(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic))
             .FirstOrDefault(x => x.Name == method && x.GetParameters().Length == (arg == null ? 0 : 1));
@@ -182,10 +182,8 @@ public class Host
         "Game_Option.loadend", "Game_Option.loadend_error", "Game_Option.saveend"
     };
 
-    bool Answer(string name, string method)
+    bool Answer(GameObject go, string method)
     {
-        GameObject go = Object(name);
-        if (go == null) return true;
         string answer = go.GetComponents<MonoBehaviour>().Select(b => b.GetType().Name + "." + method).FirstOrDefault(Answers.Contains);
         if (answer == null) return false;
         output.WriteLine(answer + " is only an outside service's answer: send does not call it");
