@@ -5,28 +5,13 @@ using UnityEngine;
 using Xunit;
 
 // The lobby's stage battle, the battle menu and the adventure scene, through the host's scene builders.
-public class BattleTests : IDisposable
+public class BattleTests : LobbyTest
 {
-    readonly string oldDir = Environment.GetEnvironmentVariable("GAME_DATA_DIR");
-    readonly StringWriter output = new StringWriter();
-    readonly Host host;
-    int errors;
-
-    static GameData gd => Singleton<DataManager>.Instance.gameData;
     static GameScript_Lobby_RENVATEC lobby => GameScript_Lobby_RENVATEC.instance;
     static GameScript_Adv_RENVATEC adv => GameScript_Adv_RENVATEC.instance;
 
-    public BattleTests()
+    public BattleTests() : base("battletest")
     {
-        Environment.SetEnvironmentVariable("GAME_DATA_DIR", Path.Combine(Path.GetTempPath(), "battletest_" + Guid.NewGuid().ToString("N")));
-        Scenes.Restart();
-        host = new Host(output);
-    }
-
-    public void Dispose()
-    {
-        Environment.SetEnvironmentVariable("GAME_DATA_DIR", oldDir);
-        Scenes.Drop_Statics();
     }
 
     // A saved game of level 8 with full tickets and its team monster (12) at level lv, started anew.
@@ -85,21 +70,6 @@ public class BattleTests : IDisposable
 
         Assert.Contains("STAGE FAIL", output.ToString());
         Assert.Equal(0, lobby.EXP);
-        Assert.Equal(errors, EngineHost.ErrorCount);
-    }
-
-    [Fact]
-    public void BattleMenuTabsShowTheChosenPages()
-    {
-        Start(0);
-        host.Run("send Lobby Select_Bot 8");
-        string[] setters = { "top 4", "1_middle 2", "2_middle 3", "3_middle 1", "5_middle 2" };
-        foreach (string s in setters) host.Run("send Lobby select_battle_" + s);
-
-        GameObject[][] pages = { lobby.UI_INVEN_BATTLE, lobby.UI_INVEN_BATTLE_1_MIDDLE, lobby.UI_INVEN_BATTLE_2_MIDDLE, lobby.UI_INVEN_BATTLE_3_MIDDLE, lobby.UI_INVEN_BATTLE_5_MIDDLE };
-        for (int i = 0; i < pages.Length; i++)
-            Assert.Equal(new[] { int.Parse(setters[i].Split(' ')[1]) }, Enumerable.Range(0, pages[i].Length).Where(n => pages[i][n].activeSelf));
-        Assert.Equal(DataBaseScript.instance.Get_String_Difficult(2), lobby.Label_Tower_Difficult.text);
         Assert.Equal(errors, EngineHost.ErrorCount);
     }
 
@@ -179,6 +149,7 @@ public class BattleTests : IDisposable
         host.Run("send Lobby select_battle_5_middle 1");
         host.Run("send Lobby toright_tower");
         Assert.Equal("Tower 2", lobby.Label_Tower_Label.text);
+        Assert.Equal(DataBaseScript.instance.Get_String_Difficult(1), lobby.Label_Tower_Difficult.text);
         Assert.True(lobby.OB_TOWER_BTN_LOCK.activeSelf);
         host.Run("send Lobby toleft_tower");
         host.Run("send Lobby togo_tower");

@@ -63,11 +63,13 @@ public class HostTests : LobbyTest
         Vector3 p = chest.transform.position;
 
         host.Run(FormattableString.Invariant($"tap {p.x} {p.y}"));
+        int items = EngineHost.Objects.Count(g => g.GetComponent<Item_Gold>() != null);
         host.Run("wait 3");
 
         Assert.False(chest.gameObject.activeSelf);
         Assert.True(DataStreamManager.instance.BuffBool[10]);
-        Assert.InRange(figure() - before, drop[0] * drop[1], drop[0] * drop[2] + 10000);
+        Assert.InRange(items, drop[1], drop[2]);
+        Assert.Equal(items * drop[0], figure() - before);
         Assert.DoesNotContain(EngineHost.Objects, g => g.GetComponent<Item_Gold>() != null);
         Assert.Equal(errors, EngineHost.ErrorCount);
     }

@@ -185,12 +185,12 @@ public class LabTests : LobbyTest
         Assert.Equal(DataTableManager.Instance.GetLanguageData(581), Label("Label_Infor_up"));
         Assert.Equal(1, L.Ticket_FastMove);
 
-        gd.Max_Stage[1] = 20;
+        gd.Max_Stage[1] = 4;                                                 // a rush stops at the best stage
         GameScript_Lobby_RENVATEC before = L;
         host.Run("send Lobby_Battle Move_Skill");
         int stage = L.NOW_STAGE;
         Assert.Equal(6, L.State_All);
-        Assert.InRange(stage, 6, 11);
+        Assert.Equal(4, stage);
         Assert.Equal(0, gd.Ticket_FastMove);
         Assert.True(Shown("OB_BIRD"));
         host.Run("wait 7.1");

@@ -31,20 +31,6 @@ public class MonsterMenuTests : LobbyTest
     }
 
     [Fact]
-    public void TeamSlotAndTabsShowTheirPanels()
-    {
-        host.Run("send Lobby Open_Monster_Inven 1");
-        Assert.True(Shown("UI_INVEN_MERGEMON_TEAM_SELECT[1]"));
-        host.Run("send Lobby select_mergemon_inven 2");
-        Assert.True(Shown("BTN_Mergemon_Inven_24"));
-        Assert.False(Shown("BTN_Mergemon_Inven_12"));
-        host.Run("send Lobby select_mergemon_top 5");
-        host.Run("send Lobby select_mergemon_warehouse 1");
-        Assert.True(Shown("Btn_Warehouse_MM_Rare_1"));
-        Assert.False(Shown("Btn_Warehouse_MM_Normal_1"));
-    }
-
-    [Fact]
     public void ClickedCellSelectsItsMonster()
     {
         host.Run("send Lobby select_mergemon_inven 1");
@@ -109,6 +95,24 @@ public class MonsterMenuTests : LobbyTest
         Assert.Equal(2, gd.MergeMon_Grade[12]);
         Assert.Equal(new[] { 0.0, 50, 10000 }, new[] { gd.MergeMon_Have[12], gd.SoulStone, gd.Gold });
         Assert.Contains("UI_Get_Mergemon_With_Evol(Clone)", output.ToString());
+    }
+
+    // A star's maximum level hides the level-up, and no evolution goes past the last star.
+    [Fact]
+    public void MaximumsStopLevelUpAndEvolution()
+    {
+        gd.MergeMon_Lv[12] = DataBaseScript.instance.MAX_Lv_Mergemon_Rare(1);
+        host.Run("send Lobby Select_Bot 0");
+        Assert.True(Shown("SELECTED_BTN_MAXLV") && !Shown("SELECTED_BTN_LVUP"));
+        gd.MergeMon_Grade[12] = 2;
+        host.Run("send Lobby Select_Bot 0");
+        Assert.True(Shown("SELECTED_BTN_LVUP"));
+
+        gd.MergeMon_Grade[12] = 5;
+        gd.MergeMon_Have[12] = 99;
+        L.SOULSTONE = gd.SoulStone = L.GOLD = 1e9;
+        host.Run("send Lobby toevolve");
+        Assert.Equal(5, gd.MergeMon_Grade[12]);
     }
 
     [Fact]

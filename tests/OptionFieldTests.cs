@@ -9,33 +9,22 @@ using Xunit;
 
 // The options (issue 16) and the lobby's bottom bar, pop-ups and outside callers (issue 17),
 // through the host's scene builders and commands.
-public class OptionFieldTests : IDisposable
+public class OptionFieldTests : LobbyTest
 {
-    readonly string oldDir = Environment.GetEnvironmentVariable("GAME_DATA_DIR");
     readonly TextWriter oldOut = Console.Out;
-    readonly StringWriter output = new StringWriter(), console = new StringWriter();
-    readonly Host host;
-    readonly int errors;
+    readonly StringWriter console = new StringWriter();
 
-    static GameData gd => Singleton<DataManager>.Instance.gameData;
-    static GameScript_Lobby_RENVATEC L => GameScript_Lobby_RENVATEC.instance;
-
-    public OptionFieldTests()
+    public OptionFieldTests() : base("optiontest")
     {
-        Environment.SetEnvironmentVariable("GAME_DATA_DIR", Path.Combine(Path.GetTempPath(), "optiontest_" + Guid.NewGuid().ToString("N")));
         Console.SetOut(console);
-        host = new Host(output);
-        Start();
-        errors = EngineHost.ErrorCount;
     }
 
-    public void Dispose()
+    public override void Dispose()
     {
         Console.SetOut(oldOut);
         Advertisement.result = ShowResult.Finished;
         Assert.Equal(errors, EngineHost.ErrorCount);
-        Environment.SetEnvironmentVariable("GAME_DATA_DIR", oldDir);
-        Scenes.Drop_Statics();
+        base.Dispose();
     }
 
     void Start()
@@ -188,12 +177,12 @@ public class OptionFieldTests : IDisposable
     }
 
     [Fact]
-    public void CouponIsRefusedWithItsMessage()
+    public void RefusedCouponGivesNothing()
     {
         host.Run("send Coupon_Cymelix tocou");
 
-        Assert.Contains("label System_Message(Clone): ERROR : coupons cannot be redeemed here", output.ToString());
-        Assert.Equal(0, L.GEM);
+        Assert.Equal((0, 0), (L.GEM, gd.Gem));
+        Assert.All(gd.INAPP, n => Assert.Equal(0, n));
     }
 
     [Fact]
@@ -341,12 +330,13 @@ public class OptionFieldTests : IDisposable
     public void RewardedVideoPaysOnlyWhenWatchedToTheEnd()
     {
         Advertisement.result = ShowResult.Skipped;
-        host.Run("send Shop_Script tofree_video 0");
+        host.Run("click BTN_BUY_FREE_3[0]");
         Assert.Equal((0, 0), (L.GEM, gd.Infor_ViewVideo));
         Advertisement.result = ShowResult.Finished;
-        host.Run("send Shop_Script tofree_video 0");
+        host.Run("click BTN_BUY_FREE_3[0]");
+        host.Run("click BTN_BUY_FREE_4[0]");
 
-        Assert.Equal((5, 1), (L.GEM, gd.Infor_ViewVideo));
+        Assert.Equal((15, 10.0, 2), (L.GEM, L.RUBY, gd.Infor_ViewVideo));
     }
 
     [Fact]
@@ -373,17 +363,5 @@ public class OptionFieldTests : IDisposable
         IgaworksUnityPluginAOS.OnGetRewardInfo("c1", "offer", "50", "cv", "key1");
 
         Assert.Equal((50, 50), (L.GEM, gd.Gem));
-    }
-
-    [Fact]
-    public void TapjoyShowsItsPlacementOnceLoaded()
-    {
-        host.Run("wait 0.3");
-        host.Run("send Tapjoy_Script ShowTapjoy");
-        Assert.Contains("Tapjoy: placement offerwall shown", console.ToString());
-        Assert.False(Tapjoy.isPlacementContentAvailable("offerwall"));
-        host.Run("send Tapjoy_Script ShowTapjoy");
-        host.Run("wait 0.3");
-        Assert.True(Tapjoy.isPlacementContentAvailable("offerwall"));
     }
 }

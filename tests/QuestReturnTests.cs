@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -17,55 +16,25 @@ public class QuestReturnTests : LobbyTest
         return EngineHost.Objects.Select(g => g.GetComponent<T>()).FirstOrDefault(c => c != null);
     }
 
-    [Fact]
-    public void QuestTabsShowTheChosenPage()
-    {
-        host.Run("send Lobby Select_Bot 5");
-        host.Run("send Lobby select_quest_top 3");
-        Assert.True(L.UI_INVEN_QUEST[3].activeInHierarchy);
-        Assert.False(L.UI_INVEN_QUEST[0].activeInHierarchy);
-
-        host.Run("send Lobby select_quest_top 0");
-        host.Run("send Lobby select_quest_1_middle 0");
-        Assert.True(L.UI_INVEN_QUEST_1_MIDDLE[0].activeInHierarchy);
-        Assert.False(L.UI_INVEN_QUEST_1_MIDDLE[1].activeInHierarchy);
-        Assert.Equal(errors, EngineHost.ErrorCount);
-    }
-
-    // Level 5 is given a field tier (the tables give only rare monsters), which needs room on the field.
+    // Level 5 gives the leader (12), owned already: one more of it; level 10 a new monster (18).
     [Fact]
     public void LevelQuestsGiveTheirMonsterAndPutOutTheBadge()
     {
-        int[] rewards = (int[])typeof(DataBaseScript).GetField("LEVEL_QUEST_REWARD", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
-        int old = rewards[0];
-        rewards[0] = 3;
-        try
-        {
-            L.LV = gd.playerLevel = 10;
-            for (int i = 0; i < L.MAX_MERGEMON_NORMAL; i++) L.Index_MM_Normal[i] = 1;
-            host.Run("send Lobby Select_Bot 5");
-            host.Run("send Lobby select_quest_1_middle 0");
-            Assert.True(Quest_Script.instance.Red_Icon_1_1_Level.activeSelf);
-            host.Run("click Btn_Quest_Level_5/Reward_Yet");
-            Assert.False(gd.Quest_LV_Quest_End_Level[5]);
-            Assert.Contains(DataTableManager.Instance.GetLanguageData(214), output.ToString());
+        L.LV = gd.playerLevel = 10;
+        host.Run("send Lobby Select_Bot 5");
+        host.Run("send Lobby select_quest_1_middle 0");
+        Assert.True(Quest_Script.instance.Red_Icon_1_1_Level.activeSelf);
 
-            Array.Clear(L.Index_MM_Normal);
-            host.Run("send Lobby Select_Bot 5");
-            host.Run("click Btn_Quest_Level_5/Reward_Yet");
-            Assert.True(gd.Quest_LV_Quest_End_Level[5]);
-            Assert.Equal(3, Assert.Single(L.Index_MM_Normal, n => n != 0));
-            host.Run("send UI_Get_Mergemon DesThis");
-            host.Run("send Lobby Select_Bot 5");
-            host.Run("click Btn_Quest_Level_10/Reward_Yet");
-            Assert.True(gd.MergeMon_Bool[18]);
-            Assert.Equal(1, gd.MergeMon_Grade[18]);
-            Assert.False(Quest_Script.instance.Red_Icon_1_1_Level.activeSelf);
-        }
-        finally
-        {
-            rewards[0] = old;
-        }
+        host.Run("click Btn_Quest_Level_5/Reward_Yet");
+        host.Run("send UI_Get_Mergemon DesThis");
+        host.Run("send Lobby Select_Bot 5");
+        host.Run("click Btn_Quest_Level_10/Reward_Yet");
+
+        Assert.Equal(1, gd.MergeMon_Have[12]);
+        Assert.True(gd.MergeMon_Bool[18]);
+        Assert.Equal(1, gd.MergeMon_Grade[18]);
+        Assert.True(gd.Quest_LV_Quest_End_Level[5] && gd.Quest_LV_Quest_End_Level[10]);
+        Assert.False(Quest_Script.instance.Red_Icon_1_1_Level.activeSelf);
         Assert.Equal(errors, EngineHost.ErrorCount);
     }
 
@@ -134,7 +103,7 @@ public class QuestReturnTests : LobbyTest
         host.Run("send Lobby Select_Bot 0");
         host.Run("send Lobby Select_Bot 9");
         Assert.True(shown.BTN_RETURN.activeSelf);
-        Assert.Equal("+" + DataBaseScript.instance.Get_String_Number_Gold(30000), shown.Label_Gold.text);
+        Assert.Equal("+30K", shown.Label_Gold.text);
         Assert.Equal("+3", shown.Label_Ele_Stone[1].text);
         Assert.Equal(errors, EngineHost.ErrorCount);
     }

@@ -84,16 +84,6 @@ public class ShopTests : LobbyTest
     }
 
     [Fact]
-    public void VideosGiveGemsAndRubies()
-    {
-        Run("click BTN_BUY_FREE_3[0]", "click BTN_BUY_FREE_4[0]");
-
-        Assert.Equal(15, L.GEM);
-        Assert.Equal(10, L.RUBY);
-        Assert.Equal(errors, EngineHost.ErrorCount);
-    }
-
-    [Fact]
     public void VideoAndFreeDrawsGiveASkinEachThenWait()
     {
         int before = Skins();

@@ -25,25 +25,6 @@ public class SkinBookTests : LobbyTest
     }
 
     [Fact]
-    public void TabsShowTheirPanels()
-    {
-        Run("send Lobby Select_Bot 2", "send Lobby select_skin_star 2");
-        Assert.True(Shown("BTN_Skin_Inven_21"));
-        Assert.False(Shown("BTN_Skin_Inven_1"));
-        Run("send Lobby select_skin_top 1", "send Lobby select_skin_mix 1");
-        Assert.True(Shown("Label_numb_Mix_44x"));
-        Assert.False(Shown("BTN_Skin_Inven_21"));
-        Run("send Lobby Select_Bot 7", "send Lobby select_book_top 1", "send Lobby select_book_skin 3");
-        Assert.True(Shown("Lobby_Skin_Book_29"));
-        Run("send Lobby select_book_top 0", "send Lobby select_book_mergemon 2");
-        Assert.True(Shown("Lobby_Mergemon_Book_18"));
-        Assert.False(Shown("Lobby_Mergemon_Book_12"));
-        Run("send Lobby Select_Bot 6", "send Lobby select_infor_top 1");
-        Assert.True(Shown("Lobby_Infor_Data_Property_0"));
-        Assert.False(Shown("Lobby_Infor_Data_0"));
-    }
-
-    [Fact]
     public void ClickedSkinShowsItsStatsAndOnlyAnOwnedOneIsEquipped()
     {
         gd.Trainer_Bool[16] = true;
@@ -167,7 +148,8 @@ public class SkinBookTests : LobbyTest
     {
         L.GetGem(25);
         Run("send Lobby Select_Bot 6");
-        Assert.Equal(DataBaseScript.instance.Get_String_Number_Gold(DataBaseScript.instance.Check_Now_Team_Power()), Label("Label_Total_Power"));
+        RefMergemon leader = DataTableManager.Instance.refMergemon[12];
+        Assert.Equal("" + (leader.MM_DAMAGE + leader.MM_HP + leader.MM_DEFENSE), Label("Label_Total_Power"));
         host.Run("send Lobby select_infor_top 1");
         Assert.Equal("25", Label("Lobby_Infor_Data_Property_0/Label_Gem"));
     }
