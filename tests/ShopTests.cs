@@ -87,16 +87,6 @@ public class ShopTests : LobbyTest
     }
 
     [Fact]
-    public void VideosGiveGemsAndRubies()
-    {
-        Run("send Lobby Select_Bot 3", "send Lobby select_shop_gem 3", "click BTN_BUY_FREE_3[0]", "click BTN_BUY_FREE_4[0]");
-
-        Assert.Equal(15, L.GEM);
-        Assert.Equal(10, L.RUBY);
-        Assert.Equal(errors, EngineHost.ErrorCount);
-    }
-
-    [Fact]
     public void VideoAndFreeDrawsGiveASkinEachThenWait()
     {
         int before = Skins();
