@@ -7,7 +7,6 @@ using Xunit;
 // The lobby's stage battle, the battle menu and the adventure scene, through the host's scene builders.
 public class BattleTests : LobbyTest
 {
-    static GameScript_Lobby_RENVATEC lobby => GameScript_Lobby_RENVATEC.instance;
     static GameScript_Adv_RENVATEC adv => GameScript_Adv_RENVATEC.instance;
 
     public BattleTests() : base("battletest")
@@ -49,14 +48,14 @@ public class BattleTests : LobbyTest
     public void LobbyWaveWithStrongTeamClearsPaysExperienceAndMovesOn()
     {
         Start(150, g => g.playerLevel = 0);
-        double gold = lobby.GOLD;
+        double gold = L.GOLD;
 
-        Until(() => lobby.NOW_STAGE == 2);
+        Until(() => L.NOW_STAGE == 2);
 
-        Assert.Equal(1, lobby.LV);
+        Assert.Equal(1, L.LV);
         Assert.Contains("+ UI_LV_Up(Clone)", output.ToString());
         Assert.Contains("STAGE CLEAR", output.ToString());
-        Assert.True(lobby.GOLD > gold);
+        Assert.True(L.GOLD > gold);
         Assert.Equal(2, gd.Max_Stage[1]);
         Assert.Equal(errors, EngineHost.ErrorCount);
     }
@@ -66,10 +65,10 @@ public class BattleTests : LobbyTest
     {
         Start(0, g => g.Now_Stage = 215);
 
-        Until(() => lobby.NOW_STAGE == 211);
+        Until(() => L.NOW_STAGE == 211);
 
         Assert.Contains("STAGE FAIL", output.ToString());
-        Assert.Equal(0, lobby.EXP);
+        Assert.Equal(0, L.EXP);
         Assert.Equal(errors, EngineHost.ErrorCount);
     }
 
@@ -108,17 +107,17 @@ public class BattleTests : LobbyTest
         host.Run("send Adventure toexit");
         Scenes.Restart();
         host.Run("send Lobby Select_Bot 8");
-        string label = lobby.Label_Ticket[0].text;
+        string label = L.Label_Ticket[0].text;
         host.Run("wait 1");
 
         Assert.Equal(new double[] { gold, ruby, 1, 4 }, new double[] { gd.Gold, gd.Ruby, gd.Max_Mode_Clear[0], gd.Ticket[0] });
         Assert.False(gd.MergeMon_Bool[13]);
         Assert.Contains("board_7\t1", Data("playgames_scores.txt"));
         Assert.StartsWith("4 / 5 (29:", label);
-        Assert.NotEqual(label, lobby.Label_Ticket[0].text);
+        Assert.NotEqual(label, L.Label_Ticket[0].text);
         DataStreamManager.instance.Time_TICKET_T[0] = 0.5f;
         host.Run("wait 1");
-        Assert.StartsWith("5 / 5", lobby.Label_Ticket[0].text);
+        Assert.StartsWith("5 / 5", L.Label_Ticket[0].text);
         Assert.Equal(errors, EngineHost.ErrorCount);
     }
 
@@ -148,9 +147,9 @@ public class BattleTests : LobbyTest
         host.Run("send Lobby select_battle_top 4");
         host.Run("send Lobby select_battle_5_middle 1");
         host.Run("send Lobby toright_tower");
-        Assert.Equal("Tower 2", lobby.Label_Tower_Label.text);
-        Assert.Equal(DataBaseScript.instance.Get_String_Difficult(1), lobby.Label_Tower_Difficult.text);
-        Assert.True(lobby.OB_TOWER_BTN_LOCK.activeSelf);
+        Assert.Equal("Tower 2", L.Label_Tower_Label.text);
+        Assert.Equal(DataBaseScript.instance.Get_String_Difficult(1), L.Label_Tower_Difficult.text);
+        Assert.True(L.OB_TOWER_BTN_LOCK.activeSelf);
         host.Run("send Lobby toleft_tower");
         host.Run("send Lobby togo_tower");
         Until(() => adv != null && adv.State_UI == 9);
@@ -198,7 +197,7 @@ public class BattleTests : LobbyTest
         host.Run("send Adventure toexit");
         host.Run("wait 0.1");
 
-        Assert.Equal(new object[] { 1f, 5 }, new object[] { Time.timeScale, lobby.Ticket[0] });
+        Assert.Equal(new object[] { 1f, 5 }, new object[] { Time.timeScale, L.Ticket[0] });
         Assert.Equal(errors, EngineHost.ErrorCount);
     }
 
