@@ -26,8 +26,29 @@ public static partial class Scenes
         battle.TAMING_ENENYOB_Black = Taming_Target("TAMING_ENENYOB_Black");
         battle.T_Egg_Normal = Taming_Ball("T_Egg_Normal", false);
         battle.T_Egg_Rare = Taming_Ball("T_Egg_Rare", true);
-        Add<GameScript_Adv_RENVATEC>("Adventure");
+        Adventure_Buttons(Add<GameScript_Adv_RENVATEC>("Adventure"), battle);
         Hands();
+    }
+
+    // The scene's buttons on the screens that SetUI switches: in the game the trainer skills, the
+    // team skills, the auto skill and the pause; the resume and the leave in the pause; the leave
+    // after a clear or a fail; the taming's question, its throws (free, for gems), its extra
+    // chance by video and the giving up.
+    static void Adventure_Buttons(GameScript_Adv_RENVATEC adv, GameScript_Adv_Battle battle)
+    {
+        GameObject a = adv.gameObject;
+        foreach (string screen in new[] { "UI_GAME", "UI_PAUSE", "UI_CLEAR", "UI_OVER", "UI_TAMING_CHECK", "UI_TAMING_ING" })
+            typeof(GameScript_Adv_RENVATEC).GetField(screen).SetValue(adv, Ob(screen, adv.transform));
+        Under(adv, "^(BTN_TRAINER_SKILL|BTN_AUTOSKILL)$", adv.UI_GAME.transform);
+        Under(adv, "^(BTN_VIDEO_PLUS_TAMING|Sprite_Btn_Taming_Free|Sprite_Btn_Taming_Gem)$", adv.UI_TAMING_ING.transform);
+        Buttons(adv, a, ("BTN_TRAINER_SKILL", "touse_skill", 0), ("BTN_AUTOSKILL", "BTN_SK_AUTO", 0), ("BTN_VIDEO_PLUS_TAMING", "ToVideo_Taming_Plus", 0),
+            ("Sprite_Btn_Taming_Free", "togo_taming_normal", 0), ("Sprite_Btn_Taming_Gem", "togo_taming_gem", 0));
+        Buttons(battle, battle.gameObject, ("OB_MM_RARE_SKILL", "to_mm_skill", 0));
+        adv.Sprite_AutoSkill = adv.BTN_AUTOSKILL.AddComponent<UISprite>();
+        var plain = new[] { (adv.UI_GAME, "BTN_PAUSE", "topause"), (adv.UI_PAUSE, "BTN_RESUME", "toresume"), (adv.UI_PAUSE, "BTN_EXIT", "toexit"),
+            (adv.UI_CLEAR, "BTN_EXIT", "toexit"), (adv.UI_OVER, "BTN_EXIT", "toexit"), (adv.UI_TAMING_CHECK, "BTN_TAMING", "togo_taming"),
+            (adv.UI_TAMING_CHECK, "BTN_GIVEUP", "togiveup_taming"), (adv.UI_TAMING_ING, "BTN_GIVEUP", "togiveup_taming") };
+        foreach ((GameObject screen, string name, string functionName) in plain) Button(screen.transform, name, a, functionName);
     }
 
     // The monster to tame, hit by the ball (tag Taming); OB_ENEMY is indexed by monster id.

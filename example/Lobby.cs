@@ -37,8 +37,10 @@ public static partial class Scenes
         battle.OB_BIRD.SetActive(false);
         GameScript_Lobby_RENVATEC lobby = Add<GameScript_Lobby_RENVATEC>("Lobby");
         Places(lobby);
-        Bottom_Bar(Add<Lobby_UI_Script>("Lobby_UI_Script"), lobby);
+        Lobby_UI_Script ui = Add<Lobby_UI_Script>("Lobby_UI_Script");
+        Bottom_Bar(ui, lobby);
         Panels(lobby, shop, Add<Quest_Script>("Quest_Script"));
+        Lobby_Buttons(lobby, ui, battle);
 
         Add<Coupon_Cymelix>("Coupon_Cymelix");
         Adpopcon_Listener offerwall = Add<Adpopcon_Listener>("Adpopcon_Listener");

@@ -58,6 +58,82 @@ public static partial class Scenes
         return b.gameObject;
     }
 
+    // Buttons held by the owner's fields, made where the field's placeholder would go, so that what the
+    // code shows, hides, dims or locks is the button itself (the object, or its sprite or collider); an
+    // array field gets a button per entry, sending the entry's number, a single one sends the number given.
+    static void Buttons(Component owner, GameObject target, params (string field, string functionName, int numb)[] table)
+    {
+        foreach ((string field, string functionName, int numb) in table)
+        {
+            var f = owner.GetType().GetField(field);
+            bool array = f.FieldType.IsArray;
+            Type type = array ? f.FieldType.GetElementType() : f.FieldType;
+            Array made = Array.CreateInstance(type, !array ? 1 : Lengths.TryGetValue(field, out int n) ? n : ((Array)f.GetValue(owner))?.Length ?? Generous);
+            for (int i = 0; i < made.Length; i++)
+            {
+                GameObject b = Button(Place(owner, field), array ? field + "[" + i + "]" : field, target, functionName);
+                Numb(b, array ? i : numb);
+                made.SetValue(type == typeof(GameObject) ? b : Own(b, type), i);
+            }
+            f.SetValue(owner, array ? made : made.GetValue(0));
+        }
+    }
+
+    // A button's number, given as its GetNumb_ message would be, also to a button not yet shown.
+    static void Numb(GameObject button, int numb)
+    {
+        typeof(Btn_Send_Numb).GetMethod("GetNumb_", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(button.GetComponent<Btn_Send_Numb>(), new object[] { numb });
+    }
+
+    // The lobby's buttons held by fields: the tabs (the sprites the menus dim) with the locks of
+    // Lobby_UI_Script on their colliders, the selected monster's and rune's buttons, the team slots,
+    // the trainer and team skills, the rush, the tower, the skin mixes and the event stage.
+    static void Lobby_Buttons(GameScript_Lobby_RENVATEC lobby, Lobby_UI_Script ui, GameScript_Lobby_Battle battle)
+    {
+        GameObject l = lobby.gameObject;
+        Under(lobby, "^SPRITE_INVEN_MERGEMON_IN_INVEN", lobby.UI_INVEN_MERGEMON[1].transform);
+        Under(lobby, "^SPRITE_INVEN_MERGEMON_WAREHOUSE", lobby.UI_INVEN_MERGEMON[5].transform);
+        Under(lobby, "^SPRITE_INVEN_QUEST_1", lobby.UI_INVEN_QUEST[0].transform);
+        Transform[] popup = Tabs_Of(lobby, "UI_INVEN_RUNE_POPUP");
+        Under(lobby, "(?i)_popup$", popup[1]);
+        Buttons(lobby, l, ("SPRITE_INVEN_MERGEMON", "select_mergemon_top", 0), ("SPRITE_INVEN_MERGEMON_IN_INVEN", "select_mergemon_inven", 0),
+            ("SPRITE_INVEN_MERGEMON_WAREHOUSE", "select_mergemon_warehouse", 0), ("Sprite_Btn_Rune_Selected_Type_Middle", "select_rune_top", 0),
+            ("SPRITE_INVEN_TRAINER", "select_trainer_top", 0), ("SPRITE_INVEN_TRAINER_1_Lab", "select_trainer_lab", 0),
+            ("SPRITE_INVEN_TRAINER_4_Lab_Rush", "select_trainer_rush", 0), ("SPRITE_INVEN_SKIN", "select_skin_top", 0),
+            ("SPRITE_INVEN_SKIN_1_Skin", "select_skin_star", 0), ("SPRITE_INVEN_SKIN_2_mix", "select_skin_mix", 0),
+            ("SPRITE_INVEN_SKIN_2_star", "select_skin_mix_star", 0), ("SPRITE_INVEN_OPTION", "select_option_top", 0),
+            ("SPRITE_INVEN_INFOR", "select_infor_top", 0), ("SPRITE_INVEN_BOOK", "select_book_top", 0),
+            ("SPRITE_INVEN_BOOK_1_MIDDLE", "select_book_mergemon", 0), ("SPRITE_INVEN_BOOK_2_MIDDLE", "select_book_skin", 0),
+            ("SPRITE_INVEN_QUEST", "select_quest_top", 0), ("SPRITE_INVEN_QUEST_1_MIDDLE", "select_quest_1_middle", 0),
+            ("SPRITE_INVEN_BATTLE", "select_battle_top", 0), ("SPRITE_INVEN_BATTLE_1_MIDDLE", "select_battle_1_middle", 0),
+            ("SPRITE_INVEN_BATTLE_2_MIDDLE", "select_battle_2_middle", 0), ("SPRITE_INVEN_BATTLE_3_MIDDLE", "select_battle_3_middle", 0),
+            ("SPRITE_INVEN_BATTLE_5_MIDDLE", "select_battle_5_middle", 0),
+            ("SELECTED_BTN_EQUIP", "toequip_mmr", 0), ("SELECTED_BTN_UNEQUIP", "toeunquip_mmr", 0), ("SELECTED_BTN_LVUP", "tolvup_mm", 0),
+            ("SELECTED_BTN_UPGRADE", "toupgrade_mmr", 0), ("SELECTED_BTN_TOLOCK", "tolock_mergemon", 0), ("SELECTED_BTN_TOUNLOCK", "tounlock_mergemon", 0),
+            ("Evol_OB_Can", "toevolve", 0), ("TEAM_COLLIDER_LOCK_", "Open_Monster_Inven", 0),
+            ("BTN_Selected_Rune_EQUIP", "toequip_rune", 0), ("BTN_Selected_Rune_UNEQUIP", "tounequip_rune", 0),
+            ("BTN_Selected_Rune_TOLOCK", "tolock_rune", 0), ("BTN_Selected_Rune_TOUNLOCK", "tounlock_rune", 0), ("BTN_Selected_Rune_SELL", "tosell_rune", 0),
+            ("BTN_Selected_Rune_UPGRADE", "select_rune_popup", 1), ("BTN_Selected_Rune_UPGRADE_POPUP", "toupgrade_rune", 0),
+            ("BTN_TRAINER_SKILL", "touse_skill", 0), ("OB_TOWER_BTN_LEFT", "toleft_tower", 0), ("OB_TOWER_BTN_RIGHT", "toright_tower", 0),
+            ("OB_TOWER_BTN_GO", "togo_tower", 0), ("Sprite_Btn_Mix_4x", "tomix_skin", 0), ("Sprite_Btn_Mix_44x", "tomix_skin_44x", 0));
+        Buttons(battle, battle.gameObject, ("OB_MM_RARE_SKILL", "to_mm_skill", 0));
+        Buttons(ui, battle.gameObject, ("BTN_SKILL_RUSH", "Move_Skill", 0));
+        lobby.Sprite_Tower_Btn_Go = lobby.OB_TOWER_BTN_GO.AddComponent<UISprite>();
+        lobby.Sprite_Selected_Rune_Upgrade = lobby.BTN_Selected_Rune_UPGRADE_POPUP.AddComponent<UISprite>();
+        lobby.Sprite_Selected_Rune_Unequip = lobby.BTN_Selected_Rune_UNEQUIP.AddComponent<UISprite>();
+        var locks = new[] { ("RUSH", lobby.SPRITE_INVEN_TRAINER[3]), ("TRAINBOOK", lobby.SPRITE_INVEN_TRAINER[1]), ("SKILL", lobby.SPRITE_INVEN_TRAINER[2]),
+            ("RUNE", lobby.SPRITE_INVEN_MERGEMON[4]), ("BATTLE_GOLEM", lobby.SPRITE_INVEN_BATTLE[1]), ("BATTLE_DRAGON", lobby.SPRITE_INVEN_BATTLE[2]),
+            ("BATTLE_EVENT", lobby.SPRITE_INVEN_BATTLE[3]), ("BATTLE_TOWER", lobby.SPRITE_INVEN_BATTLE[4]) };
+        foreach ((string tab, UISprite sprite) in locks) typeof(Lobby_UI_Script).GetField("BTN_TAP_COLLIDER_" + tab).SetValue(ui, sprite.gameObject.AddComponent<BoxCollider>());
+
+        // Without a field: the mixes' fill and reset, the event stage's enter
+        Transform[] mixes = lobby.UI_INVEN_SKIN_2_mix.Select(g => g.transform).ToArray();
+        Button(mixes[0], "Btn_Into_Mix_4x", l, "to_into_skinmix");
+        Button(mixes[1], "Btn_Into_Mix_44x", l, "to_into_skinmix_44x");
+        foreach (Transform mix in mixes) Button(mix, "Btn_Reset_Mix", l, "toreset_skin_mix");
+        Numb(Button(lobby.UI_INVEN_BATTLE[3].transform, "BTN_ENTER_EVENT", l, "togo_event"), 1);
+    }
+
     static void Panels(GameScript_Lobby_RENVATEC lobby, Shop_Script shop, Quest_Script quest)
     {
         GameObject l = lobby.gameObject, s = shop.gameObject, q = quest.gameObject;
@@ -145,7 +221,11 @@ public static partial class Scenes
             Panel<Btn_Adv_1>(page[1], n, p => p.stage = n, l, "BTN_ENTER", "togo_golem");
             Panel<Btn_Adv_2>(page[2], n, p => p.stage = n, l, "BTN_ENTER", "togo_nazaric");
         }
-        Panel<Lobby_Return_Data>(menu[9], 0, p => { });
+        Panel<Lobby_Return_Data>(menu[9], 0, p =>
+        {
+            p.BTN_RETURN = Button(p.transform, "BTN_RETURN", l, "togo_Return");
+            p.Sprite_Btn_2x_Return = Button(p.BTN_RETURN.transform, "BTN_RETURN_2X", l, "togo_Return_2x").AddComponent<UISprite>();
+        });
 
         // 4 options, 6 information (the team's bonuses, the belongings), 7 books: monsters by element, skins by star, a monster's page
         Transform[] infor = Tabs_Of(lobby, "UI_INVEN_INFOR");
