@@ -105,6 +105,8 @@ public static partial class Scenes
             ("SPRITE_INVEN_TRAINER_4_Lab_Rush", "select_trainer_rush", 0), ("SPRITE_INVEN_SKIN", "select_skin_top", 0),
             ("SPRITE_INVEN_SKIN_1_Skin", "select_skin_star", 0), ("SPRITE_INVEN_SKIN_2_mix", "select_skin_mix", 0),
             ("SPRITE_INVEN_SKIN_2_star", "select_skin_mix_star", 0), ("SPRITE_INVEN_OPTION", "select_option_top", 0),
+            ("SPRITE_INVEN_SHOP", "select_shop_top", 0), ("SPRITE_INVEN_SHOP_1_GEMSHOP", "select_shop_gem", 0), ("SPRITE_INVEN_SHOP_2_ITEMSHOP", "select_shop_item", 0),
+            ("SPRITE_INVEN_SHOP_3_MM", "select_shop_mm", 0), ("SPRITE_INVEN_SHOP_4_Mileage", "select_shop_mileage", 0),
             ("SPRITE_INVEN_INFOR", "select_infor_top", 0), ("SPRITE_INVEN_BOOK", "select_book_top", 0),
             ("SPRITE_INVEN_BOOK_1_MIDDLE", "select_book_mergemon", 0), ("SPRITE_INVEN_BOOK_2_MIDDLE", "select_book_skin", 0),
             ("SPRITE_INVEN_QUEST", "select_quest_top", 0), ("SPRITE_INVEN_QUEST_1_MIDDLE", "select_quest_1_middle", 0),
@@ -125,7 +127,8 @@ public static partial class Scenes
         lobby.Sprite_Selected_Rune_Upgrade = lobby.BTN_Selected_Rune_UPGRADE_POPUP.AddComponent<UISprite>();
         lobby.Sprite_Selected_Rune_Unequip = lobby.BTN_Selected_Rune_UNEQUIP.AddComponent<UISprite>();
         var locks = new[] { ("RUSH", lobby.SPRITE_INVEN_TRAINER[3]), ("TRAINBOOK", lobby.SPRITE_INVEN_TRAINER[1]), ("SKILL", lobby.SPRITE_INVEN_TRAINER[2]),
-            ("RUNE", lobby.SPRITE_INVEN_MERGEMON[4]), ("BATTLE_GOLEM", lobby.SPRITE_INVEN_BATTLE[1]), ("BATTLE_DRAGON", lobby.SPRITE_INVEN_BATTLE[2]),
+            ("RUNE", lobby.SPRITE_INVEN_MERGEMON[4]), ("SHOP_ITEM", lobby.SPRITE_INVEN_SHOP[1]), ("SHOP_MONSTER", lobby.SPRITE_INVEN_SHOP[2]),
+            ("BATTLE_GOLEM", lobby.SPRITE_INVEN_BATTLE[1]), ("BATTLE_DRAGON", lobby.SPRITE_INVEN_BATTLE[2]),
             ("BATTLE_EVENT", lobby.SPRITE_INVEN_BATTLE[3]), ("BATTLE_TOWER", lobby.SPRITE_INVEN_BATTLE[4]) };
         foreach ((string tab, UISprite sprite) in locks) typeof(Lobby_UI_Script).GetField("BTN_TAP_COLLIDER_" + tab).SetValue(ui, sprite.gameObject.AddComponent<BoxCollider>());
 
