@@ -88,9 +88,8 @@ public static partial class Scenes
     static void Shop_Buttons(Shop_Script shop)
     {
         Func<string, string, int, GameObject> button = (name, method, numb) => {
-            GameObject b = Button(shop.transform, name, shop.gameObject, method);
-            b.SendMessage("GetNumb_", numb);
-            b.transform.SetParent(Place(shop, name), false);
+            GameObject b = Button(Place(shop, name), name, shop.gameObject, method);
+            Numb(b, numb);
             return b;
         };
         var timed = new[] { ("BTN_BUY_SKIN_VIDEO", "tobuy_skin_video", 0), ("BTN_BUY_SKIN_GOLD", "tobuy_skin_gold", 0),
