@@ -30,10 +30,10 @@ public static partial class Scenes
         Hands();
     }
 
-    // The scene's buttons on the screens that SetUI switches: in the game the trainer skills, the
-    // team skills, the auto skill and the pause; the resume and the leave in the pause; the leave
-    // after a clear or a fail; the taming's question, its throws (free, for gems), its extra
-    // chance by video and the giving up.
+    // The scene's buttons on the screens that SetUI switches: in the game the trainer skills (1 to 5,
+    // the ones src shows), the team skills, the auto skill and the pause; the resume and the leave in
+    // the pause; the leave after a clear or a fail; the taming's question, its throws (free, for gems),
+    // its extra chance by video and the giving up.
     static void Adventure_Buttons(GameScript_Adv_RENVATEC adv, GameScript_Adv_Battle battle)
     {
         GameObject a = adv.gameObject;
@@ -43,6 +43,7 @@ public static partial class Scenes
         Under(adv, "^(BTN_VIDEO_PLUS_TAMING|Sprite_Btn_Taming_Free|Sprite_Btn_Taming_Gem)$", adv.UI_TAMING_ING.transform);
         Buttons(adv, a, ("BTN_TRAINER_SKILL", "touse_skill", 0), ("BTN_AUTOSKILL", "BTN_SK_AUTO", 0), ("BTN_VIDEO_PLUS_TAMING", "ToVideo_Taming_Plus", 0),
             ("Sprite_Btn_Taming_Free", "togo_taming_normal", 0), ("Sprite_Btn_Taming_Gem", "togo_taming_gem", 0));
+        adv.BTN_TRAINER_SKILL[0].SetActive(false);
         Buttons(battle, battle.gameObject, ("OB_MM_RARE_SKILL", "to_mm_skill", 0));
         adv.Sprite_AutoSkill = adv.BTN_AUTOSKILL.AddComponent<UISprite>();
         var plain = new[] { (adv.UI_GAME, "BTN_PAUSE", "topause"), (adv.UI_PAUSE, "BTN_RESUME", "toresume"), (adv.UI_PAUSE, "BTN_EXIT", "toexit"),

@@ -24,7 +24,7 @@ public static partial class Scenes
         Shop_Script shop = Add<Shop_Script>("Shop_Script");
         shop.Free_Chest_Ob = Chest();
         shop.GOAL_LV = new[] { 5, 10, 15, 20, 25 };
-        Add<Game_Option>("Game_Option");
+        Game_Option option = Add<Game_Option>("Game_Option");
 
         GameScript_Lobby_Battle battle = Add<GameScript_Lobby_Battle>("Lobby_Battle");
         battle.Ob_Skin_Trainer = Add<Trainer_Skin>("Ob_Skin_Trainer", battle.transform).gameObject;
@@ -41,6 +41,11 @@ public static partial class Scenes
         Bottom_Bar(ui, lobby);
         Panels(lobby, shop, Add<Quest_Script>("Quest_Script"));
         Lobby_Buttons(lobby, ui, battle);
+        // The options' switches on the option menu; the auto skill's on its own switch, which the shop
+        // shows once it is paid for
+        Under(option, "^(?!.*AutoSkill)", lobby.UI_INVEN[4].transform);
+        Buttons(shop, option.gameObject, ("BTN_AUTOSKILL", "BTN_SK_AUTO", 0));
+        Under(option, "AutoSkill", shop.BTN_AUTOSKILL.transform);
 
         Add<Coupon_Cymelix>("Coupon_Cymelix");
         Adpopcon_Listener offerwall = Add<Adpopcon_Listener>("Adpopcon_Listener");
@@ -98,6 +103,8 @@ public static partial class Scenes
             typeof(Shop_Script).GetField(field).SetValue(shop, new[] { button(field + "[0]", method, numb), null });
         shop.BTN_ONEBUY = Table(17, 0, i => button("BTN_ONEBUY[" + i + "]", "purchase_inapp", i));
         shop.BTN_GOALPACK_GET = Table(5, 0, i => button("BTN_GOALPACK_GET[" + i + "]", "get_reward_goalpack", i));
+        shop.BTN_ONEBUY_BUYED = Table(17, 0, i => Ob("BTN_ONEBUY_BUYED[" + i + "]", Place(shop, "BTN_ONEBUY_BUYED")));
+        foreach (GameObject bought in shop.BTN_ONEBUY_BUYED) bought.SetActive(false);
         DataBaseScript db = EngineHost.Objects.Select(g => g.GetComponent<DataBaseScript>()).First(d => d != null);
         button("BTN_BUY_SKIN_GIFT", "tobuy_skin_gift", 0).AddComponent<Btn_Check_Box>();
         button("BTN_BUY_SKIN_GEM", "tobuy_skin_gem", 0).AddComponent<Btn_Check_Gem>().NeedGem = db.Get_Price_Skin_1x_gem();

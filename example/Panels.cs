@@ -88,9 +88,10 @@ public static partial class Scenes
         typeof(Btn_Send_Numb).GetMethod("GetNumb_", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(button.GetComponent<Btn_Send_Numb>(), new object[] { numb });
     }
 
-    // The lobby's buttons held by fields: the tabs (the sprites the menus dim) with the locks of
-    // Lobby_UI_Script on their colliders, the selected monster's and rune's buttons, the team slots,
-    // the trainer and team skills, the rush, the tower, the skin mixes and the event stage.
+    // The lobby's buttons held by fields: the egg that hatches, the tabs (the sprites the menus dim) with
+    // the locks of Lobby_UI_Script on their colliders, the selected monster's and rune's buttons, the team
+    // slots, the trainer skills (1 to 5, the ones src shows) and team skills, the rush, the tower, the skin
+    // mixes and the event stage.
     static void Lobby_Buttons(GameScript_Lobby_RENVATEC lobby, Lobby_UI_Script ui, GameScript_Lobby_Battle battle)
     {
         GameObject l = lobby.gameObject;
@@ -99,7 +100,8 @@ public static partial class Scenes
         Under(lobby, "^SPRITE_INVEN_QUEST_1", lobby.UI_INVEN_QUEST[0].transform);
         Transform[] popup = Tabs_Of(lobby, "UI_INVEN_RUNE_POPUP");
         Under(lobby, "(?i)_popup$", popup[1]);
-        Buttons(lobby, l, ("SPRITE_INVEN_MERGEMON", "select_mergemon_top", 0), ("SPRITE_INVEN_MERGEMON_IN_INVEN", "select_mergemon_inven", 0),
+        Under(lobby, "^Ani_Egg$", lobby.UI_ALL[0].transform);
+        Buttons(lobby, l, ("Ani_Egg", "Btn_Make_Merge_Mon", 0), ("SPRITE_INVEN_MERGEMON", "select_mergemon_top", 0), ("SPRITE_INVEN_MERGEMON_IN_INVEN", "select_mergemon_inven", 0),
             ("SPRITE_INVEN_MERGEMON_WAREHOUSE", "select_mergemon_warehouse", 0), ("Sprite_Btn_Rune_Selected_Type_Middle", "select_rune_top", 0),
             ("SPRITE_INVEN_TRAINER", "select_trainer_top", 0), ("SPRITE_INVEN_TRAINER_1_Lab", "select_trainer_lab", 0),
             ("SPRITE_INVEN_TRAINER_4_Lab_Rush", "select_trainer_rush", 0), ("SPRITE_INVEN_SKIN", "select_skin_top", 0),
@@ -121,6 +123,7 @@ public static partial class Scenes
             ("BTN_Selected_Rune_UPGRADE", "select_rune_popup", 1), ("BTN_Selected_Rune_UPGRADE_POPUP", "toupgrade_rune", 0),
             ("BTN_TRAINER_SKILL", "touse_skill", 0), ("OB_TOWER_BTN_LEFT", "toleft_tower", 0), ("OB_TOWER_BTN_RIGHT", "toright_tower", 0),
             ("OB_TOWER_BTN_GO", "togo_tower", 0), ("Sprite_Btn_Mix_4x", "tomix_skin", 0), ("Sprite_Btn_Mix_44x", "tomix_skin_44x", 0));
+        lobby.BTN_TRAINER_SKILL[0].SetActive(false);
         Buttons(battle, battle.gameObject, ("OB_MM_RARE_SKILL", "to_mm_skill", 0));
         Buttons(ui, battle.gameObject, ("BTN_SKILL_RUSH", "Move_Skill", 0));
         lobby.Sprite_Tower_Btn_Go = lobby.OB_TOWER_BTN_GO.AddComponent<UISprite>();

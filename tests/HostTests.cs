@@ -18,7 +18,7 @@ public class HostTests : LobbyTest
 
     void Hatch()
     {
-        host.Run("send Lobby Btn_Make_Merge_Mon");
+        host.Run("click Ani_Egg");
         host.Run("send UI_Get_Mergemon DesThis");
         host.Run("wait 0.3");
     }

@@ -141,7 +141,7 @@ public class LabTests : LobbyTest
     }
 
     [Fact]
-    public void AutoSkillFiresOnlyWhenPaidFor()
+    public void AutoSkillFiresOnlyWhenPaidForAndSwitchedOn()
     {
         gd.Skill_Bool[1] = true;
         L.Coldtime_Skill_Stream[1] = 60;
@@ -150,7 +150,12 @@ public class LabTests : LobbyTest
         host.Run("wait 0.6");
         Assert.Equal(0, Count("Trainer_Skill_1"));
 
+        PlayerPrefs.SetInt("AUTOSKILL", 0);
         gd.INAPP[4] = 1;
+        Shop_Script.instance.Check_AutoSkill();
+        host.Run("wait 0.6");
+        Assert.Equal(0, Count("Trainer_Skill_1"));
+        host.Run("click BTN_AUTOSKILL");
         host.Run("wait 0.6");
         Assert.Equal(1, Count("Trainer_Skill_1"));
     }

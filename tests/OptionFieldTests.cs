@@ -88,7 +88,7 @@ public class OptionFieldTests : LobbyTest
         Assert.Equal(1, PlayerPrefs.GetInt("AUTOSKILL"));
         Assert.Equal(1, PlayerPrefs.GetInt("effect2d_on"));
         Assert.Equal(30, Application.targetFrameRate);
-        Assert.Contains("label Game_Option/Label_Banner: TYPE 2", output.ToString());
+        Assert.Equal("TYPE 2", Label("Label_Banner"));
         Assert.Contains("AdMob: smartBanner banner at TopCenter shown", console.ToString());
         GameObject gold = UnityEngine.Object.Instantiate(ItemManager.instance.Item[0]);
         double before = L.GOLD;
