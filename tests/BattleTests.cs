@@ -176,6 +176,7 @@ public class BattleTests : LobbyTest
         adv.Coldtime_Skill_Stream[1] = 999;
         host.Run("wait 0.1");
         host.Run("send Adventure touse_skill 1");
+        Assert.Contains(Host.Matches("POS_UP/UI_EFFECT"), g => g.transform.position == new Vector3(p.x, p.y, 0));
         host.Run("wait 0.6");
         Assert.Contains("+ Trainer_Skill_1(Clone)", output.ToString());
         Assert.True(adv.Coldtime_Skill_Stream[1] < 1);

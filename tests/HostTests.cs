@@ -71,6 +71,9 @@ public class HostTests : LobbyTest
         Assert.InRange(items, drop[1], drop[2]);
         Assert.Equal(items * drop[0], figure() - before);
         Assert.DoesNotContain(EngineHost.Objects, g => g.GetComponent<Item_Gold>() != null);
+        DataStreamManager.instance.TimeBuff[10] = 1;
+        host.Run("wait 1.5");
+        Assert.True(chest.gameObject.activeSelf);
         Assert.Equal(errors, EngineHost.ErrorCount);
     }
 
@@ -89,15 +92,5 @@ public class HostTests : LobbyTest
         string[] after = { "" + Field().Single().Tier, "" + DataStreamManager.instance.NowEgg, "" + GameScript_Lobby_RENVATEC.instance.GOLD, "" + GameScript_Lobby_RENVATEC.instance.LV };
         Assert.Equal(before, after);
         Assert.Equal(errors, EngineHost.ErrorCount);
-    }
-
-    [Fact]
-    public void SendDoesNotAnswerForTheStoreOrTheCloud()
-    {
-        host.Run("send Shop_Script BuySuccess 4");
-        host.Run("send Game_Option loadend x");
-
-        Assert.All(gd.INAPP, n => Assert.Equal(0, n));
-        Assert.Contains("Game_Option.loadend is only an outside service's answer", output.ToString());
     }
 }

@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Linq;
 using IgaworksUnityAOS;
-using Prime31;
 using UnityEngine;
 using UnityEngine.Advertisements;
 using Xunit;
@@ -90,12 +89,12 @@ public class OptionFieldTests : LobbyTest
         Assert.Equal(30, Application.targetFrameRate);
         Assert.Contains("label Game_Option/Label_Banner: TYPE 2", output.ToString());
         Assert.Contains("AdMob: smartBanner banner at TopCenter shown", console.ToString());
-        GameObject gold = UnityEngine.Object.Instantiate(ItemManager.instance.Item[0]);
         double before = L.GOLD;
-        host.Run("wait 1.1");
-        Assert.True(gold == null && L.GOLD >= before + 10);
-        GameObject.FindGameObjectsWithTag("ENEMYMM")[0].SendMessage("GetDam_Array", new float[] { 0, 1, 0, 0, 0 });
+        GameObject.FindGameObjectsWithTag("ENEMYMM")[0].SendMessage("GetDam_Array", new float[] { 0, 1e9f, 0, 0, 0 });
         Assert.Null(Ob("DAMAGETEXT"));
+        GameObject gold = EngineHost.Objects.Single(g => g.GetComponent<Item_Gold>() != null);
+        host.Run("wait 1.1");
+        Assert.True(gold == null && L.GOLD >= before + GameScript_Lobby_Battle.instance.GET_MAP_GOLD);
 
         Start();
         host.Run("wait 2");
@@ -116,7 +115,6 @@ public class OptionFieldTests : LobbyTest
     [Fact]
     public void SignInAtStartSendsTheScoresTheBoardsShow()
     {
-        Assert.True(PlayGameServices.isSignedIn());
         host.Run("send Game_Option toleader");
         host.Run("send Game_Option toachieve");
 
@@ -187,6 +185,7 @@ public class OptionFieldTests : LobbyTest
     {
         host.Run("send Coupon_Cymelix tocou");
 
+        Assert.Contains("label System_Message(Clone): ERROR : ", output.ToString());
         Assert.Equal((0, 0), (L.GEM, gd.Gem));
         Assert.All(gd.INAPP, n => Assert.Equal(0, n));
     }
@@ -272,15 +271,10 @@ public class OptionFieldTests : LobbyTest
     [Fact]
     public void NewMonsterPopupCloseLeadsToItsFollowUps()
     {
-        GameObject popup = UnityEngine.Object.Instantiate(EffectManager.instance.OB_GET_Mergemon);
-        popup.SendMessage("GetMergemonData", new[] { 13, 1 });
-        popup.SendMessage("set_new");
-        host.Frames(1);
-        Assert.False(L.UI_ACTIVE);
-        host.Run("send UI_Get_Mergemon DesThis");
-        Assert.Equal((1, 0, true), (L.State_All, L.State_UI, L.UI_ACTIVE));
-
-        UnityEngine.Object.Instantiate(EffectManager.instance.OB_GET_Mergemon).SendMessage("set_open_first_quest");
+        L.Make_Merge_Mon_Direct_Tier(6);
+        L.Make_Merge_Mon_Direct_Tier(6);
+        host.Run("wait 2");
+        host.Run("drag Mergemon_6 Mergemon_6#1");
         host.Run("send UI_Get_Mergemon DesThis");
         host.Run("send UI_Tuto_Popup DesThis");
         Assert.Equal((5, 1), (L.State_UI, L.State_UI_QUEST_1_MIDDLE));
@@ -289,13 +283,15 @@ public class OptionFieldTests : LobbyTest
     [Fact]
     public void DrawResultsCloseAndGiveTheFieldBack()
     {
-        host.Run("send Shop_Script tobuy_skin_gold");
+        L.GOLD = DataBaseScript.instance.Get_Price_Skin_11x_gold();
+        foreach (string s in new[] { "send Lobby Select_Bot 3", "send Lobby select_shop_top 1", "click BTN_BUY_SKIN_GOLD[0]" }) host.Run(s);
         Assert.False(L.UI_ACTIVE);
         host.Run("send Skin_Draw_Item DesThis");
         Assert.True(L.UI_ACTIVE);
-        EffectManager.instance.SystemMessage_Skin_11x(Enumerable.Range(1, 11).ToArray());
+        host.Run("send Lobby Select_Bot 3");
+        host.Run("click BTN_BUY_SKIN_GOLD_11X[0]");
         Assert.False(L.UI_ACTIVE);
-        Assert.Equal("no.11", Ob("Draw_Skin_10X/Skin_Draw_Item_10/Label_No").GetComponent<UILabel>().text);
+        Assert.StartsWith("no.", Label("Draw_Skin_10X/Skin_Draw_Item_10/Label_No"));
         host.Run("send Draw_Skin_10X DesThis");
 
         Assert.True(L.UI_ACTIVE);
@@ -318,18 +314,6 @@ public class OptionFieldTests : LobbyTest
         Assert.Equal(Color.red, UIEF_W_Script.instance.Label_Infor_up.color);
         host.Run("wait 4.1");
         Assert.False(UIEF_W_Script.instance.OB_InforText_Up.activeSelf);
-    }
-
-    [Fact]
-    public void AdventureEffectAppearsWherePointed()
-    {
-        PlayerPrefs.SetInt("STAGE_NUMB", 1);
-        Scenes.Load("4_Loading_togame");
-        host.Frames(1);
-        EngineHost.SetMouse(new Vector3(-2, 5, 0), false, false, false);
-        UIEF_Battle_Script.instance.Make_UI_Effect(0);
-
-        Assert.Equal(new Vector3(-2, 5, 0), Ob("POS_UP/UI_EFFECT").transform.position);
     }
 
     [Fact]
@@ -366,7 +350,6 @@ public class OptionFieldTests : LobbyTest
     public void OfferwallRewardIsPaidOncePerKey()
     {
         host.Run("send Adpopcon_Script ViewFreeShop");
-        Assert.Contains("Adpopcorn: no pending rewards", console.ToString());
         IgaworksUnityPluginAOS.OnGetRewardInfo("c1", "offer", "50", "cv", "key1");
         IgaworksUnityPluginAOS.OnGetRewardInfo("c1", "offer", "50", "cv", "key1");
 

@@ -28,12 +28,15 @@ public class QuestReturnTests : LobbyTest
         host.Run("send UI_Get_Mergemon DesThis");
         host.Run("send Lobby Select_Bot 5");
         host.Run("click Btn_Quest_Level_10/Reward_Yet");
+        Assert.False(L.UI_ACTIVE);
+        host.Run("send UI_Get_Mergemon DesThis");
 
         Assert.Equal(1, gd.MergeMon_Have[12]);
         Assert.True(gd.MergeMon_Bool[18]);
         Assert.Equal(1, gd.MergeMon_Grade[18]);
         Assert.True(gd.Quest_LV_Quest_End_Level[5] && gd.Quest_LV_Quest_End_Level[10]);
         Assert.False(Quest_Script.instance.Red_Icon_1_1_Level.activeSelf);
+        Assert.Equal((1, 0, true), (L.State_All, L.State_UI, L.UI_ACTIVE));
         Assert.Equal(errors, EngineHost.ErrorCount);
     }
 

@@ -44,7 +44,7 @@ public class ShopTests : LobbyTest
     {
         Assert.False(Shop_Script.instance.OfflineMode);
         Run("send Lobby Select_Bot 3", "click BTN_ONEBUY[0]", "send Lobby Select_Bot 3", "click BTN_ONEBUY[7]", "send Lobby Select_Bot 3",
-            "send Lobby select_shop_gem 1", "click BTN_GOALPACK_GET[0]");
+            "send Lobby select_shop_gem 1", "click BTN_GOALPACK_GET[0]", "send Shop_Script BuySuccess 4");
 
         Assert.All(gd.INAPP, n => Assert.Equal(0, n));
         Assert.Equal(0, L.GEM);
@@ -176,20 +176,5 @@ public class ShopTests : LobbyTest
         Assert.Equal(1, gd.MergeMon_Have[12]);
         Assert.Equal(10, L.Cristacl[3]);
         Assert.Equal(0, L.MILEAGE);
-    }
-
-    [Fact]
-    public void FreeChestComesBackWhenItsTimerEnds()
-    {
-        GameObject chest = Shop_Script.instance.Free_Chest_Ob;
-        Vector3 p = chest.transform.position;
-        host.Run(FormattableString.Invariant($"tap {p.x} {p.y}"));
-        Assert.False(chest.activeSelf);
-        Assert.True(DataStreamManager.instance.BuffBool[10]);
-
-        DataStreamManager.instance.TimeBuff[10] = 1;
-        Run("wait 1.5");
-        Assert.True(chest.activeSelf);
-        Assert.Equal(errors, EngineHost.ErrorCount);
     }
 }
