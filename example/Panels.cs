@@ -161,11 +161,11 @@ public static partial class Scenes
         for (int i = 1; i <= 11; i++) { int n = i; Panel<Btn_Lvup_MM_Normal>(top[0], n, p => p.Index_ = n, l, "Btn_Upgrade", "tolvup_mm_normal"); }
         for (int i = 1; i <= 11; i++) { int n = i; Panel<Btn_Warehouse_MM_Normal>(bag[0], n, p => p.Index_ = n, l, "Btn_Get", "towarehouse_get"); }
         for (int i = 0; i <= 5; i++) { int n = i; Panel<Btn_Warehouse_MM_Rare>(bag[1], n, p => p.Index_ = n, l, "Btn_Get", "towarehouse_get_rare"); }
-        int[] runes = { 6, 6, 6, 8 };
         for (int t = 1; t <= 4; t++)
         {
             int type = t;
-            GameObject[] cells = Table(runes[t - 1], 0, i => Panel<BTN_Rune_Inven>(rune[type - 1], type * 100 + i, p => { p.Rune_numb = i; p.Rune_Type = type; p.target = l; p.functionName = "select_rune"; }).gameObject);
+            int slots = ((int[])typeof(GameData).GetField("Inven_Rune_Index_Type_" + t).GetValue(Singleton<DataManager>.Instance.gameData)).Length;
+            GameObject[] cells = Table(slots, 0, i => Panel<BTN_Rune_Inven>(rune[type - 1], type * 100 + i, p => { p.Rune_numb = i; p.Rune_Type = type; p.target = l; p.functionName = "select_rune"; }).gameObject);
             typeof(GameScript_Lobby_RENVATEC).GetField("All_Rune_Inven_" + t).SetValue(lobby, cells);
         }
 
@@ -257,6 +257,10 @@ public static partial class Scenes
         for (int i = 1; i <= 40; i++) { int n = i; Panel<Lobby_Skin_Book>(book_stars[dtm.refSkin[n].S_STAR - 1], n, p => p.Numb = n, l, "OB_BOOK_INFOR", "", "OB_BOOK_GETGEM", "toreward_book_skin"); }
         Panel<Lobby_Mergemon_Book_Infor>(books[2], 0, p =>
         {
+            p.UI_RARE_MON = Ob("UI_RARE_MON", p.transform);
+            Under(p, "^(Sprite_Mergemon|OB_LOCK|OB_SELECT)$", p.UI_RARE_MON.transform);
+            p.Sprite_Mergemon = new UISprite[5];
+            Buttons(p, l, ("Sprite_Mergemon", "select_book_star", 0));
             p.OB_UI_SOULSTONE = Ob("OB_UI_SOULSTONE", p.transform);
             p.UI_CONVERSION_ON = Ob("UI_CONVERSION_ON", p.OB_UI_SOULSTONE.transform);
             Button(p.UI_CONVERSION_ON.transform, "Btn_Conversion", l, "toconversion_soul");

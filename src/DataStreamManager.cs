@@ -60,7 +60,8 @@ public class DataStreamManager : MonoBehaviour
     }
 
     // The lobby keeps its own copy of the ticket counts from its Start on and writes it back when it
-    // saves; before that and in other scenes the counts live in the game data.
+    // saves; the stage and tower tickets it gets back reach the game data at once, where their enter
+    // and shop buttons read them. Before that and in other scenes the counts live in the game data.
     void Stream_Data(float time_, GameScript_Lobby_RENVATEC lobby_)
     {
         if (NowEgg < MaxEgg)
@@ -83,8 +84,10 @@ public class DataStreamManager : MonoBehaviour
             for (int i = 0; i < 4; i++)
             {
                 lobby_.Ticket[i] = Stream_Ticket(lobby_.Ticket[i], Max_Ticket[i], ref Time_TICKET_T[i], TIME_TICKET, time_);
+                gd.Ticket[i] = lobby_.Ticket[i];
             }
             lobby_.Ticket_Tower = Stream_Ticket(lobby_.Ticket_Tower, Max_TOWER_Ticket, ref Time_TOWER_TICKET_T, TIME_TOWER_TICKET, time_);
+            gd.Ticket_Tower = lobby_.Ticket_Tower;
             lobby_.Ticket_FastMove = Stream_Ticket(lobby_.Ticket_FastMove, Max_FASTMOVE_Ticket, ref Time_FASTMOVE_TICKET_T, Time_Max_FASTMOVE_Ticket, time_);
         }
         else

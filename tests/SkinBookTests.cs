@@ -99,15 +99,16 @@ public class SkinBookTests : LobbyTest
     [Fact]
     public void MonsterPageShowsItsStarAndBrowsesUpToTheEnds()
     {
-        Run("send Lobby Select_Bot 7", "send Lobby select_book_mergemon 1", "click Lobby_Mergemon_Book_13/OB_BOOK_INFOR", "send Lobby select_book_star 2");
+        Run("send Lobby Select_Bot 7", "send Lobby select_book_mergemon 1", "click Lobby_Mergemon_Book_13/OB_BOOK_INFOR", "click Sprite_Mergemon[2]");
         Assert.Equal("No.13", Label("Lobby_Mergemon_Book_Infor_0/Label_No"));
         Assert.Equal("" + 3 * DataTableManager.Instance.refMergemon[13].MM_DAMAGE, Label("Lobby_Mergemon_Book_Infor_0/Label_Damage"));
+        Assert.True(Shown("OB_SELECT[2]") && Shown("OB_LOCK[2]") && !Shown("OB_SELECT[0]"));
         host.Run("click BTN_RIGHT");
         Assert.Equal("No.14", Label("Lobby_Mergemon_Book_Infor_0/Label_No"));
 
         Run("send Lobby select_book_top 0", "send Lobby select_book_mergemon 0", "click Lobby_Mergemon_Book_1/OB_BOOK_INFOR");
         Assert.False(Shown("BTN_LEFT"));
-        Assert.False(Shown("OB_UI_SOULSTONE"));
+        Assert.False(Shown("OB_UI_SOULSTONE") || Shown("Sprite_Mergemon[0]"));
         L.Selected_Mergemon_Book_Index = 40;
         host.Run("click BTN_RIGHT");
         Assert.Equal("No.41", Label("Lobby_Mergemon_Book_Infor_0/Label_No"));
