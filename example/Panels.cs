@@ -262,7 +262,6 @@ public static partial class Scenes
         {
             p.UI_RARE_MON = Ob("UI_RARE_MON", p.transform);
             Under(p, "^(Sprite_Mergemon|OB_LOCK|OB_SELECT)$", p.UI_RARE_MON.transform);
-            p.Sprite_Mergemon = new UISprite[5];
             Buttons(p, l, ("Sprite_Mergemon", "select_book_star", 0));
             p.OB_UI_SOULSTONE = Ob("OB_UI_SOULSTONE", p.transform);
             p.UI_CONVERSION_ON = Ob("UI_CONVERSION_ON", p.OB_UI_SOULSTONE.transform);

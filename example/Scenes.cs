@@ -18,6 +18,7 @@ public static partial class Scenes
         ["INS_OB_IN_PLAYERMM"] = 50, ["INS_OB_IN_PLAYERMM_RARE"] = 6, ["INS_OB_IN_ENEMYMM"] = 20,
         ["BTN_ONEBUY"] = 17, ["BTN_ONEBUY_BUYED"] = 17, ["WEAPONOB"] = 11, ["Label_Elemental_Stone"] = 6,
         ["BTN_GOALPACK_GET_END"] = 5, ["BTN_GOALPACK_LOCKED"] = 5, ["SPRITE_BTN_GOALPACK_GET"] = 5,
+        ["Sprite_Mergemon"] = 5, ["OB_LOCK"] = 5, ["OB_SELECT"] = 5,
         ["AudioSound_"] = 9, ["Language_Selected"] = 10, ["Sprite"] = 10, ["OBUI_GET_POS_SETTING"] = 8,
         ["EF_LVUP_NORMAL_MM"] = 12, ["Sprite_Fps"] = 2, ["EF_UPGRADE_RARE_PLUS"] = 7, ["EF_UPGRADE_LAB"] = 45,
         ["RedIcon_Monster_Btn"] = 2, ["RedIcon_Monster_Upgrade_In"] = 2, ["RedIcon_Monster_Bag"] = 2, ["RedIcon_Monster_Upgrade_Rune"] = 4,

@@ -77,7 +77,7 @@ public class OptionFieldTests : LobbyTest
     [Fact]
     public void EachToggleChangesWhatItsKeyGoverns()
     {
-        host.Run("send Lobby Btn_Make_Merge_Mon");
+        host.Run("click Ani_Egg");
         host.Run("send UI_Get_Mergemon DesThis");
         foreach (string t in new[] { "Btn_DT", "Btn_Effect2d", "Btn_GoldEf", "Btn_Notattack", "BTN_SK_AUTO", "toadsbanner" }) host.Run("send Game_Option " + t);
         host.Run("send Game_Option Btn_Fps 1");
@@ -127,7 +127,7 @@ public class OptionFieldTests : LobbyTest
     [Fact]
     public void CloudSaveIsTakenBackByACloudLoadOnAFreshStart()
     {
-        host.Run("send Lobby Btn_Make_Merge_Mon");
+        host.Run("click Ani_Egg");
         host.Run("send UI_Get_Mergemon DesThis");
         host.Run("send Game_Option to_s_save");
         Assert.Equal(4, L.State_All);
@@ -243,10 +243,10 @@ public class OptionFieldTests : LobbyTest
     public void FirstRunTutorialPointsItsFingerAtTheEggThenTheMerge()
     {
         Assert.True(Ob("OB_LV_0_FINGER[0]").activeSelf);
-        host.Run("send Lobby Btn_Make_Merge_Mon");
+        host.Run("click Ani_Egg");
         host.Run("send UI_Get_Mergemon DesThis");
         Assert.True(Ob("OB_LV_0_FINGER[1]").activeSelf);
-        host.Run("send Lobby Btn_Make_Merge_Mon");
+        host.Run("click Ani_Egg");
         host.Run("wait 0.5");
         host.Run("drag Mergemon_1 Mergemon_1#1");
 
@@ -302,14 +302,14 @@ public class OptionFieldTests : LobbyTest
     public void HatchShowsItsEffectAndAFullFieldFloatsItsText()
     {
         EngineHost.SetMouse(new Vector3(3, 4, 0), false, false, false);
-        host.Run("send Lobby Btn_Make_Merge_Mon");
+        host.Run("click Ani_Egg");
         Assert.Equal(L.POS_EF_MAKE_EGG.transform.position, Ob("Effect_UI").transform.position);
         Assert.True(L.Ani_Egg.GetBool("break"));
         host.Run("send Shop_Script tobuy_skin_gold");
         Assert.Equal(new Vector3(3, 4, 0), Ob("POS_UP/UI_EFFECT").transform.position);
 
         L.MAX_MERGEMON_NORMAL = 1;
-        host.Run("send Lobby Btn_Make_Merge_Mon");
+        host.Run("click Ani_Egg");
         Assert.Contains("label UIEF_W_Script/Label_Infor_up: Not possible (No room left)", output.ToString());
         Assert.Equal(Color.red, UIEF_W_Script.instance.Label_Infor_up.color);
         host.Run("wait 4.1");
