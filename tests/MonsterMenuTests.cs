@@ -176,7 +176,7 @@ public class MonsterMenuTests : LobbyTest
         gd.Inven_Rune_Index_Type_1[20] = 1;
         Runes();
         host.Run("click BTN_Rune_Inven_120");
-        host.Run("send Lobby toequip_rune");
+        host.Run("click BTN_Selected_Rune_EQUIP");
         Assert.Equal((1, 0, 1, 0), (gd.Mergemon_Rune_Equiped_1[12], gd.Mergemon_Rune_Equiped_Lv_1[12], gd.Inven_Rune_Index_Type_1[1], gd.Inven_Rune_Index_Type_1[20]));
         Assert.DoesNotContain(7, gd.Inven_Rune_Index_Type_1);
 
