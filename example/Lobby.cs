@@ -73,16 +73,13 @@ public static partial class Scenes
     static void Bottom_Bar(Lobby_UI_Script ui, GameScript_Lobby_RENVATEC lobby)
     {
         string[] menus = { "MONSTER", "LAB", "TRAINER", "SHOP", "OPTION", "QUEST", "INFOR", "BOOK", "BATTLE", "RETURN" };
-        Btn_Send_Numb b = null;
+        GameObject b = null;
         for (int i = 0; i < menus.Length; i++)
         {
-            b = Add<Btn_Send_Numb>("BTN_BOT_" + menus[i], ui.transform);
-            b.target = lobby.gameObject;
-            b.functionName = "Select_Bot";
-            b.gameObject.SendMessage("GetNumb_", i);
-            typeof(Lobby_UI_Script).GetField("BTN_BOT_COLLIDER_" + menus[i])?.SetValue(ui, b.gameObject.AddComponent<BoxCollider>());
+            Numb(b = Button(ui.transform, "BTN_BOT_" + menus[i], lobby.gameObject, "Select_Bot"), i);
+            typeof(Lobby_UI_Script).GetField("BTN_BOT_COLLIDER_" + menus[i])?.SetValue(ui, b.AddComponent<BoxCollider>());
         }
-        ui.BTN_BOT_RETURN = b.gameObject;
+        ui.BTN_BOT_RETURN = b;
         lobby.OB_LV_0_FINGER = Table(2, 0, i => Ob("OB_LV_0_FINGER[" + i + "]", lobby.UI_ALL[0].transform));
         foreach (GameObject finger in lobby.OB_LV_0_FINGER) finger.SetActive(false);
     }
@@ -125,13 +122,7 @@ public static partial class Scenes
     static void Select_Map()
     {
         Select_Map_Script map = Add<Select_Map_Script>("Select_Map_Script");
-        for (int i = 1; i <= 5; i++)
-        {
-            Btn_Send_Numb b = Add<Btn_Send_Numb>("Btn_Area_" + i, map.transform);
-            b.target = map.gameObject;
-            b.functionName = "toselect_map";
-            b.gameObject.SendMessage("GetNumb_", i);
-        }
+        for (int i = 1; i <= 5; i++) Numb(Button(map.transform, "Btn_Area_" + i, map.gameObject, "toselect_map"), i);
     }
 
     static void Social()
