@@ -73,6 +73,7 @@ public static partial class Scenes
         b.rg = ball.AddComponent<Rigidbody2D>();
         b.Speed = 300;
         b.Speed_Up = 250;
+        b.Bomb_Time = 3;
 
         GameObject wait = Ob(name + "_Wait");
         Trainer_Taming_Wait w = wait.AddComponent<Trainer_Taming_Wait>();

@@ -618,8 +618,8 @@ public class DataTableManager : MonoBehaviour
         copy_add.MM_DAMAGE = System.Convert.ToInt32(str[7]);
         copy_add.MM_HP = System.Convert.ToInt32(str[8]);
         copy_add.MM_DEFENSE = System.Convert.ToInt32(str[9]);
-        copy_add.MM_AT_SPEED = System.Convert.ToSingle(str[10]);
-        copy_add.MM_MOVE_SPEED = System.Convert.ToSingle(str[11]);
+        copy_add.MM_AT_SPEED = System.Convert.ToSingle(str[10], System.Globalization.CultureInfo.InvariantCulture);
+        copy_add.MM_MOVE_SPEED = System.Convert.ToSingle(str[11], System.Globalization.CultureInfo.InvariantCulture);
         copy_add.MM_SP1_INDEX = System.Convert.ToInt32(str[12]);
         copy_add.MM_SP1_PERSENT = System.Convert.ToInt32(str[13]);
         copy_add.MM_SP1_VALUE = System.Convert.ToInt32(str[14]);
@@ -688,8 +688,8 @@ public class DataTableManager : MonoBehaviour
         copy_add.R_TYPE = System.Convert.ToInt32(str[5]);
         copy_add.R_AB_INDEX = System.Convert.ToInt32(str[6]);
         copy_add.R_AB_DEFAULT = System.Convert.ToInt32(str[7]);
-        copy_add.R_AB_UP = System.Convert.ToSingle(str[8]);
-        copy_add.R_MAX_VALUE = System.Convert.ToSingle(str[9]);
+        copy_add.R_AB_UP = System.Convert.ToSingle(str[8], System.Globalization.CultureInfo.InvariantCulture);
+        copy_add.R_MAX_VALUE = System.Convert.ToSingle(str[9], System.Globalization.CultureInfo.InvariantCulture);
 
         refRune.Add(hkey, copy_add);
 

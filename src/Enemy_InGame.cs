@@ -64,6 +64,7 @@ public class Enemy_InGame : MonoBehaviour {
 
     void Death_This()
     {
+        Alive = false;
 
         int GOLD_DROP_NUM = Random.Range(1, 6);
         // The gold is split over 1 to 5 pickups, because the integer max is exclusive. Any

@@ -116,9 +116,9 @@ public class FullAD_Ingame : MonoBehaviour {
 
         // The current banner is removed before its replacement is built.
         AdMobAndroid.destroyBanner();
-        // Here ADS_BANNER 0 gives a smart banner and any other value gives 320x50, the opposite of
-        // the mapping in BannerMake.
-        if (PlayerPrefs.GetInt("ADS_BANNER") == 0)
+        // ADS_BANNER takes the same mapping as in BannerMake: 0 gives 320x50, any other value a
+        // smart banner.
+        if (PlayerPrefs.GetInt("ADS_BANNER") != 0)
         {
             AdMobAndroid.createBanner(instance.Banner_Admob_Android, AdMobAndroidAd.smartBanner, AdMobAdPlacement.TopCenter);
         }

@@ -91,6 +91,7 @@ public class GameScript_Adv_Battle : MonoBehaviour
     [HideInInspector]    public int NOW_DEATH_ENEMY;
 
     [HideInInspector]    public bool InBattle = false;
+    bool Enemy_Spawn_End;
 
     // OB  [ DECK SETTING ]
 
@@ -350,6 +351,7 @@ public class GameScript_Adv_Battle : MonoBehaviour
         NOW_DEATH_PLAYER = 0;   
         MAX_OUT_ENEMY = 0;
         NOW_DEATH_ENEMY = 0;
+        Enemy_Spawn_End = false;
 
         INS_INT_OB_IN_PLAYERMM_RARE = 0;
         INS_INT_OB_IN_ENEMYMM = 0;
@@ -747,6 +749,11 @@ public class GameScript_Adv_Battle : MonoBehaviour
 
         }
         
+        Enemy_Spawn_End = true;
+        if (NOW_DEATH_ENEMY >= MAX_OUT_ENEMY)
+        {
+            Check_Clear_Over();
+        }
     }
 
     public void Make_Enemy_MM_By_Index(int index_)
@@ -921,7 +928,7 @@ public class GameScript_Adv_Battle : MonoBehaviour
     {
         if(InBattle)
         {
-            if (NOW_DEATH_ENEMY >= MAX_OUT_ENEMY)
+            if (NOW_DEATH_ENEMY >= MAX_OUT_ENEMY && Enemy_Spawn_End)
             {
                 Singleton<DataManager>.Instance.gameData.Infor_Clear_Number++;
 
@@ -940,7 +947,7 @@ public class GameScript_Adv_Battle : MonoBehaviour
             {
             }
 
-            if (NOW_DEATH_PLAYER >= MAX_OUT_PLAYER)
+            if (InBattle && NOW_DEATH_PLAYER >= MAX_OUT_PLAYER)
             {
                 Debug.Log("FAIL");
                 InBattle = false;

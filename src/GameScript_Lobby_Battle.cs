@@ -59,6 +59,7 @@ public class GameScript_Lobby_Battle : MonoBehaviour
     //true
     [HideInInspector]
     public bool InBattle;
+    bool Enemy_Spawn_End;
 
 
     //make player
@@ -178,6 +179,7 @@ public class GameScript_Lobby_Battle : MonoBehaviour
 
         MAX_OUT_ENEMY = 0;
         NOW_DEATH_ENEMY = 0;
+        Enemy_Spawn_End = false;
 
         INS_INT_OB_IN_PLAYERMM = 0;
         INS_INT_OB_IN_PLAYERMM_RARE = 0;
@@ -490,6 +492,12 @@ public class GameScript_Lobby_Battle : MonoBehaviour
         {
             Make_Enemy_MM_By_Index_Boss(BOSS_INDEX);
         }
+
+        Enemy_Spawn_End = true;
+        if (NOW_DEATH_ENEMY >= MAX_OUT_ENEMY)
+        {
+            Check_Clear_Over();
+        }
     }
 
     public void Make_Enemy_MM_By_Index(int index_)
@@ -536,7 +544,7 @@ public class GameScript_Lobby_Battle : MonoBehaviour
     {
         if (InBattle == true)
         {
-            if (NOW_DEATH_ENEMY >= MAX_OUT_ENEMY)
+            if (NOW_DEATH_ENEMY >= MAX_OUT_ENEMY && Enemy_Spawn_End)
             {
                 Singleton<DataManager>.Instance.gameData.Infor_Clear_Number++;
                 Debug.Log("CLEAR");
@@ -546,8 +554,7 @@ public class GameScript_Lobby_Battle : MonoBehaviour
                 DataStreamManager.instance.InBattle = false;
                 StartCoroutine("Wait_Clear_Go_Forward");
             }
-
-            if (NOW_DEATH_PLAYER >= MAX_OUT_PLAYER)
+            else if (NOW_DEATH_PLAYER >= MAX_OUT_PLAYER)
             {
                 Debug.Log("FAIL");
                 EffectManager.instance.SystemMessage_Fail();
@@ -576,7 +583,7 @@ public class GameScript_Lobby_Battle : MonoBehaviour
         int STAGE_CLEAR = 0;
         if (nowstage_ % 10 == 0)
         {
-            STAGE_CLEAR = (nowstage_ - 10);
+            STAGE_CLEAR = (nowstage_ - 10) + 1;
         }
         else
         {

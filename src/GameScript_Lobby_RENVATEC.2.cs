@@ -124,7 +124,7 @@ public partial class GameScript_Lobby_RENVATEC : MonoBehaviour
 		Singleton<DataManager>.Instance.gameData.Ticket_FastMove = this.Ticket_FastMove;
 		DataStreamManager.instance.Save_Time_Data();
 		Singleton<DataManager>.Instance.gameData.Infor_PlayTime += (int)this.Stream_Time;
-		this.Stream_Time = 0f;
+		this.Stream_Time -= (int)this.Stream_Time;
 		Singleton<DataManager>.Instance.gameData.Now_Egg = DataStreamManager.instance.NowEgg;
 		for (int i = 0; i < 6; i++)
 		{

@@ -22,6 +22,7 @@ public class Img_Text : MonoBehaviour
         {
             NumberRender[i].gameObject.SetActive(false);
         }
+		OB_K.SetActive(false);
 
         // Each digit comes from dividing by a power of ten and taking the remainder. For 1234 this
         // gives D0=4, D1=3, D2=2, D3=1 and 0 for the rest.

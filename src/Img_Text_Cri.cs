@@ -22,6 +22,7 @@ public class Img_Text_Cri : MonoBehaviour
         {
             NumberRender[i].gameObject.SetActive(false);
         }
+		OB_K.SetActive(false);
 
         // Digits come from integer division by powers of ten followed by remainder 10. For 58 this
         // gives D0=8, D1=5 and 0 for the rest.

@@ -1,6 +1,6 @@
 /*
  * Shows a value's lowest two digits with sprites, turning the units digit red when the value is 5
- * or less, and replays AniThis on every call.
+ * or less and white otherwise, and replays AniThis on every call.
  */
 using UnityEngine;
 
@@ -47,6 +47,10 @@ public class Img_Text_Timer : MonoBehaviour
         if (GetNumber <= 5)
         {
             NumberRender[0].color = Color.red;
+        }
+        else
+        {
+            NumberRender[0].color = Color.white;
         }
         AniThis.Play();
     }

@@ -135,7 +135,7 @@ public class Player_Hero_Lobby : MonoBehaviour {
 
         Send_Damage = DAMAGE;
 
-        if (CRI_PERSENT >= Rand_numb_Cri)
+        if (CRI_PERSENT > Rand_numb_Cri)
         {
             Critical_Bool = 1;
             Send_Damage = DAMAGE + ((DAMAGE * CRI_DAMAGE) / 100);
@@ -163,7 +163,7 @@ public class Player_Hero_Lobby : MonoBehaviour {
         {
             Bim_Shot_Ob.transform.localScale = new Vector3(2, 2, 2);
         }
-        if (DOUBLESHOT_PERSENT >= Rand_numb_Double)
+        if (DOUBLESHOT_PERSENT > Rand_numb_Double)
         {
             Vector3 Pos_Random_2 = new Vector3(Random.Range(-0.2f, 0.2f), Random.Range(-0.2f, 0.2f), 0);
             Instantiate(EF_Slash, Pos_Slash.position + Pos_Random_2, transform.rotation);

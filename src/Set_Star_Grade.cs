@@ -82,10 +82,9 @@ public class Set_Star_Grade : MonoBehaviour {
 	}
 	//--------------------- Unique-------------------
 	void SetStar_Unique (int numb_) {
-		// Alpha isn't reset here, so above five the stars keep whatever alpha they had before this
-		// call.
 		for (int Loop = 0; Loop < 5; Loop++) {
 			Sprite_Star [Loop].enabled = true;
+			Sprite_Star [Loop].alpha = 1.0f;
 		}
 		if (numb_ <= 5) {
 			for (int Loop = 0; Loop < 5; Loop++) {
@@ -112,6 +111,7 @@ public class Set_Star_Grade : MonoBehaviour {
 	void SetStar_Legend (int numb_) {
 		for (int Loop = 0; Loop < 5; Loop++) {
 			Sprite_Star [Loop].enabled = true;
+			Sprite_Star [Loop].alpha = 1.0f;
 		}
 		// Same filling as the Unique variant, but with the rarity-5 sprite name.
 		if (numb_ <= 5) {

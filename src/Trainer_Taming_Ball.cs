@@ -18,6 +18,8 @@ public class Trainer_Taming_Ball : MonoBehaviour
     {
         GetComponent<Rigidbody2D>().AddForce(transform.right * Speed);
         GetComponent<Rigidbody2D>().AddForce(transform.up * Speed_Up);
+
+        StartCoroutine("WaitBomb");
     }
 
     void Set_Skill_Data(float getdata_)

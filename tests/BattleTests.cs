@@ -121,6 +121,24 @@ public class BattleTests : LobbyTest
         Assert.Equal(errors, EngineHost.ErrorCount);
     }
 
+    // The fight starts while the wave is still coming out; felling the first ones clears nothing.
+    [Fact]
+    public void ExploreStageClearsOnlyOnceItsWholeWaveAndBossAreDown()
+    {
+        Start(150);
+        Enter(0, "Btn_Adv_0_1/BTN_ENTER");
+        GameScript_Adv_Battle battle = GameScript_Adv_Battle.instance;
+        Assert.True(battle.MAX_OUT_ENEMY < 5);
+        foreach (Player_Mergemon m in EngineHost.Objects.Select(g => g.GetComponent<Player_Mergemon>()).Where(m => m != null && m.Enemy).ToArray())
+            m.gameObject.SendMessage("GetDam_Array_Magic", new float[] { 0, 1e6f, 0, 0, 0 });
+        host.Run("wait 0.1");
+        Assert.Equal(0, adv.State_UI);
+
+        Until(() => adv.State_UI >= 9);
+        Assert.Equal((5, 5), (battle.MAX_OUT_ENEMY, battle.NOW_DEATH_ENEMY));
+        Assert.Equal(errors, EngineHost.ErrorCount);
+    }
+
     [Fact]
     public void GolemAndDragonStagesFightTheirBossesAndKeepTheRune()
     {

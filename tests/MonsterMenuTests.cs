@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Text.Json;
@@ -183,6 +184,27 @@ public class MonsterMenuTests : LobbyTest
         host.Run("send Lobby select_rune_popup 1");
         Assert.True(Shown("UI_INVEN_RUNE_POPUP[1]"));
         Assert.Equal("95%", Label("Label_Selected_Rune_Upgrade_Persent"));
+    }
+
+    // Under a comma-decimal locale the tables read as written: worn rune 7 at level 2 gives 6 + 2 * 1.25.
+    [Fact]
+    public void WornRuneShowsItsTableValueUnderACommaDecimalLocale()
+    {
+        CultureInfo culture = CultureInfo.CurrentCulture;
+        CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+        try
+        {
+            Scenes.Restart();
+            host.Run("wait 0.1");
+            host.Run("send UI_Tuto_Popup DesThis");
+            host.Run("send Lobby Select_Bot 0");
+            Runes();
+            Assert.Equal("+8%", Label("Label_Selected_Rune_Value"));
+        }
+        finally
+        {
+            CultureInfo.CurrentCulture = culture;
+        }
     }
 
     [Fact]
