@@ -54,8 +54,7 @@ public partial class GameScript_Lobby_RENVATEC : MonoBehaviour
 		for (int i = 0; i < this.Index_MM_Normal.Length; i++)
 		{
 			this.Index_MM_Normal[i] = Singleton<DataManager>.Instance.gameData.Index_MM_Normal[i];
-			Vector3 pos_MM_Normal = new Vector3((float)Singleton<DataManager>.Instance.gameData.Pos_MM_Normal_x[i], (float)Singleton<DataManager>.Instance.gameData.Pos_MM_Normal_y[i], 0f);
-			this.Pos_MM_Normal[i] = pos_MM_Normal;
+			this.Pos_MM_Normal[i] = new Vector3((float)Singleton<DataManager>.Instance.gameData.Pos_MM_Normal_x[i], (float)Singleton<DataManager>.Instance.gameData.Pos_MM_Normal_y[i], 0f);
 			if (this.Index_MM_Normal[i] != 0)
 			{
 				GameObject gameObject = UnityEngine.Object.Instantiate(ItemManager.instance.OB_Merge_Mon[this.Index_MM_Normal[i]], this.Pos_MM_Normal[i], base.transform.rotation) as GameObject;
@@ -77,8 +76,8 @@ public partial class GameScript_Lobby_RENVATEC : MonoBehaviour
 		for (int i = 0; i < this.Index_MM_Normal.Length; i++)
 		{
 			Singleton<DataManager>.Instance.gameData.Index_MM_Normal[i] = this.Index_MM_Normal[i];
-			Singleton<DataManager>.Instance.gameData.Pos_MM_Normal_x[i] = (double)this.Pos_MM_Normal[i].x;
-			Singleton<DataManager>.Instance.gameData.Pos_MM_Normal_y[i] = (double)this.Pos_MM_Normal[i].y;
+			Singleton<DataManager>.Instance.gameData.Pos_MM_Normal_x[i] = this.Pos_MM_Normal[i].x;
+			Singleton<DataManager>.Instance.gameData.Pos_MM_Normal_y[i] = this.Pos_MM_Normal[i].y;
 		}
 		for (int i = 0; i < this.Index_MM_Rare.Length; i++)
 		{
@@ -176,14 +175,13 @@ public partial class GameScript_Lobby_RENVATEC : MonoBehaviour
         this.Label_Mileage.text = string.Empty + DataBaseScript.instance.Get_String_Number_Gold(this.MILEAGE);
         this.Label_Lv.text = string.Empty + this.LV;
 		this.Now_Exp = (float)this.EXP;
-		this.Need_Exp = (float)DataBaseScript.instance.Need_Exp(this.LV);
+		this.Need_Exp = DataBaseScript.instance.Need_Exp(this.LV);
 		this.Sprite_Bar_Exp.fillAmount = this.Now_Exp / this.Need_Exp;
 	}
 
 	public void GetExp(int get_exp_)
 	{
-		int num = DataBaseScript.instance.Get_Exp_by_PlayerLv(get_exp_);
-		this.EXP += num;
+		this.EXP += DataBaseScript.instance.Get_Exp_by_PlayerLv(get_exp_);
 		if (this.EXP >= DataBaseScript.instance.Need_Exp(this.LV))
 		{
 			this.EXP -= DataBaseScript.instance.Need_Exp(this.LV);
@@ -418,10 +416,8 @@ public partial class GameScript_Lobby_RENVATEC : MonoBehaviour
                     this.isSelected_Tier = this.hit.collider.gameObject.GetComponent<M_Merge>().Tier;
                     this.Drag_Ob = this.hit.collider.gameObject;
                     this.Drag_Ob.SendMessage("ToSelected", SendMessageOptions.DontRequireReceiver);
-                    Vector2 vector = Camera.main.ScreenToWorldPoint(Input.mousePosition);
-                    this.clickCursor = vector;
-                    Vector2 vector2 = this.Drag_Ob.transform.position;
-                    this.spawnPosition = vector2;
+                    this.clickCursor = Camera.main.ScreenToWorldPoint(Input.mousePosition);
+                    this.spawnPosition = this.Drag_Ob.transform.position;
 				}
                 if (this.hit.collider != null && this.hit.collider.tag == "Chest")
 				{
@@ -504,12 +500,11 @@ public partial class GameScript_Lobby_RENVATEC : MonoBehaviour
 	public void Make_Merge_Mon_Direct_Tier(int tier_)
 	{
 		int num = this.Empty_Index_MM();
-		int num2 = tier_;
-		this.Index_MM_Normal[num] = num2;
+		this.Index_MM_Normal[num] = tier_;
 		Vector3 vector = new Vector3(9f, -20f, 0f);
 		Vector3 vector2 = new Vector3(UnityEngine.Random.Range(-1f, 1f), UnityEngine.Random.Range(-12f, -14f), 0f);
 		UnityEngine.Object.Instantiate(EffectManager_Game.instance.Effect_UI[0], this.POS_EF_MAKE_EGG.transform.position, base.transform.rotation);
-		GameObject gameObject = UnityEngine.Object.Instantiate(ItemManager.instance.OB_Merge_Mon[num2], vector, base.transform.rotation) as GameObject;
+		GameObject gameObject = UnityEngine.Object.Instantiate(ItemManager.instance.OB_Merge_Mon[tier_], vector, base.transform.rotation) as GameObject;
 		gameObject.SendMessage("Set_Index", num, SendMessageOptions.DontRequireReceiver);
 		gameObject.SendMessage("SetPos_Vec3", vector2, SendMessageOptions.DontRequireReceiver);
 		this.NOW_MERGEMON_NORMAL++;
@@ -615,11 +610,9 @@ public partial class GameScript_Lobby_RENVATEC : MonoBehaviour
 		{
 			int num3 = this.Empty_Index_MM();
 			this.Index_MM_Normal[num3] = outtier;
-			Vector3 position = pos_start_;
-			Vector3 vector = pos_end_;
-			GameObject gameObject2 = UnityEngine.Object.Instantiate(ItemManager.instance.OB_Merge_Mon[outtier], position, base.transform.rotation) as GameObject;
+			GameObject gameObject2 = UnityEngine.Object.Instantiate(ItemManager.instance.OB_Merge_Mon[outtier], pos_start_, base.transform.rotation) as GameObject;
 			gameObject2.SendMessage("Set_Index", num3, SendMessageOptions.DontRequireReceiver);
-			gameObject2.SendMessage("SetPos_Vec3", vector, SendMessageOptions.DontRequireReceiver);
+			gameObject2.SendMessage("SetPos_Vec3", pos_end_, SendMessageOptions.DontRequireReceiver);
 			if (passive_on_)
 			{
 				gameObject2.SendMessage("Set_P_Mix", SendMessageOptions.DontRequireReceiver);
@@ -653,11 +646,9 @@ public partial class GameScript_Lobby_RENVATEC : MonoBehaviour
 	{
 		int num = this.Empty_Index_MM();
 		this.Index_MM_Normal[num] = outtier;
-		Vector3 position = pos_start_;
-		Vector3 vector = pos_end_;
-		GameObject gameObject = UnityEngine.Object.Instantiate(ItemManager.instance.OB_Merge_Mon[outtier], position, base.transform.rotation) as GameObject;
+		GameObject gameObject = UnityEngine.Object.Instantiate(ItemManager.instance.OB_Merge_Mon[outtier], pos_start_, base.transform.rotation) as GameObject;
 		gameObject.SendMessage("Set_Index", num, SendMessageOptions.DontRequireReceiver);
-		gameObject.SendMessage("SetPos_Vec3", vector, SendMessageOptions.DontRequireReceiver);
+		gameObject.SendMessage("SetPos_Vec3", pos_end_, SendMessageOptions.DontRequireReceiver);
 		if (passive_on_)
 		{
 			gameObject.SendMessage("Set_P_Mix", SendMessageOptions.DontRequireReceiver);
