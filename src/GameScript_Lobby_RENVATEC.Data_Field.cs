@@ -57,9 +57,9 @@ public partial class GameScript_Lobby_RENVATEC : MonoBehaviour
 			this.Pos_MM_Normal[i] = new Vector3((float)Singleton<DataManager>.Instance.gameData.Pos_MM_Normal_x[i], (float)Singleton<DataManager>.Instance.gameData.Pos_MM_Normal_y[i], 0f);
 			if (this.Index_MM_Normal[i] != 0)
 			{
-				GameObject gameObject = UnityEngine.Object.Instantiate(ItemManager.instance.OB_Merge_Mon[this.Index_MM_Normal[i]], this.Pos_MM_Normal[i], base.transform.rotation) as GameObject;
-				gameObject.SendMessage("Set_Index", i, SendMessageOptions.DontRequireReceiver);
-				gameObject.SendMessage("SetPos_Vec3", this.Pos_MM_Normal[i], SendMessageOptions.DontRequireReceiver);
+				GameObject mergemon = UnityEngine.Object.Instantiate(ItemManager.instance.OB_Merge_Mon[this.Index_MM_Normal[i]], this.Pos_MM_Normal[i], base.transform.rotation) as GameObject;
+				mergemon.SendMessage("Set_Index", i, SendMessageOptions.DontRequireReceiver);
+				mergemon.SendMessage("SetPos_Vec3", this.Pos_MM_Normal[i], SendMessageOptions.DontRequireReceiver);
 			}
 		}
 		this.NOW_MERGEMON_NORMAL = this.Check_Number_Normal_Mergemon();
@@ -179,9 +179,9 @@ public partial class GameScript_Lobby_RENVATEC : MonoBehaviour
 		this.Sprite_Bar_Exp.fillAmount = this.Now_Exp / this.Need_Exp;
 	}
 
-	public void GetExp(int get_exp_)
+	public void GetExp(int enemy_lv_)
 	{
-		this.EXP += DataBaseScript.instance.Get_Exp_by_PlayerLv(get_exp_);
+		this.EXP += DataBaseScript.instance.Get_Exp_by_PlayerLv(enemy_lv_);
 		if (this.EXP >= DataBaseScript.instance.Need_Exp(this.LV))
 		{
 			this.EXP -= DataBaseScript.instance.Need_Exp(this.LV);
@@ -390,16 +390,16 @@ public partial class GameScript_Lobby_RENVATEC : MonoBehaviour
 
 	private void MoveOb()
 	{
-		Vector2 vector = Camera.main.ScreenToWorldPoint(Input.mousePosition);
-		if (-20f >= vector.y)
+		Vector2 pos_mouse = Camera.main.ScreenToWorldPoint(Input.mousePosition);
+		if (-20f >= pos_mouse.y)
 		{
-			vector.y = -20f;
+			pos_mouse.y = -20f;
 		}
-		if (-6.6f <= vector.y)
+		if (-6.6f <= pos_mouse.y)
 		{
-			vector.y = -6.6f;
+			pos_mouse.y = -6.6f;
 		}
-		this.Drag_Ob.transform.position = vector;
+		this.Drag_Ob.transform.position = pos_mouse;
 	}
 
 	private void CheckRay()
@@ -468,78 +468,78 @@ public partial class GameScript_Lobby_RENVATEC : MonoBehaviour
 
 	private void Make_Merge_Mon()
 	{
-		int num = this.Empty_Index_MM();
-		int num2 = DataBaseScript.instance.Egg_To_Elemental_Mergemon();
-		this.Index_MM_Normal[num] = num2;
-		Vector3 vector = new Vector3(9f, -20f, 0f);
-		Vector3 vector2 = new Vector3(UnityEngine.Random.Range(-10f, 10f), UnityEngine.Random.Range(-11f, -15f), 0f);
+		int index_mm = this.Empty_Index_MM();
+		int tier = DataBaseScript.instance.Egg_To_Elemental_Mergemon();
+		this.Index_MM_Normal[index_mm] = tier;
+		Vector3 pos_start = new Vector3(9f, -20f, 0f);
+		Vector3 pos_end = new Vector3(UnityEngine.Random.Range(-10f, 10f), UnityEngine.Random.Range(-11f, -15f), 0f);
 		this.Ani_Egg.SetTrigger("break");
 		UnityEngine.Object.Instantiate(EffectManager_Game.instance.Effect_UI[0], this.POS_EF_MAKE_EGG.transform.position, base.transform.rotation);
-		GameObject gameObject = UnityEngine.Object.Instantiate(ItemManager.instance.OB_Merge_Mon[num2], vector, base.transform.rotation) as GameObject;
-		gameObject.SendMessage("Set_Index", num, SendMessageOptions.DontRequireReceiver);
-		gameObject.SendMessage("SetPos_Vec3", vector2, SendMessageOptions.DontRequireReceiver);
-		if (num2 > 1)
+		GameObject mergemon = UnityEngine.Object.Instantiate(ItemManager.instance.OB_Merge_Mon[tier], pos_start, base.transform.rotation) as GameObject;
+		mergemon.SendMessage("Set_Index", index_mm, SendMessageOptions.DontRequireReceiver);
+		mergemon.SendMessage("SetPos_Vec3", pos_end, SendMessageOptions.DontRequireReceiver);
+		if (tier > 1)
 		{
-			gameObject.SendMessage("Set_P_Egg", SendMessageOptions.DontRequireReceiver);
+			mergemon.SendMessage("Set_P_Egg", SendMessageOptions.DontRequireReceiver);
 		}
 		this.NOW_MERGEMON_NORMAL++;
 		if (!Singleton<DataManager>.Instance.gameData.MergeMon_Bool[1])
 		{
 			Singleton<DataManager>.Instance.gameData.MergeMon_Bool[1] = true;
 			this.PlayerData_Save();
-			GameObject gameObject2 = UnityEngine.Object.Instantiate<GameObject>(EffectManager.instance.OB_GET_Mergemon_With_Egg);
+			GameObject get_mergemon = UnityEngine.Object.Instantiate<GameObject>(EffectManager.instance.OB_GET_Mergemon_With_Egg);
 			int[] message = new int[]
 			{
 				1,
 				1
 			};
-			gameObject2.SendMessage("GetMergemonData", message, SendMessageOptions.DontRequireReceiver);
+			get_mergemon.SendMessage("GetMergemonData", message, SendMessageOptions.DontRequireReceiver);
 		}
 	}
 
 	public void Make_Merge_Mon_Direct_Tier(int tier_)
 	{
-		int num = this.Empty_Index_MM();
-		this.Index_MM_Normal[num] = tier_;
-		Vector3 vector = new Vector3(9f, -20f, 0f);
-		Vector3 vector2 = new Vector3(UnityEngine.Random.Range(-1f, 1f), UnityEngine.Random.Range(-12f, -14f), 0f);
+		int index_mm = this.Empty_Index_MM();
+		this.Index_MM_Normal[index_mm] = tier_;
+		Vector3 pos_start = new Vector3(9f, -20f, 0f);
+		Vector3 pos_end = new Vector3(UnityEngine.Random.Range(-1f, 1f), UnityEngine.Random.Range(-12f, -14f), 0f);
 		UnityEngine.Object.Instantiate(EffectManager_Game.instance.Effect_UI[0], this.POS_EF_MAKE_EGG.transform.position, base.transform.rotation);
-		GameObject gameObject = UnityEngine.Object.Instantiate(ItemManager.instance.OB_Merge_Mon[tier_], vector, base.transform.rotation) as GameObject;
-		gameObject.SendMessage("Set_Index", num, SendMessageOptions.DontRequireReceiver);
-		gameObject.SendMessage("SetPos_Vec3", vector2, SendMessageOptions.DontRequireReceiver);
+		GameObject mergemon = UnityEngine.Object.Instantiate(ItemManager.instance.OB_Merge_Mon[tier_], pos_start, base.transform.rotation) as GameObject;
+		mergemon.SendMessage("Set_Index", index_mm, SendMessageOptions.DontRequireReceiver);
+		mergemon.SendMessage("SetPos_Vec3", pos_end, SendMessageOptions.DontRequireReceiver);
 		this.NOW_MERGEMON_NORMAL++;
 		this.PlayerData_Save();
 	}
 
 	public void Make_Merge_In(int outtier, Vector3 pos_start_, Vector3 pos_end_)
 	{
-		int num = 0;
+		int tier_up = 0;
 		if (outtier < 10)
 		{
-			float num2 = UnityEngine.Random.Range(1f, 100f);
-			if (num2 <= DataBaseScript.instance.Persent_Merge_Up())
+			float roll = UnityEngine.Random.Range(1f, 100f);
+			if (roll <= DataBaseScript.instance.Persent_Merge_Up())
 			{
-				num = 1;
-				this.Make_Merge_Mon_Tier(outtier + num, pos_start_, pos_end_, true);
+				tier_up = 1;
+				this.Make_Merge_Mon_Tier(outtier + tier_up, pos_start_, pos_end_, true);
 			}
 			else
 			{
-				num = 0;
+				tier_up = 0;
 				this.Make_Merge_Mon_Tier(outtier, pos_start_, pos_end_, false);
 			}
 		}
 		else if (outtier == 10)
 		{
-			float num3 = UnityEngine.Random.Range(1f, 100f);
-			if (DataBaseScript.instance.Persent_Rare_10Th() >= num3)
+			float roll = UnityEngine.Random.Range(1f, 100f);
+			if (DataBaseScript.instance.Persent_Rare_10Th() >= roll)
 			{
-				num = 1;
-				this.Make_Merge_Mon_Tier_11th(outtier + num, pos_start_, pos_end_, false);
+				tier_up = 1;
+				this.Make_Merge_Mon_Tier_11th(outtier + tier_up, pos_start_, pos_end_, false);
 			}
 			else
 			{
-				num = 0;
-				this.Make_Merge_Mon_Tier(outtier + num, pos_start_, pos_end_, false);
+				tier_up = 0;
+				this.Make_Merge_Mon_Tier(outtier + tier_up, pos_start_, pos_end_, false);
 			}
 		}
 		else
@@ -559,83 +559,83 @@ public partial class GameScript_Lobby_RENVATEC : MonoBehaviour
 	{
 		if (outtier == 11 || outtier == 12)
 		{
-			int num = 0;
-			int num2 = 0;
-			bool flag = false;
+			int index_rare = 0;
+			int cristal_get = 0;
+			bool is_new = false;
 			if (outtier == 11)
 			{
-				num = DataBaseScript.instance.Get_Index_Draw_Mergemon_With_Type(DataBaseScript.instance.Draw_Rare_Normal(), DataBaseScript.instance.Draw_Elemental_Normal());
-				num2 = 2;
-				Cristacl[4] += num2;
+				index_rare = DataBaseScript.instance.Get_Index_Draw_Mergemon_With_Type(DataBaseScript.instance.Draw_Rare_Normal(), DataBaseScript.instance.Draw_Elemental_Normal());
+				cristal_get = 2;
+				Cristacl[4] += cristal_get;
 			}
 			else if (outtier == 12)
 			{
-				num = DataBaseScript.instance.Get_Index_Draw_Mergemon_With_Type(DataBaseScript.instance.Draw_Rare_Normal(), DataBaseScript.instance.Draw_Elemental_Mutant());
-				num2 = 1;
-				Cristacl[5] += num2;
+				index_rare = DataBaseScript.instance.Get_Index_Draw_Mergemon_With_Type(DataBaseScript.instance.Draw_Rare_Normal(), DataBaseScript.instance.Draw_Elemental_Mutant());
+				cristal_get = 1;
+				Cristacl[5] += cristal_get;
 			}
-			if (!Singleton<DataManager>.Instance.gameData.MergeMon_Bool[num])
+			if (!Singleton<DataManager>.Instance.gameData.MergeMon_Bool[index_rare])
 			{
-				Singleton<DataManager>.Instance.gameData.MergeMon_Bool[num] = true;
-				Singleton<DataManager>.Instance.gameData.MergeMon_Grade[num] = 1;
-				flag = true;
+				Singleton<DataManager>.Instance.gameData.MergeMon_Bool[index_rare] = true;
+				Singleton<DataManager>.Instance.gameData.MergeMon_Grade[index_rare] = 1;
+				is_new = true;
 			}
 			else
 			{
-				Singleton<DataManager>.Instance.gameData.MergeMon_Have[num]++;
+				Singleton<DataManager>.Instance.gameData.MergeMon_Have[index_rare]++;
 			}
 			this.PlayerData_Save();
 			if (outtier == 11)
 			{
-				EffectManager.instance.SystemMessage_Cristal("+" + num2, 4);
+				EffectManager.instance.SystemMessage_Cristal("+" + cristal_get, 4);
 			}
 			else if (outtier == 12)
 			{
-				EffectManager.instance.SystemMessage_Cristal("+" + num2, 5);
+				EffectManager.instance.SystemMessage_Cristal("+" + cristal_get, 5);
 			}
-			GameObject gameObject = UnityEngine.Object.Instantiate<GameObject>(EffectManager.instance.OB_GET_Mergemon_With_Egg);
+			GameObject get_mergemon = UnityEngine.Object.Instantiate<GameObject>(EffectManager.instance.OB_GET_Mergemon_With_Egg);
 			int[] message = new int[]
 			{
-				num,
+				index_rare,
 				1
 			};
-			gameObject.SendMessage("GetMergemonData", message, SendMessageOptions.DontRequireReceiver);
-			if (flag)
+			get_mergemon.SendMessage("GetMergemonData", message, SendMessageOptions.DontRequireReceiver);
+			if (is_new)
 			{
-				gameObject.SendMessage("set_new", SendMessageOptions.DontRequireReceiver);
+				get_mergemon.SendMessage("set_new", SendMessageOptions.DontRequireReceiver);
 				return;
 			}
 		}
 		else
 		{
-			int num3 = this.Empty_Index_MM();
-			this.Index_MM_Normal[num3] = outtier;
-			GameObject gameObject2 = UnityEngine.Object.Instantiate(ItemManager.instance.OB_Merge_Mon[outtier], pos_start_, base.transform.rotation) as GameObject;
-			gameObject2.SendMessage("Set_Index", num3, SendMessageOptions.DontRequireReceiver);
-			gameObject2.SendMessage("SetPos_Vec3", pos_end_, SendMessageOptions.DontRequireReceiver);
+			int index_mm = this.Empty_Index_MM();
+			this.Index_MM_Normal[index_mm] = outtier;
+			GameObject mergemon = UnityEngine.Object.Instantiate(ItemManager.instance.OB_Merge_Mon[outtier], pos_start_, base.transform.rotation) as GameObject;
+			mergemon.SendMessage("Set_Index", index_mm, SendMessageOptions.DontRequireReceiver);
+			mergemon.SendMessage("SetPos_Vec3", pos_end_, SendMessageOptions.DontRequireReceiver);
 			if (passive_on_)
 			{
-				gameObject2.SendMessage("Set_P_Mix", SendMessageOptions.DontRequireReceiver);
+				mergemon.SendMessage("Set_P_Mix", SendMessageOptions.DontRequireReceiver);
 			}
 			this.NOW_MERGEMON_NORMAL++;
 			if (!Singleton<DataManager>.Instance.gameData.MergeMon_Bool[outtier])
 			{
 				Singleton<DataManager>.Instance.gameData.MergeMon_Bool[outtier] = true;
 				this.PlayerData_Save();
-				GameObject gameObject3 = UnityEngine.Object.Instantiate<GameObject>(EffectManager.instance.OB_GET_Mergemon);
-				int[] message2 = new int[]
+				GameObject get_mergemon = UnityEngine.Object.Instantiate<GameObject>(EffectManager.instance.OB_GET_Mergemon);
+				int[] message = new int[]
 				{
 					outtier,
 					1
 				};
-				gameObject3.SendMessage("GetMergemonData", message2, SendMessageOptions.DontRequireReceiver);
+				get_mergemon.SendMessage("GetMergemonData", message, SendMessageOptions.DontRequireReceiver);
 				if (outtier == 7)
 				{
-					gameObject3.SendMessage("set_open_first_quest", SendMessageOptions.DontRequireReceiver);
+					get_mergemon.SendMessage("set_open_first_quest", SendMessageOptions.DontRequireReceiver);
 				}
 				else if (outtier > 7)
 				{
-					gameObject3.SendMessage("set_open_tap_quest", SendMessageOptions.DontRequireReceiver);
+					get_mergemon.SendMessage("set_open_tap_quest", SendMessageOptions.DontRequireReceiver);
 				}
 				this.Changed_Monster();
 			}
@@ -644,27 +644,27 @@ public partial class GameScript_Lobby_RENVATEC : MonoBehaviour
 
 	public void Make_Merge_Mon_Tier_11th(int outtier, Vector3 pos_start_, Vector3 pos_end_, bool passive_on_)
 	{
-		int num = this.Empty_Index_MM();
-		this.Index_MM_Normal[num] = outtier;
-		GameObject gameObject = UnityEngine.Object.Instantiate(ItemManager.instance.OB_Merge_Mon[outtier], pos_start_, base.transform.rotation) as GameObject;
-		gameObject.SendMessage("Set_Index", num, SendMessageOptions.DontRequireReceiver);
-		gameObject.SendMessage("SetPos_Vec3", pos_end_, SendMessageOptions.DontRequireReceiver);
+		int index_mm = this.Empty_Index_MM();
+		this.Index_MM_Normal[index_mm] = outtier;
+		GameObject mergemon = UnityEngine.Object.Instantiate(ItemManager.instance.OB_Merge_Mon[outtier], pos_start_, base.transform.rotation) as GameObject;
+		mergemon.SendMessage("Set_Index", index_mm, SendMessageOptions.DontRequireReceiver);
+		mergemon.SendMessage("SetPos_Vec3", pos_end_, SendMessageOptions.DontRequireReceiver);
 		if (passive_on_)
 		{
-			gameObject.SendMessage("Set_P_Mix", SendMessageOptions.DontRequireReceiver);
+			mergemon.SendMessage("Set_P_Mix", SendMessageOptions.DontRequireReceiver);
 		}
 		this.NOW_MERGEMON_NORMAL++;
 		if (!Singleton<DataManager>.Instance.gameData.MergeMon_Bool[outtier])
 		{
 			Singleton<DataManager>.Instance.gameData.MergeMon_Bool[outtier] = true;
-			GameObject gameObject2 = UnityEngine.Object.Instantiate<GameObject>(EffectManager.instance.OB_GET_Mergemon);
+			GameObject get_mergemon = UnityEngine.Object.Instantiate<GameObject>(EffectManager.instance.OB_GET_Mergemon);
 			int[] message = new int[]
 			{
 				outtier,
 				1
 			};
-			gameObject2.SendMessage("GetMergemonData", message, SendMessageOptions.DontRequireReceiver);
-			gameObject2.SendMessage("set_new", SendMessageOptions.DontRequireReceiver);
+			get_mergemon.SendMessage("GetMergemonData", message, SendMessageOptions.DontRequireReceiver);
+			get_mergemon.SendMessage("set_new", SendMessageOptions.DontRequireReceiver);
 		}
 		this.PlayerData_Save();
 	}
@@ -684,8 +684,8 @@ public partial class GameScript_Lobby_RENVATEC : MonoBehaviour
 	public bool Can_Possible_Make()
 	{
 		bool result = false;
-		int num = this.Check_Number_Normal_Mergemon();
-		if (this.MAX_MERGEMON_NORMAL > num)
+		int now_normal = this.Check_Number_Normal_Mergemon();
+		if (this.MAX_MERGEMON_NORMAL > now_normal)
 		{
 			result = true;
 		}
@@ -698,27 +698,27 @@ public partial class GameScript_Lobby_RENVATEC : MonoBehaviour
 
 	public int Check_Number_Normal_Mergemon()
 	{
-		int num = 0;
+		int count = 0;
 		for (int i = 0; i < this.Index_MM_Normal.Length; i++)
 		{
 			if (this.Index_MM_Normal[i] != 0)
 			{
-				num++;
+				count++;
 			}
 		}
-		return num;
+		return count;
 	}
 
 	public int Empty_Index_MM()
 	{
 		int result = 0;
-		bool flag = false;
+		bool found = false;
 		for (int i = 0; i < this.Index_MM_Normal.Length; i++)
 		{
-			if (!flag && this.Index_MM_Normal[i] == 0)
+			if (!found && this.Index_MM_Normal[i] == 0)
 			{
 				result = i;
-				flag = true;
+				found = true;
 			}
 		}
 		return result;
