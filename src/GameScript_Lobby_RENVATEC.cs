@@ -631,25 +631,25 @@ public UISprite[] Sprite_Trainer_Egg = new UISprite[6];
     void Check_Advanture()
     {
 
-        int k = Singleton<DataManager>.Instance.gameData.Max_Mode_Clear[0];
-        if (k < 10)
+        int max_clear = Singleton<DataManager>.Instance.gameData.Max_Mode_Clear[0];
+        if (max_clear < 10)
         {
             State_UI_BATTLE_1_MIDDLE = 0;
         }
-        else if (10 <= k && k < 20)
+        else if (10 <= max_clear && max_clear < 20)
         {
             State_UI_BATTLE_1_MIDDLE = 1;
         }
 
-        else if (20 <= k && k < 30)
+        else if (20 <= max_clear && max_clear < 30)
         {
             State_UI_BATTLE_1_MIDDLE = 2;
         }
-        else if (30 <= k && k < 40)
+        else if (30 <= max_clear && max_clear < 40)
         {
             State_UI_BATTLE_1_MIDDLE = 3;
         }
-        else if (40 <= k && k < 50)
+        else if (40 <= max_clear && max_clear < 50)
         {
             State_UI_BATTLE_1_MIDDLE = 4;
         }
