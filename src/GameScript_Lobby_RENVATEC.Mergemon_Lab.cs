@@ -8,17 +8,17 @@ public partial class GameScript_Lobby_RENVATEC : MonoBehaviour
 		for (int i = 0; i < 6; i++) {
 			int selectNumb_=Index_MM_Rare[i];
 			int Mergemon_Grade_1 = Singleton<DataManager>.Instance.gameData.MergeMon_Grade[selectNumb_];
-			int mergemonRareScale=0;
+			int mergemonRare=0;
 			if (selectNumb_!=0)
 			{
-				mergemonRareScale = DataTableManager.Instance.refMergemon[selectNumb_].MM_RARE;
+				mergemonRare = DataTableManager.Instance.refMergemon[selectNumb_].MM_RARE;
 				TEAM_Label_Lv_Rare_MM [i].text = "Lv." + Singleton<DataManager>.Instance.gameData.MergeMon_Lv [selectNumb_];
 				TEAM_Label_Plus_Rare_MM [i].text = "+" + DataBaseScript.instance.Get_Plus_All (selectNumb_);
 				if (DataBaseScript.instance.Get_Plus_All (selectNumb_) == 0) {
 					TEAM_Label_Plus_Rare_MM [i].text = string.Empty;
 				}
-				string name = DataBaseScript.instance.Get_String_Star_Send (mergemonRareScale);
-				TEAM_OB_STAR [i].SendMessage (name, Mergemon_Grade_1, SendMessageOptions.DontRequireReceiver);
+				string star_send_ = DataBaseScript.instance.Get_String_Star_Send (mergemonRare);
+				TEAM_OB_STAR [i].SendMessage (star_send_, Mergemon_Grade_1, SendMessageOptions.DontRequireReceiver);
 				TEAM_SPRITE_MERGEMON[i].enabled = true;
 				TEAM_SPRITE_MERGEMON [i].spriteName = DataBaseScript.instance.Get_String_Mergemon_Sprite_Name (selectNumb_, Mergemon_Grade_1);
 				TEAM_SPRITE_FLAME [i].color = DataBaseScript.instance.Get_Color_Elemental_By_Monster_Index (selectNumb_);
@@ -44,13 +44,13 @@ public partial class GameScript_Lobby_RENVATEC : MonoBehaviour
 			Rare_Selected_Rare_Mergemon = 1;
 			Elemental_Selected_Rare_Mergemon=1;
 		}
-		int Teamnumb_ = State_Mergemon_T_Select_Numb;
-		int Mergemon_Lv_1_ = Singleton<DataManager>.Instance.gameData.MergeMon_Lv [Teamnumb_];
-		int Mergemon_Grade_ = Singleton<DataManager>.Instance.gameData.MergeMon_Grade [Teamnumb_];
+		int Mergemon_Index_ = State_Mergemon_T_Select_Numb;
+		int Mergemon_Lv_1_ = Singleton<DataManager>.Instance.gameData.MergeMon_Lv [Mergemon_Index_];
+		int Mergemon_Grade_ = Singleton<DataManager>.Instance.gameData.MergeMon_Grade [Mergemon_Index_];
 		int Monster_Name_Index_=0;
 		double Price_Mergemon_Next_=DataBaseScript.instance.Get_Price_Lvup_Mergemon_Rare (Mergemon_Lv_1_);
 		int Type_Mergemon_ = 0; 
-		int Elemental_Name_1_ = 0;
+		int Elemental_ = 0;
 		if (State_Mergemon_T_Select_Numb == 0) {
 			SELECTED_SPRITE_MERGEMON.enabled=false;
 			SELECTED_SPRITE_FLAME [0].color = Color.gray;
@@ -78,12 +78,12 @@ public partial class GameScript_Lobby_RENVATEC : MonoBehaviour
 			SELECTED_OB_MERGEMON_LOCK.SetActive (false);
 		} else {
 			Type_Mergemon_ = DataTableManager.Instance.refMergemon [State_Mergemon_T_Select_Numb].MM_TYPE;
-			Elemental_Name_1_ = DataTableManager.Instance.refMergemon [State_Mergemon_T_Select_Numb].MM_ELEMENTAL;
-			int selctedMergemonRareScala= DataTableManager.Instance.refMergemon [State_Mergemon_T_Select_Numb].MM_RARE;
+			Elemental_ = DataTableManager.Instance.refMergemon [State_Mergemon_T_Select_Numb].MM_ELEMENTAL;
+			int selectedMergemonRare= DataTableManager.Instance.refMergemon [State_Mergemon_T_Select_Numb].MM_RARE;
 			int Mergemon_Grade_2_=Singleton<DataManager>.Instance.gameData.MergeMon_Grade [State_Mergemon_T_Select_Numb];
-			int Skill_Name_1 = DataTableManager.Instance.refMergemon [State_Mergemon_T_Select_Numb].MM_SP1_INDEX;
-			int Skill_Name_2=DataTableManager.Instance.refMergemon [State_Mergemon_T_Select_Numb].MM_SP1_PERSENT;
-			int skill_Name_3 = DataTableManager.Instance.refMergemon [State_Mergemon_T_Select_Numb].MM_SP1_VALUE;
+			int Skill_Index_1 = DataTableManager.Instance.refMergemon [State_Mergemon_T_Select_Numb].MM_SP1_INDEX;
+			int Skill_Persent_1=DataTableManager.Instance.refMergemon [State_Mergemon_T_Select_Numb].MM_SP1_PERSENT;
+			int Skill_Value_1 = DataTableManager.Instance.refMergemon [State_Mergemon_T_Select_Numb].MM_SP1_VALUE;
 			SELECTED_SPRITE_MERGEMON.enabled=true;
 			SELECTED_SPRITE_MERGEMON.spriteName = DataBaseScript.instance.Get_String_Mergemon_Sprite_Name (State_Mergemon_T_Select_Numb, Mergemon_Grade_2_);
 			if (Singleton<DataManager>.Instance.gameData.MergeMon_Bool [State_Mergemon_T_Select_Numb] == true) {
@@ -96,8 +96,8 @@ public partial class GameScript_Lobby_RENVATEC : MonoBehaviour
 			SELECTED_SPRITE_FLAME [0].color = DataBaseScript.instance.Get_Color_Elemental_By_Monster_Index (State_Mergemon_T_Select_Numb);
 			SELECTED_SPRITE_FLAME [1].color = DataBaseScript.instance.Get_Color_Elemental_By_Monster_Index (State_Mergemon_T_Select_Numb);
 			SELECTED_OB_STAR.SetActive (true);
-			string name =DataBaseScript.instance.Get_String_Star_Send (selctedMergemonRareScala);
-			SELECTED_OB_STAR.SendMessage (name, Mergemon_Grade_2_, SendMessageOptions.DontRequireReceiver);
+			string star_send_ =DataBaseScript.instance.Get_String_Star_Send (selectedMergemonRare);
+			SELECTED_OB_STAR.SendMessage (star_send_, Mergemon_Grade_2_, SendMessageOptions.DontRequireReceiver);
 			SELECTED_Label_Lv_Rare_MM.text = "Lv." + Singleton<DataManager>.Instance.gameData.MergeMon_Lv [State_Mergemon_T_Select_Numb];
 			SELECTED_Label_Plus_Rare_MM.text = "+" + DataBaseScript.instance.Get_Plus_All (State_Mergemon_T_Select_Numb);
 			if (DataBaseScript.instance.Get_Plus_All (State_Mergemon_T_Select_Numb) == 0) {
@@ -107,8 +107,8 @@ public partial class GameScript_Lobby_RENVATEC : MonoBehaviour
 
 			SELECTED_Label_NAME.text = string.Empty + DataTableManager.Instance.GetData_Name (Monster_Name_Index_);
 			SELECTED_Label_NAME.color = DataBaseScript.instance.Get_Color_Elemental_By_Monster_Index (State_Mergemon_T_Select_Numb);
-			SELECTED_Label_RARE.text = string.Empty + DataBaseScript.instance.Get_Name_Rare (selctedMergemonRareScala);
-			SELECTED_Label_RARE.color = DataBaseScript.instance.Get_Color_By_Star (selctedMergemonRareScala);
+			SELECTED_Label_RARE.text = string.Empty + DataBaseScript.instance.Get_Name_Rare (selectedMergemonRare);
+			SELECTED_Label_RARE.color = DataBaseScript.instance.Get_Color_By_Star (selectedMergemonRare);
 			int plusdamage_ = DataBaseScript.instance.Total_Damage_MMR_By_Lv (State_Mergemon_T_Select_Numb, Mergemon_Lv_1_, Mergemon_Grade_2_);
 			int plusdamage_2_ = DataBaseScript.instance.Total_Damage_MMR_By_Lv (State_Mergemon_T_Select_Numb, Mergemon_Lv_1_+1, Mergemon_Grade_2_);
 			double plushp_ = DataBaseScript.instance.Total_Hp_MMR_By_Lv (State_Mergemon_T_Select_Numb, Mergemon_Lv_1_, Mergemon_Grade_2_);
@@ -119,13 +119,13 @@ public partial class GameScript_Lobby_RENVATEC : MonoBehaviour
 			SELECTED_Label_HP.text = string.Empty + DataBaseScript.instance.Get_String_Number_Gold (plushp_) +" -> [66FA33]"+DataBaseScript.instance.Get_String_Number_Gold (plushp_2_);
 			SELECTED_Label_DEFENSE.text = string.Empty + plusdefense_ +" -> [66FA33]"+plusdefense_2_;
 			SELECTED_Label_TYPE.text = string.Empty + DataBaseScript.instance.Get_Name_Type (Type_Mergemon_);
-			SELECTED_Label_ELEMENTAL.text = string.Empty + DataBaseScript.instance.Get_Name_Elemental (Elemental_Name_1_);
-			SELECTED_Label_ELEMENTAL.color = DataBaseScript.instance.Get_Color_Elemental_By_Numb (Elemental_Name_1_);
+			SELECTED_Label_ELEMENTAL.text = string.Empty + DataBaseScript.instance.Get_Name_Elemental (Elemental_);
+			SELECTED_Label_ELEMENTAL.color = DataBaseScript.instance.Get_Color_Elemental_By_Numb (Elemental_);
 			SELECTED_Sprite_ELEMENTAL.enabled=true;
-			SELECTED_Sprite_ELEMENTAL.spriteName = ("ele_"+Elemental_Name_1_);
+			SELECTED_Sprite_ELEMENTAL.spriteName = ("ele_"+Elemental_);
 
 
-			SELECTED_Label_SKILL.text = DataBaseScript.instance.Get_Skill_Name_With_Star (Skill_Name_1,Mergemon_Grade_2_) ;
+			SELECTED_Label_SKILL.text = DataBaseScript.instance.Get_Skill_Name_With_Star (Skill_Index_1,Mergemon_Grade_2_) ;
 			if (Singleton<DataManager>.Instance.gameData.MergeMon_Bool [State_Mergemon_T_Select_Numb] == true) {
 				if (Singleton<DataManager>.Instance.gameData.MergeMon_Lock [State_Mergemon_T_Select_Numb] == true) {
 					SELECTED_BTN_TOLOCK.SetActive (false);
@@ -152,8 +152,8 @@ public partial class GameScript_Lobby_RENVATEC : MonoBehaviour
 			UPGRADE_SPRITE_FLAME [0].color = DataBaseScript.instance.Get_Color_Elemental_By_Monster_Index (State_Mergemon_T_Select_Numb);
 			UPGRADE_SPRITE_FLAME [1].color = DataBaseScript.instance.Get_Color_Elemental_By_Monster_Index (State_Mergemon_T_Select_Numb);
 			UPGRADE_OB_STAR.SetActive (true);
-			string name2 =DataBaseScript.instance.Get_String_Star_Send (selctedMergemonRareScala);
-			UPGRADE_OB_STAR.SendMessage (name2, Mergemon_Grade_2_, SendMessageOptions.DontRequireReceiver);
+			string star_send_2_ =DataBaseScript.instance.Get_String_Star_Send (selectedMergemonRare);
+			UPGRADE_OB_STAR.SendMessage (star_send_2_, Mergemon_Grade_2_, SendMessageOptions.DontRequireReceiver);
 			UPGRADE_Label_Lv_Rare_MM.text = "Lv." + Singleton<DataManager>.Instance.gameData.MergeMon_Lv [State_Mergemon_T_Select_Numb];
 			UPGRADE_Label_Plus_Rare_MM.text = "+" + DataBaseScript.instance.Get_Plus_All (State_Mergemon_T_Select_Numb);
 			if (DataBaseScript.instance.Get_Plus_All (State_Mergemon_T_Select_Numb) == 0) {
@@ -162,22 +162,22 @@ public partial class GameScript_Lobby_RENVATEC : MonoBehaviour
 
 			UPGRADE_Label_NAME.text = string.Empty + DataTableManager.Instance.GetData_Name (Monster_Name_Index_);
 			UPGRADE_Label_NAME.color = DataBaseScript.instance.Get_Color_Elemental_By_Monster_Index (State_Mergemon_T_Select_Numb);
-			UPGRADE_Label_RARE.text = string.Empty + DataBaseScript.instance.Get_Name_Rare (selctedMergemonRareScala);
-			UPGRADE_Label_RARE.color = DataBaseScript.instance.Get_Color_By_Star (selctedMergemonRareScala);
+			UPGRADE_Label_RARE.text = string.Empty + DataBaseScript.instance.Get_Name_Rare (selectedMergemonRare);
+			UPGRADE_Label_RARE.color = DataBaseScript.instance.Get_Color_By_Star (selectedMergemonRare);
 			UPGRADE_Label_DAMAGE.text = string.Empty + DataBaseScript.instance.Get_Damage_By_Lv_Star_ (State_Mergemon_T_Select_Numb, Singleton<DataManager>.Instance.gameData.MergeMon_Lv [State_Mergemon_T_Select_Numb], Mergemon_Grade_2_)+" + [FF9933]" +DataBaseScript.instance.Get_Plus_Damage_Persent_By_Upgrade (State_Mergemon_T_Select_Numb)+"%";
 			UPGRADE_Label_HP.text = string.Empty + DataBaseScript.instance.Get_Hp_By_Lv_Star_ (State_Mergemon_T_Select_Numb, Singleton<DataManager>.Instance.gameData.MergeMon_Lv [State_Mergemon_T_Select_Numb], Mergemon_Grade_2_)+" + [FF9933]" +DataBaseScript.instance.Get_Plus_Hp_Persent_By_Upgrade (State_Mergemon_T_Select_Numb)+"%";
 			UPGRADE_Label_DEFENSE.text = string.Empty + DataBaseScript.instance.Get_Defense_By_Lv_Star_ (State_Mergemon_T_Select_Numb, Singleton<DataManager>.Instance.gameData.MergeMon_Lv [State_Mergemon_T_Select_Numb], Mergemon_Grade_2_)+" + [FF9933]" +DataBaseScript.instance.Get_Plus_Defense_Persent_By_Upgrade (State_Mergemon_T_Select_Numb)+"%";
 			UPGRADE_Label_TYPE.text = string.Empty + DataBaseScript.instance.Get_Name_Type (Type_Mergemon_);
-			UPGRADE_Label_ELEMENTAL.text = string.Empty + DataBaseScript.instance.Get_Name_Elemental (Elemental_Name_1_);
-			UPGRADE_Label_ELEMENTAL.color = DataBaseScript.instance.Get_Color_Elemental_By_Numb (Elemental_Name_1_);
+			UPGRADE_Label_ELEMENTAL.text = string.Empty + DataBaseScript.instance.Get_Name_Elemental (Elemental_);
+			UPGRADE_Label_ELEMENTAL.color = DataBaseScript.instance.Get_Color_Elemental_By_Numb (Elemental_);
 			UPGRADE_Label_CRI_PER.text = string.Empty + DataBaseScript.instance.Default_Cri_Per () +"% + [FF9933]"+DataBaseScript.instance.Get_Plus_Cri_Per_Persent_By_Upgrade (State_Mergemon_T_Select_Numb)+"%";
 			UPGRADE_Label_CRI_DAM.text = string.Empty + DataBaseScript.instance.Default_Cri_Dam () +"% + [FF9933]"+DataBaseScript.instance.Get_Plus_Cri_Dam_Persent_By_Upgrade (State_Mergemon_T_Select_Numb)+"%";
 			UPGRADE_Label_TRUE_DAMAGE.text = string.Empty + DataBaseScript.instance.Default_True_Dam () +"% + [FF9933]"+DataBaseScript.instance.Get_Plus_True_Dam_Persent_By_Upgrade (State_Mergemon_T_Select_Numb)+"%";
-			UPGRADE_Label_SKILL.text = DataBaseScript.instance.Get_Skill_Name_With_Star (Skill_Name_1,Mergemon_Grade_2_) ;
+			UPGRADE_Label_SKILL.text = DataBaseScript.instance.Get_Skill_Name_With_Star (Skill_Index_1,Mergemon_Grade_2_) ;
 			for (int i = 1; i < 6; i++) {
 				UPGRADE_SPRITE_ELE_STONE_ALPHA [i].alpha = 0.4f;
 			}
-			UPGRADE_SPRITE_ELE_STONE_ALPHA [Elemental_Name_1_].alpha = 1;
+			UPGRADE_SPRITE_ELE_STONE_ALPHA [Elemental_].alpha = 1;
 			double[] Need_Price_ = DataBaseScript.instance.Get_Need_Price_Evolution (Mergemon_Grade_2_);
 			Evol_Sprite_Mat_MM.spriteName = "mm_" + State_Mergemon_T_Select_Numb;
 			Evol_Sprite_Now_MM.spriteName = DataBaseScript.instance.Get_String_Mergemon_Sprite_Name (State_Mergemon_T_Select_Numb, Mergemon_Grade_2_);
@@ -186,16 +186,16 @@ public partial class GameScript_Lobby_RENVATEC : MonoBehaviour
 			Evol_OB_STAR_Next.SetActive (true);
 			Evol_OB_Can.SetActive (true);
 			Evol_OB_Max.SetActive (false);
-			Evol_OB_STAR_Now.SendMessage (name2, Mergemon_Grade_2_, SendMessageOptions.DontRequireReceiver);
-			Evol_OB_STAR_Next.SendMessage (name2, Mergemon_Grade_2_ + 1, SendMessageOptions.DontRequireReceiver);
+			Evol_OB_STAR_Now.SendMessage (star_send_2_, Mergemon_Grade_2_, SendMessageOptions.DontRequireReceiver);
+			Evol_OB_STAR_Next.SendMessage (star_send_2_, Mergemon_Grade_2_ + 1, SendMessageOptions.DontRequireReceiver);
 			Evol_Label_Name.text = string.Empty + DataTableManager.Instance.GetData_Name (Monster_Name_Index_);
 			Evol_Label_Name.color = DataBaseScript.instance.Get_Color_Elemental_By_Monster_Index (State_Mergemon_T_Select_Numb);
-			Evol_Label_RARE.text = string.Empty + DataBaseScript.instance.Get_Name_Rare (selctedMergemonRareScala);
-			Evol_Label_RARE_Next.text = string.Empty + DataBaseScript.instance.Get_Name_Rare (selctedMergemonRareScala);
-			Evol_Label_RARE.color = DataBaseScript.instance.Get_Color_By_Star (selctedMergemonRareScala);
-			Evol_Label_RARE_Next.color = DataBaseScript.instance.Get_Color_By_Star (selctedMergemonRareScala);
+			Evol_Label_RARE.text = string.Empty + DataBaseScript.instance.Get_Name_Rare (selectedMergemonRare);
+			Evol_Label_RARE_Next.text = string.Empty + DataBaseScript.instance.Get_Name_Rare (selectedMergemonRare);
+			Evol_Label_RARE.color = DataBaseScript.instance.Get_Color_By_Star (selectedMergemonRare);
+			Evol_Label_RARE_Next.color = DataBaseScript.instance.Get_Color_By_Star (selectedMergemonRare);
 			for (int i = 0; i < Evol_Sprite_Flame_All.Length; i++) {
-				Evol_Sprite_Flame_All [i].color = DataBaseScript.instance.Get_Color_Elemental_By_Numb (Elemental_Name_1_);
+				Evol_Sprite_Flame_All [i].color = DataBaseScript.instance.Get_Color_Elemental_By_Numb (Elemental_);
 			}
 			bool can_excute_all_=true;
 			if (Singleton<DataManager>.Instance.gameData.MergeMon_Have [State_Mergemon_T_Select_Numb] >=Need_Price_[0]) {
@@ -393,11 +393,11 @@ public partial class GameScript_Lobby_RENVATEC : MonoBehaviour
 			PlayerData_Save ();
 
 	
-			GameObject trainer_ = Instantiate(EffectManager.instance.OB_GET_Mergemon_With_Evol );
-			int[] strinf_2_=new int[2];
-			strinf_2_[0]=State_Mergemon_T_Select_Numb;
-			strinf_2_[1]=Singleton<DataManager>.Instance.gameData.MergeMon_Grade [State_Mergemon_T_Select_Numb];
-			trainer_.SendMessage("GetMergemonData",strinf_2_, SendMessageOptions.DontRequireReceiver );
+			GameObject get_mergemon_ = Instantiate(EffectManager.instance.OB_GET_Mergemon_With_Evol );
+			int[] mergemon_data_=new int[2];
+			mergemon_data_[0]=State_Mergemon_T_Select_Numb;
+			mergemon_data_[1]=Singleton<DataManager>.Instance.gameData.MergeMon_Grade [State_Mergemon_T_Select_Numb];
+			get_mergemon_.SendMessage("GetMergemonData",mergemon_data_, SendMessageOptions.DontRequireReceiver );
 
 			UIEF_W_Script.instance.Make_UI_Effect (0);
 			CloseUI ();
