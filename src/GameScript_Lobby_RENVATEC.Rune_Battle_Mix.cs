@@ -456,20 +456,12 @@ public partial class GameScript_Lobby_RENVATEC : MonoBehaviour {
 	private void togo_Return()
 	{	
 		double[] reward_ = DataBaseScript.instance.Get_Return_Reward(GameScript_Lobby_Battle.instance.NowStage_Elemental,GameScript_Lobby_Battle.instance.NowStage);
-		double[] reward_2 = new double [6];
-		double reward_3_0 = reward_[0];
-		reward_2[0] = 0;
-		reward_2[1] = reward_[1];
-		reward_2[2] = reward_[2];
-		reward_2[3] = reward_[3];
-		reward_2[4] = reward_[4];
-		reward_2[5] = reward_[5];
-		GOLD			+= reward_3_0;
-		Elemental_Stone[1] += reward_2[1];
-		Elemental_Stone[2] += reward_2[2];
-		Elemental_Stone[3] += reward_2[3];
-		Elemental_Stone[4] += reward_2[4];
-		Elemental_Stone[5] += reward_2[5];
+		GOLD			+= reward_[0];
+		Elemental_Stone[1] += reward_[1];
+		Elemental_Stone[2] += reward_[2];
+		Elemental_Stone[3] += reward_[3];
+		Elemental_Stone[4] += reward_[4];
+		Elemental_Stone[5] += reward_[5];
 		PlayerData_Save();
 		
 		if(Singleton<DataManager>.Instance.gameData.Max_Stage[GameScript_Lobby_Battle.instance.NowStage_Elemental] <GameScript_Lobby_Battle.instance.NowStage)
@@ -488,21 +480,13 @@ public partial class GameScript_Lobby_RENVATEC : MonoBehaviour {
 		int cost_ = (int) reward_[6];
 		if(GEM>=cost_)
 		{
-			double[] reward_2 = new double [6];
-			double reward_3_0 = reward_[0];
-			reward_2[0] = 0;
-			reward_2[1] = reward_[1];
-			reward_2[2] = reward_[2];
-			reward_2[3] = reward_[3];
-			reward_2[4] = reward_[4];
-			reward_2[5] = reward_[5];
 			GEM -= cost_;
-			GOLD			+= reward_3_0*2f;
-			Elemental_Stone[1] += reward_2[1]*2f;
-			Elemental_Stone[2] += reward_2[2]*2f;
-			Elemental_Stone[3] += reward_2[3]*2f;
-			Elemental_Stone[4] += reward_2[4]*2f;
-			Elemental_Stone[5] += reward_2[5]*2f;
+			GOLD			+= reward_[0]*2f;
+			Elemental_Stone[1] += reward_[1]*2f;
+			Elemental_Stone[2] += reward_[2]*2f;
+			Elemental_Stone[3] += reward_[3]*2f;
+			Elemental_Stone[4] += reward_[4]*2f;
+			Elemental_Stone[5] += reward_[5]*2f;
 			PlayerData_Save();
 			
 			if(Singleton<DataManager>.Instance.gameData.Max_Stage[GameScript_Lobby_Battle.instance.NowStage_Elemental] <GameScript_Lobby_Battle.instance.NowStage)
