@@ -288,20 +288,20 @@ public partial class GameScript_Lobby_RENVATEC : MonoBehaviour {
 				tier_ = 5;
 				break;
 			}
-			int i = DataBaseScript.instance.Get_Index_Draw_Mergemon_With_Type(DataBaseScript.instance.Draw_Rare_Normal(),tier_);
+			int mergemon_ = DataBaseScript.instance.Get_Index_Draw_Mergemon_With_Type(DataBaseScript.instance.Draw_Rare_Normal(),tier_);
 			Singleton<DataManager>.Instance.gameData.Rare_Egg[index_] -= 1;
-			if (!Singleton<DataManager>.Instance.gameData.MergeMon_Bool[i]) {
-				Singleton<DataManager>.Instance.gameData.MergeMon_Bool[i] = true;
-				Singleton<DataManager>.Instance.gameData.MergeMon_Grade[i] = 1;
+			if (!Singleton<DataManager>.Instance.gameData.MergeMon_Bool[mergemon_]) {
+				Singleton<DataManager>.Instance.gameData.MergeMon_Bool[mergemon_] = true;
+				Singleton<DataManager>.Instance.gameData.MergeMon_Grade[mergemon_] = 1;
 			} else {
-				Singleton<DataManager>.Instance.gameData.MergeMon_Have[i]++;
+				Singleton<DataManager>.Instance.gameData.MergeMon_Have[mergemon_]++;
 			}
 			instance.PlayerData_Save();
 			instance.SetUI();
 			instance.CloseUI();
 			GameObject GET_Mergemon = (GameObject) GameObject.Instantiate(EffectManager.instance.OB_GET_Mergemon_With_Egg);
 			int[] send_Arr_ = new int[2];
-			send_Arr_[0] = i;
+			send_Arr_[0] = mergemon_;
 			send_Arr_[1] = 1;
 			GET_Mergemon.SendMessage("GetMergemonData" , send_Arr_ , SendMessageOptions.DontRequireReceiver);
 			
@@ -698,12 +698,12 @@ public partial class GameScript_Lobby_RENVATEC : MonoBehaviour {
 			}
 			else
 			{
-				int temp_ =DataTableManager.Instance.refSkin[Index_Skin_Mix_4x_Array[i]].S_STAR;
+				int star_ =DataTableManager.Instance.refSkin[Index_Skin_Mix_4x_Array[i]].S_STAR;
 				
 				Ob_Skin_Mix_4x_Lock[i].SetActive(false);
 				Sprite_Skin_Mix_4x[i].spriteName = "c_"+Index_Skin_Mix_4x_Array[i];
-				Sprite_Skin_Mix_4x_Frame_Back[i].color = DataBaseScript.instance.Get_Color_By_Star(temp_);
-				Sprite_Skin_Mix_4x_Frame_Round[i].color = DataBaseScript.instance.Get_Color_By_Star(temp_);
+				Sprite_Skin_Mix_4x_Frame_Back[i].color = DataBaseScript.instance.Get_Color_By_Star(star_);
+				Sprite_Skin_Mix_4x_Frame_Round[i].color = DataBaseScript.instance.Get_Color_By_Star(star_);
 			}
 		}
 		if(Can_Mix_Skin_4x)
@@ -721,7 +721,7 @@ public partial class GameScript_Lobby_RENVATEC : MonoBehaviour {
 		
 		
 		
-		int temp_numb_ = 0;
+		int numb_ = 0;
 		for(int i = 0 ; i<44 ; i++)
 		{
 			Ob_Skin_Mix_44x_On[0].SetActive(true);
@@ -741,13 +741,13 @@ public partial class GameScript_Lobby_RENVATEC : MonoBehaviour {
 				Sprite_Skin_Mix_44x_Frame[1].color = DataBaseScript.instance.Get_Color_By_Star(star_);
 				
 				
-				temp_numb_++;
+				numb_++;
 				}
 			}
 		
 		
 		
-		Label_numb_Mix_44x.text = temp_numb_ +" / 44";
+		Label_numb_Mix_44x.text = numb_ +" / 44";
 		if(Can_Mix_Skin_44x)
 		{
 			this.FX_ON_Skin_Mix_44x.SetActive(true);
