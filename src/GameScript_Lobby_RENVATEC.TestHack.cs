@@ -220,8 +220,7 @@ public partial class GameScript_Lobby_RENVATEC : MonoBehaviour
     if(PlayerPrefs.GetInt("change_mon") == 1)
     {
         //메세지 출력
-        string text = DataTableManager.Instance.GetLanguageData(570);
-        UIEF_W_Script.instance.TextUP(text,Color.green);
+        UIEF_W_Script.instance.TextUP(DataTableManager.Instance.GetLanguageData(570),Color.green);
         PlayerPrefs.SetInt("change_mon", 0);
     }
   }
