@@ -511,18 +511,18 @@ using UnityEngine;
 		{
 			Label_Tower_Label.text = DataBaseScript.instance.Get_String_Mode(4)+ " "+NowStage_Tower[State_UI_BATTLE_5_MIDDLE];
 			Label_Tower_Difficult.text = "" +DataBaseScript.instance.Get_String_Difficult(State_UI_BATTLE_5_MIDDLE);
-			int ii = NowStage_Tower[State_UI_BATTLE_5_MIDDLE];
-			if(ii <= 0)
+			int _floor = NowStage_Tower[State_UI_BATTLE_5_MIDDLE];
+			if(_floor <= 0)
 			{
-				ii = 1;
+				_floor = 1;
 			}
 
-			int _get_gold = DataTableManager.Instance.refAdv_4[ii].STAGE_GETGOLD;
-			int _reward_cri_numb = DataTableManager.Instance.refAdv_4[ii].STAGE_CRI_INDEX;
-			int _get_cri = DataTableManager.Instance.refAdv_4[ii].STAGE_CRI_NUMB;
+			int _get_gold = DataTableManager.Instance.refAdv_4[_floor].STAGE_GETGOLD;
+			int _reward_cri_numb = DataTableManager.Instance.refAdv_4[_floor].STAGE_CRI_INDEX;
+			int _get_cri = DataTableManager.Instance.refAdv_4[_floor].STAGE_CRI_NUMB;
 
-			int _reward_egg_numb = DataTableManager.Instance.refAdv_4[ii].STAGE_EGG_INDEX;
-			int _get_egg = DataTableManager.Instance.refAdv_4[ii].STAGE_EGG_NUMB;
+			int _reward_egg_numb = DataTableManager.Instance.refAdv_4[_floor].STAGE_EGG_INDEX;
+			int _get_egg = DataTableManager.Instance.refAdv_4[_floor].STAGE_EGG_NUMB;
 
 
 			if(NowStage_Tower[State_UI_BATTLE_5_MIDDLE] <= NowCleared_Tower[State_UI_BATTLE_5_MIDDLE])
