@@ -288,20 +288,20 @@ public partial class GameScript_Lobby_RENVATEC : MonoBehaviour {
 				tier_ = 5;
 				break;
 			}
-			int i = DataBaseScript.instance.Get_Index_Draw_Mergemon_With_Type(DataBaseScript.instance.Draw_Rare_Normal(),tier_);
+			int mergemon_ = DataBaseScript.instance.Get_Index_Draw_Mergemon_With_Type(DataBaseScript.instance.Draw_Rare_Normal(),tier_);
 			Singleton<DataManager>.Instance.gameData.Rare_Egg[index_] -= 1;
-			if (!Singleton<DataManager>.Instance.gameData.MergeMon_Bool[i]) {
-				Singleton<DataManager>.Instance.gameData.MergeMon_Bool[i] = true;
-				Singleton<DataManager>.Instance.gameData.MergeMon_Grade[i] = 1;
+			if (!Singleton<DataManager>.Instance.gameData.MergeMon_Bool[mergemon_]) {
+				Singleton<DataManager>.Instance.gameData.MergeMon_Bool[mergemon_] = true;
+				Singleton<DataManager>.Instance.gameData.MergeMon_Grade[mergemon_] = 1;
 			} else {
-				Singleton<DataManager>.Instance.gameData.MergeMon_Have[i]++;
+				Singleton<DataManager>.Instance.gameData.MergeMon_Have[mergemon_]++;
 			}
 			instance.PlayerData_Save();
 			instance.SetUI();
 			instance.CloseUI();
 			GameObject GET_Mergemon = (GameObject) GameObject.Instantiate(EffectManager.instance.OB_GET_Mergemon_With_Egg);
 			int[] send_Arr_ = new int[2];
-			send_Arr_[0] = i;
+			send_Arr_[0] = mergemon_;
 			send_Arr_[1] = 1;
 			GET_Mergemon.SendMessage("GetMergemonData" , send_Arr_ , SendMessageOptions.DontRequireReceiver);
 			
@@ -456,20 +456,12 @@ public partial class GameScript_Lobby_RENVATEC : MonoBehaviour {
 	private void togo_Return()
 	{	
 		double[] reward_ = DataBaseScript.instance.Get_Return_Reward(GameScript_Lobby_Battle.instance.NowStage_Elemental,GameScript_Lobby_Battle.instance.NowStage);
-		double[] reward_2 = new double [6];
-		double reward_3_0 = reward_[0];
-		reward_2[0] = 0;
-		reward_2[1] = reward_[1];
-		reward_2[2] = reward_[2];
-		reward_2[3] = reward_[3];
-		reward_2[4] = reward_[4];
-		reward_2[5] = reward_[5];
-		GOLD			+= reward_3_0;
-		Elemental_Stone[1] += reward_2[1];
-		Elemental_Stone[2] += reward_2[2];
-		Elemental_Stone[3] += reward_2[3];
-		Elemental_Stone[4] += reward_2[4];
-		Elemental_Stone[5] += reward_2[5];
+		GOLD			+= reward_[0];
+		Elemental_Stone[1] += reward_[1];
+		Elemental_Stone[2] += reward_[2];
+		Elemental_Stone[3] += reward_[3];
+		Elemental_Stone[4] += reward_[4];
+		Elemental_Stone[5] += reward_[5];
 		PlayerData_Save();
 		
 		if(Singleton<DataManager>.Instance.gameData.Max_Stage[GameScript_Lobby_Battle.instance.NowStage_Elemental] <GameScript_Lobby_Battle.instance.NowStage)
@@ -488,21 +480,13 @@ public partial class GameScript_Lobby_RENVATEC : MonoBehaviour {
 		int cost_ = (int) reward_[6];
 		if(GEM>=cost_)
 		{
-			double[] reward_2 = new double [6];
-			double reward_3_0 = reward_[0];
-			reward_2[0] = 0;
-			reward_2[1] = reward_[1];
-			reward_2[2] = reward_[2];
-			reward_2[3] = reward_[3];
-			reward_2[4] = reward_[4];
-			reward_2[5] = reward_[5];
 			GEM -= cost_;
-			GOLD			+= reward_3_0*2f;
-			Elemental_Stone[1] += reward_2[1]*2f;
-			Elemental_Stone[2] += reward_2[2]*2f;
-			Elemental_Stone[3] += reward_2[3]*2f;
-			Elemental_Stone[4] += reward_2[4]*2f;
-			Elemental_Stone[5] += reward_2[5]*2f;
+			GOLD			+= reward_[0]*2f;
+			Elemental_Stone[1] += reward_[1]*2f;
+			Elemental_Stone[2] += reward_[2]*2f;
+			Elemental_Stone[3] += reward_[3]*2f;
+			Elemental_Stone[4] += reward_[4]*2f;
+			Elemental_Stone[5] += reward_[5]*2f;
 			PlayerData_Save();
 			
 			if(Singleton<DataManager>.Instance.gameData.Max_Stage[GameScript_Lobby_Battle.instance.NowStage_Elemental] <GameScript_Lobby_Battle.instance.NowStage)
@@ -714,12 +698,12 @@ public partial class GameScript_Lobby_RENVATEC : MonoBehaviour {
 			}
 			else
 			{
-				int temp_ =DataTableManager.Instance.refSkin[Index_Skin_Mix_4x_Array[i]].S_STAR;
+				int star_ =DataTableManager.Instance.refSkin[Index_Skin_Mix_4x_Array[i]].S_STAR;
 				
 				Ob_Skin_Mix_4x_Lock[i].SetActive(false);
 				Sprite_Skin_Mix_4x[i].spriteName = "c_"+Index_Skin_Mix_4x_Array[i];
-				Sprite_Skin_Mix_4x_Frame_Back[i].color = DataBaseScript.instance.Get_Color_By_Star(temp_);
-				Sprite_Skin_Mix_4x_Frame_Round[i].color = DataBaseScript.instance.Get_Color_By_Star(temp_);
+				Sprite_Skin_Mix_4x_Frame_Back[i].color = DataBaseScript.instance.Get_Color_By_Star(star_);
+				Sprite_Skin_Mix_4x_Frame_Round[i].color = DataBaseScript.instance.Get_Color_By_Star(star_);
 			}
 		}
 		if(Can_Mix_Skin_4x)
@@ -737,7 +721,7 @@ public partial class GameScript_Lobby_RENVATEC : MonoBehaviour {
 		
 		
 		
-		int temp_numb_ = 0;
+		int numb_ = 0;
 		for(int i = 0 ; i<44 ; i++)
 		{
 			Ob_Skin_Mix_44x_On[0].SetActive(true);
@@ -757,13 +741,13 @@ public partial class GameScript_Lobby_RENVATEC : MonoBehaviour {
 				Sprite_Skin_Mix_44x_Frame[1].color = DataBaseScript.instance.Get_Color_By_Star(star_);
 				
 				
-				temp_numb_++;
+				numb_++;
 				}
 			}
 		
 		
 		
-		Label_numb_Mix_44x.text = temp_numb_ +" / 44";
+		Label_numb_Mix_44x.text = numb_ +" / 44";
 		if(Can_Mix_Skin_44x)
 		{
 			this.FX_ON_Skin_Mix_44x.SetActive(true);
