@@ -571,16 +571,16 @@ public class GameScript_Adv_RENVATEC : MonoBehaviour {
 			OBUI_GET_ITEM_RUNE.SetActive(true);
 
 			int rare = DataTableManager.Instance.refRune[GetRune_Index].R_STAR;
-			int type = DataTableManager.Instance.refRune[GetRune_Index].R_GRADE;
-			int type_home = DataTableManager.Instance.refRune[GetRune_Index].R_AB_INDEX;
+			int grade = DataTableManager.Instance.refRune[GetRune_Index].R_GRADE;
+			int ab_type = DataTableManager.Instance.refRune[GetRune_Index].R_AB_INDEX;
 			int kind = DataTableManager.Instance.refRune[GetRune_Index].R_TYPE;
-			Sprite_Get_Rune.spriteName = "r_"+kind+"_"+type_home;
+			Sprite_Get_Rune.spriteName = "r_"+kind+"_"+ab_type;
 			Sprite_Flame_Get_Rune[0].color = DataBaseScript.instance.Get_Color_Elemental_By_Numb(kind);
 			Sprite_Flame_Get_Rune[1].color = DataBaseScript.instance.Get_Color_Elemental_By_Numb(kind);
 			Sprite_Glow_Get_Rune.color = DataBaseScript.instance.Get_Color_Elemental_By_Numb(kind);
 			OB_Star_Get_Rune.SendMessage("SetStar", rare, SendMessageOptions.DontRequireReceiver);
-			Label_Rare_Rune.text = ""+DataBaseScript.instance.Get_Name_Rare(type);
-			Label_Rare_Rune.color = DataBaseScript.instance.Get_Color_By_Star(type);
+			Label_Rare_Rune.text = ""+DataBaseScript.instance.Get_Name_Rare(grade);
+			Label_Rare_Rune.color = DataBaseScript.instance.Get_Color_By_Star(grade);
 		}else{
 			OBUI_GET_ITEM_RUNE.SetActive(false);
 		}
@@ -615,66 +615,66 @@ public class GameScript_Adv_RENVATEC : MonoBehaviour {
 	}
 
 	void SetPosition_Get_Item(){
-		int num = 0;
-		int s_num = 0;
+		int item_count = 0;
+		int column = 0;
 		if(GetGold > 0){
-			s_num = num;
-			OBUI_GET_POS_SETTING[0].transform.localPosition = new Vector3(-230+(115*s_num), 105, 0);
-			num++;
+			column = item_count;
+			OBUI_GET_POS_SETTING[0].transform.localPosition = new Vector3(-230+(115*column), 105, 0);
+			item_count++;
 		}
 		if(GetRuby > 0){
-			s_num = num;
-			OBUI_GET_POS_SETTING[1].transform.localPosition = new Vector3(-230+(115*s_num), 105, 0);
-			num++;
+			column = item_count;
+			OBUI_GET_POS_SETTING[1].transform.localPosition = new Vector3(-230+(115*column), 105, 0);
+			item_count++;
 		}
 		if(GetCristal_3 > 0){
-			s_num = num;
-			OBUI_GET_POS_SETTING[2].transform.localPosition = new Vector3(-230+(115*s_num), 105, 0);
-			num++;
+			column = item_count;
+			OBUI_GET_POS_SETTING[2].transform.localPosition = new Vector3(-230+(115*column), 105, 0);
+			item_count++;
 		}
 		if(GetCristal_4 > 0){
-			s_num = num;
-			OBUI_GET_POS_SETTING[3].transform.localPosition = new Vector3(-230+(115*s_num), 105, 0);
-			num++;
+			column = item_count;
+			OBUI_GET_POS_SETTING[3].transform.localPosition = new Vector3(-230+(115*column), 105, 0);
+			item_count++;
 		}
 		if(GetCristal_5 > 0){
-			s_num = num;
-			OBUI_GET_POS_SETTING[4].transform.localPosition = new Vector3(-230+(115*s_num), 105, 0);
-			num++;
+			column = item_count;
+			OBUI_GET_POS_SETTING[4].transform.localPosition = new Vector3(-230+(115*column), 105, 0);
+			item_count++;
 		}
 
 
 
 		if(GetMergemon_Index != 0){
-			s_num = num;
-			if(s_num > 4){
-				s_num = s_num - 5;
-				OBUI_GET_POS_SETTING[5].transform.localPosition = new Vector3(-230+(115*s_num), -5, 0);
+			column = item_count;
+			if(column > 4){
+				column = column - 5;
+				OBUI_GET_POS_SETTING[5].transform.localPosition = new Vector3(-230+(115*column), -5, 0);
 			}else{
-				OBUI_GET_POS_SETTING[5].transform.localPosition = new Vector3(-230+(115*s_num), 105, 0);
+				OBUI_GET_POS_SETTING[5].transform.localPosition = new Vector3(-230+(115*column), 105, 0);
 			}
-			num++;
+			item_count++;
 		}
 		if(get_eggs_bool){
-			s_num = num;
-			if(s_num > 4){
-				s_num = s_num - 5;
-				OBUI_GET_POS_SETTING[6].transform.localPosition = new Vector3(-230+(115*s_num), -5, 0);
+			column = item_count;
+			if(column > 4){
+				column = column - 5;
+				OBUI_GET_POS_SETTING[6].transform.localPosition = new Vector3(-230+(115*column), -5, 0);
 			}else{
-				OBUI_GET_POS_SETTING[6].transform.localPosition = new Vector3(-230+(115*s_num), 105, 0);
+				OBUI_GET_POS_SETTING[6].transform.localPosition = new Vector3(-230+(115*column), 105, 0);
 			}
-			num++;
+			item_count++;
 		}
 
 		if(GetRune_Index != 0){
-			s_num = num;
-			if(s_num > 4){
-				s_num = s_num - 5;
-				OBUI_GET_POS_SETTING[7].transform.localPosition = new Vector3(-230+(115*s_num), -5, 0);
+			column = item_count;
+			if(column > 4){
+				column = column - 5;
+				OBUI_GET_POS_SETTING[7].transform.localPosition = new Vector3(-230+(115*column), -5, 0);
 			}else{
-				OBUI_GET_POS_SETTING[7].transform.localPosition = new Vector3(-230+(115*s_num), 105, 0);
+				OBUI_GET_POS_SETTING[7].transform.localPosition = new Vector3(-230+(115*column), 105, 0);
 			}
-			num++;
+			item_count++;
 
 		}
 	}
