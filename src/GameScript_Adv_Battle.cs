@@ -399,7 +399,7 @@ public class GameScript_Adv_Battle : MonoBehaviour
                 // CRISTAL 
                 float Rand_For_Cri = UnityEngine.Random.Range(0, 100.0f);
 
-                float Plus_Cri = (((float)DataBaseScript.instance.Persent_Cristal_Drop()) * GET_MAP_ITEM_PLUS_PERSENT) * 0.01f;
+                float Plus_Cri = (DataBaseScript.instance.Persent_Cristal_Drop() * GET_MAP_ITEM_PLUS_PERSENT) * 0.01f;
 
                 if (DataBaseScript.instance.Persent_Cristal_Drop() + Plus_Cri >= Rand_For_Cri)
                     GET_CRISTAL_3 = 1;
@@ -454,7 +454,7 @@ public class GameScript_Adv_Battle : MonoBehaviour
 
                 float Rand_For_Rune_01 = UnityEngine.Random.Range(0, 100.0f);
 
-                float Plus_Rune_01 = (((float)GET_RUNE_PERSENT) * GET_MAP_ITEM_PLUS_PERSENT) * 0.01f;
+                float Plus_Rune_01 = (GET_RUNE_PERSENT * GET_MAP_ITEM_PLUS_PERSENT) * 0.01f;
 
                 if (GET_RUNE_PERSENT + Plus_Rune_01 >= Rand_For_Rune_01)
                 {
@@ -468,7 +468,7 @@ public class GameScript_Adv_Battle : MonoBehaviour
                 // CRISTAL 
                 float Rand_For_Cri_01 = UnityEngine.Random.Range(0, 100.0f);
 
-                float Plus_Cri_01 = (((float)DataBaseScript.instance.Persent_Cristal_Drop()) * GET_MAP_ITEM_PLUS_PERSENT) * 0.01f;
+                float Plus_Cri_01 = (DataBaseScript.instance.Persent_Cristal_Drop() * GET_MAP_ITEM_PLUS_PERSENT) * 0.01f;
 
                 if (DataBaseScript.instance.Persent_Cristal_Drop() + Plus_Cri_01 >= Rand_For_Cri_01)
                     GET_CRISTAL_3 = 1;
@@ -523,7 +523,7 @@ public class GameScript_Adv_Battle : MonoBehaviour
 
                 float Rand_For_Rune_02 = UnityEngine.Random.Range(0, 100.0f);
 
-                float Plus_Rune_02 = (((float)GET_RUNE_PERSENT) * GET_MAP_ITEM_PLUS_PERSENT) * 0.01f;
+                float Plus_Rune_02 = (GET_RUNE_PERSENT * GET_MAP_ITEM_PLUS_PERSENT) * 0.01f;
 
                 if (GET_RUNE_PERSENT + Plus_Rune_02 >= Rand_For_Rune_02)
                 {
@@ -538,7 +538,7 @@ public class GameScript_Adv_Battle : MonoBehaviour
                 // CRISTAL 
                 float Rand_For_Cri_02 = UnityEngine.Random.Range(0, 100.0f);
 
-                float Plus_Cri_02 = (((float)DataBaseScript.instance.Persent_Cristal_Drop()) * GET_MAP_ITEM_PLUS_PERSENT) * 0.01f;
+                float Plus_Cri_02 = (DataBaseScript.instance.Persent_Cristal_Drop() * GET_MAP_ITEM_PLUS_PERSENT) * 0.01f;
 
                 if (DataBaseScript.instance.Persent_Cristal_Drop() + Plus_Cri_02 >= Rand_For_Cri_02)
                     GET_CRISTAL_3 = 1;
@@ -666,7 +666,7 @@ public class GameScript_Adv_Battle : MonoBehaviour
     {
         Vector3 Pos_Result01 = new Vector3(0,0,0);       
         
-        float Pos_Y = 1 + ((0.3f * (float)Rand_Depth_) * -1);
+        float Pos_Y = 1 + ((0.3f * Rand_Depth_) * -1);
         float Pos_X = Pos_P_MM.position.x;
 
         Pos_Result01 = new Vector3(Pos_X, Pos_Y, 0);
@@ -762,7 +762,7 @@ public class GameScript_Adv_Battle : MonoBehaviour
 
         int Rand_Depth_in = UnityEngine.Random.Range(-5, 1);
 
-        float Pos_Y = 1 + ((0.3f * (float)Rand_Depth_in) * -1);
+        float Pos_Y = 1 + ((0.3f * Rand_Depth_in) * -1);
         float Pos_X = Pos_E_MM.position.x;
 
         Pos_Result01 = new Vector3(Pos_X,Pos_Y, 0);
@@ -783,7 +783,7 @@ public class GameScript_Adv_Battle : MonoBehaviour
 
         int Rand_Depth_in = -2;
 
-        float Pos_Y = 1 + ((0.3f * (float)Rand_Depth_in) * -1);
+        float Pos_Y = 1 + ((0.3f * Rand_Depth_in) * -1);
         float Pos_X = Pos_E_MM.position.x;
 
         Pos_Result01 = new Vector3(Pos_X, Pos_Y, 0);
@@ -804,7 +804,7 @@ public class GameScript_Adv_Battle : MonoBehaviour
 
         int Rand_Depth_in = UnityEngine.Random.Range(-5, 1);
 
-        float Pos_Y = 1 + ((0.3f * (float)Rand_Depth_in) * -1);
+        float Pos_Y = 1 + ((0.3f * Rand_Depth_in) * -1);
         float Pos_X = Pos_E_MM_Tower.position.x;
 
         Pos_Result01 = new Vector3(Pos_X, Pos_Y, 0);
@@ -829,7 +829,7 @@ public class GameScript_Adv_Battle : MonoBehaviour
         
         int Rand_Depth_in = UnityEngine.Random.Range(-5, 1);
 
-        float Pos_Y = 1 + ((0.3f * (float)Rand_Depth_in) * -1);
+        float Pos_Y = 1 + ((0.3f * Rand_Depth_in) * -1);
         float Pos_X = Pos_E_MM.position.x;
 
         Pos_Result01 = new Vector3(Pos_X, Pos_Y, 0);
@@ -849,7 +849,7 @@ public class GameScript_Adv_Battle : MonoBehaviour
         Vector3 Pos_Result01 = new Vector3(0, 0, 0);     
         int Rand_Depth_in = -6;
 
-        float Pos_Y = 1 + ((0.3f * (float)Rand_Depth_in) * -1);
+        float Pos_Y = 1 + ((0.3f * Rand_Depth_in) * -1);
         float Pos_X = Pos_E_MM.position.x;
 
         Pos_Result01 = new Vector3(Pos_X, Pos_Y, 0);
@@ -870,7 +870,7 @@ public class GameScript_Adv_Battle : MonoBehaviour
 
         int Rand_Depth_in = UnityEngine.Random.Range(-5, 1);
 
-        float Pos_Y = 1 + ((0.3f * (float)Rand_Depth_in) * -1);
+        float Pos_Y = 1 + ((0.3f * Rand_Depth_in) * -1);
         float Pos_X = Pos_E_MM.position.x;
 
         Pos_Result01 = new Vector3(Pos_X, Pos_Y, 0);
@@ -890,7 +890,7 @@ public class GameScript_Adv_Battle : MonoBehaviour
         Vector3 Pos_Result01 = new Vector3(0, 0, 0);
         int Rand_Depth_in = -6;
 
-        float Pos_Y = 1 + ((0.3f * (float)Rand_Depth_in) * -1);
+        float Pos_Y = 1 + ((0.3f * Rand_Depth_in) * -1);
         float Pos_X = Pos_E_MM.position.x;
 
         Pos_Result01 = new Vector3(Pos_X, Pos_Y, 0);
@@ -1091,7 +1091,7 @@ public class GameScript_Adv_Battle : MonoBehaviour
             {
                 OB_MM_RARE_SKILL[i].SetActive(true);
 
-                Skill_MM_Rare_Float[i] = (float)INS_OB_IN_PLAYERMM_RARE_Compo[i].SKILL_P_STREAM / (float)INS_OB_IN_PLAYERMM_RARE_Compo[i].SKILL_P_PERSENT;
+                Skill_MM_Rare_Float[i] = INS_OB_IN_PLAYERMM_RARE_Compo[i].SKILL_P_STREAM / INS_OB_IN_PLAYERMM_RARE_Compo[i].SKILL_P_PERSENT;
 
                 Bar_MM_RARE_SKILL[i].value = Skill_MM_Rare_Float[i];
 
