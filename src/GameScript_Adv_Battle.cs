@@ -155,8 +155,7 @@ public class GameScript_Adv_Battle : MonoBehaviour
 
     void Start()
     {
-        int Get_This_ = Singleton<DataManager>.Instance.gameData.Selected_Trainer;
-        SetSkin(Get_This_);
+        SetSkin(Singleton<DataManager>.Instance.gameData.Selected_Trainer);
 
         ////////////////////
         // 보스전 적 장착

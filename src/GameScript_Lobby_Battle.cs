@@ -101,8 +101,7 @@ public class GameScript_Lobby_Battle : MonoBehaviour
         instance = this;
         NowStage_Elemental=Singleton<DataManager>.Instance.gameData.NOW_STAGE_ELEMENTAL;
 
-        int Data_Selected_Trainer = Singleton<DataManager>.Instance.gameData.Selected_Trainer;
-        SetSkin(Data_Selected_Trainer);
+        SetSkin(Singleton<DataManager>.Instance.gameData.Selected_Trainer);
     }
 
     // Use this for initialization
@@ -733,8 +732,7 @@ public class GameScript_Lobby_Battle : MonoBehaviour
                     GameScript_Lobby_RENVATEC.instance.SetUI();
 
                     int get_addplusstage_ = DataBaseScript.instance.GetData_FastMove_PlusStage(getint_);
-                    int Current_Stage = NowStage + get_addplusstage_;
-                    GameScript_Lobby_RENVATEC.instance.NOW_STAGE =Current_Stage;
+                    GameScript_Lobby_RENVATEC.instance.NOW_STAGE =NowStage + get_addplusstage_;
 
                     GameScript_Lobby_RENVATEC.instance.Ticket_FastMove--;
 
@@ -745,14 +743,12 @@ public class GameScript_Lobby_Battle : MonoBehaviour
                 }
                 else
                 {
-                    string g = string.Empty + DataTableManager.Instance.GetLanguageData(575);
-                    UIEF_W_Script.instance.TextUP(g, Color.red);
+                    UIEF_W_Script.instance.TextUP(string.Empty + DataTableManager.Instance.GetLanguageData(575), Color.red);
                 }
             }
             else
             {
-                string g = string.Empty + DataTableManager.Instance.GetLanguageData(581);
-                UIEF_W_Script.instance.TextUP(g, Color.red);
+                UIEF_W_Script.instance.TextUP(string.Empty + DataTableManager.Instance.GetLanguageData(581), Color.red);
             }
         }
     }
