@@ -167,7 +167,7 @@ public class GameScript_Lobby_Battle : MonoBehaviour
             else
             {
                 Csv_Stage = NowStage % 100;
-                LV_PLUS = (int)(NowStage / 100) * 300;
+                LV_PLUS = (NowStage / 100) * 300;
             }
         }
         
