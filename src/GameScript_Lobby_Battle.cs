@@ -428,9 +428,9 @@ public class GameScript_Lobby_Battle : MonoBehaviour
     {
 
         Vector3 Point_to_ins = new Vector3(0, 0, 0);
-        float depth_depth = 1.0f + (0.3f * Rand_Depth_) * -1;
+        float y_set = 1.0f + (0.3f * Rand_Depth_) * -1;
         float x_set = Pos_P_MM.position.x;
-        Point_to_ins = new Vector3(x_set, depth_depth, 0);
+        Point_to_ins = new Vector3(x_set, y_set, 0);
 
         INS_OB_IN_PLAYERMM_RARE[egg_numb] = Instantiate(ItemManager.instance.OB_PLAYER_MERGEMON[index_], Point_to_ins, this.transform.rotation) as GameObject;
         INS_OB_IN_PLAYERMM_RARE[egg_numb].SendMessage("Set_Depth", Rand_Depth_, SendMessageOptions.DontRequireReceiver);
@@ -449,9 +449,9 @@ public class GameScript_Lobby_Battle : MonoBehaviour
 
         Vector3 Point_to_ins = new Vector3(0, 0, 0);
         int RandDepth_ = Random.Range(-5, 0+1);
-        float depth_depth = 1.0f + (0.3f * RandDepth_) * -1;
+        float y_set = 1.0f + (0.3f * RandDepth_) * -1;
         float x_set = Pos_P_MM.position.x;
-        Point_to_ins = new Vector3(x_set, depth_depth, 0);
+        Point_to_ins = new Vector3(x_set, y_set, 0);
 
         INS_OB_IN_PLAYERMM[INS_INT_OB_IN_PLAYERMM] = Instantiate(ItemManager.instance.OB_PLAYER_MERGEMON[index_], Point_to_ins, this.transform.rotation) as GameObject;
         INS_OB_IN_PLAYERMM[INS_INT_OB_IN_PLAYERMM].SendMessage("Set_Depth", RandDepth_, SendMessageOptions.DontRequireReceiver);
@@ -504,9 +504,9 @@ public class GameScript_Lobby_Battle : MonoBehaviour
 
         Vector3 Point_to_ins = new Vector3(0, 0, 0);
         int RandDepth_ = Random.Range(-5, 0 + 1);
-        float depth_depth = 1.0f + (0.3f * RandDepth_) * -1;
+        float y_set = 1.0f + (0.3f * RandDepth_) * -1;
         float x_set = Pos_E_MM.position.x;
-        Point_to_ins = new Vector3(x_set, depth_depth, 0);
+        Point_to_ins = new Vector3(x_set, y_set, 0);
 
         INS_OB_IN_ENEMYMM[INS_INT_OB_IN_ENEMYMM] = Instantiate(ItemManager.instance.OB_ENEMY_MERGEMON[index_], Point_to_ins, this.transform.rotation) as GameObject;
         INS_OB_IN_ENEMYMM[INS_INT_OB_IN_ENEMYMM].SendMessage("Set_Depth", RandDepth_, SendMessageOptions.DontRequireReceiver);
@@ -521,9 +521,9 @@ public class GameScript_Lobby_Battle : MonoBehaviour
 
         Vector3 Point_to_ins = new Vector3(0, 0, 0);
         int RandDepth_ = -3;
-        float depth_depth = 1.0f + (0.3f * RandDepth_) * -1;
+        float y_set = 1.0f + (0.3f * RandDepth_) * -1;
         float x_set = Pos_E_MM.position.x;
-        Point_to_ins = new Vector3(x_set, depth_depth, 0);
+        Point_to_ins = new Vector3(x_set, y_set, 0);
 
         INS_OB_IN_ENEMYMM_BOSS = Instantiate(ItemManager.instance.OB_BOSS_ENEMY_MERGEMON[index_], Point_to_ins, this.transform.rotation) as GameObject;
         INS_OB_IN_ENEMYMM_BOSS.SendMessage("Set_Depth", RandDepth_, SendMessageOptions.DontRequireReceiver);
@@ -720,8 +720,8 @@ public class GameScript_Lobby_Battle : MonoBehaviour
         {
             
 
-            int getint_ =Singleton<DataManager>.Instance.gameData.Max_Stage[NowStage_Elemental] - NowStage;
-            if (getint_ > 1)
+            int stage_gap_ =Singleton<DataManager>.Instance.gameData.Max_Stage[NowStage_Elemental] - NowStage;
+            if (stage_gap_ > 1)
             {
                 if (InBattle && GameScript_Lobby_RENVATEC.instance.State_All == 0)
                 {
@@ -731,7 +731,7 @@ public class GameScript_Lobby_Battle : MonoBehaviour
 
                     GameScript_Lobby_RENVATEC.instance.SetUI();
 
-                    int get_addplusstage_ = DataBaseScript.instance.GetData_FastMove_PlusStage(getint_);
+                    int get_addplusstage_ = DataBaseScript.instance.GetData_FastMove_PlusStage(stage_gap_);
                     GameScript_Lobby_RENVATEC.instance.NOW_STAGE =NowStage + get_addplusstage_;
 
                     GameScript_Lobby_RENVATEC.instance.Ticket_FastMove--;
