@@ -155,8 +155,7 @@ public class GameScript_Adv_Battle : MonoBehaviour
 
     void Start()
     {
-        int Get_This_ = Singleton<DataManager>.Instance.gameData.Selected_Trainer;
-        SetSkin(Get_This_);
+        SetSkin(Singleton<DataManager>.Instance.gameData.Selected_Trainer);
 
         ////////////////////
         // 보스전 적 장착
@@ -399,7 +398,7 @@ public class GameScript_Adv_Battle : MonoBehaviour
                 // CRISTAL 
                 float Rand_For_Cri = UnityEngine.Random.Range(0, 100.0f);
 
-                float Plus_Cri = (((float)DataBaseScript.instance.Persent_Cristal_Drop()) * GET_MAP_ITEM_PLUS_PERSENT) * 0.01f;
+                float Plus_Cri = (DataBaseScript.instance.Persent_Cristal_Drop() * GET_MAP_ITEM_PLUS_PERSENT) * 0.01f;
 
                 if (DataBaseScript.instance.Persent_Cristal_Drop() + Plus_Cri >= Rand_For_Cri)
                     GET_CRISTAL_3 = 1;
@@ -454,7 +453,7 @@ public class GameScript_Adv_Battle : MonoBehaviour
 
                 float Rand_For_Rune_01 = UnityEngine.Random.Range(0, 100.0f);
 
-                float Plus_Rune_01 = (((float)GET_RUNE_PERSENT) * GET_MAP_ITEM_PLUS_PERSENT) * 0.01f;
+                float Plus_Rune_01 = (GET_RUNE_PERSENT * GET_MAP_ITEM_PLUS_PERSENT) * 0.01f;
 
                 if (GET_RUNE_PERSENT + Plus_Rune_01 >= Rand_For_Rune_01)
                 {
@@ -468,7 +467,7 @@ public class GameScript_Adv_Battle : MonoBehaviour
                 // CRISTAL 
                 float Rand_For_Cri_01 = UnityEngine.Random.Range(0, 100.0f);
 
-                float Plus_Cri_01 = (((float)DataBaseScript.instance.Persent_Cristal_Drop()) * GET_MAP_ITEM_PLUS_PERSENT) * 0.01f;
+                float Plus_Cri_01 = (DataBaseScript.instance.Persent_Cristal_Drop() * GET_MAP_ITEM_PLUS_PERSENT) * 0.01f;
 
                 if (DataBaseScript.instance.Persent_Cristal_Drop() + Plus_Cri_01 >= Rand_For_Cri_01)
                     GET_CRISTAL_3 = 1;
@@ -523,7 +522,7 @@ public class GameScript_Adv_Battle : MonoBehaviour
 
                 float Rand_For_Rune_02 = UnityEngine.Random.Range(0, 100.0f);
 
-                float Plus_Rune_02 = (((float)GET_RUNE_PERSENT) * GET_MAP_ITEM_PLUS_PERSENT) * 0.01f;
+                float Plus_Rune_02 = (GET_RUNE_PERSENT * GET_MAP_ITEM_PLUS_PERSENT) * 0.01f;
 
                 if (GET_RUNE_PERSENT + Plus_Rune_02 >= Rand_For_Rune_02)
                 {
@@ -538,7 +537,7 @@ public class GameScript_Adv_Battle : MonoBehaviour
                 // CRISTAL 
                 float Rand_For_Cri_02 = UnityEngine.Random.Range(0, 100.0f);
 
-                float Plus_Cri_02 = (((float)DataBaseScript.instance.Persent_Cristal_Drop()) * GET_MAP_ITEM_PLUS_PERSENT) * 0.01f;
+                float Plus_Cri_02 = (DataBaseScript.instance.Persent_Cristal_Drop() * GET_MAP_ITEM_PLUS_PERSENT) * 0.01f;
 
                 if (DataBaseScript.instance.Persent_Cristal_Drop() + Plus_Cri_02 >= Rand_For_Cri_02)
                     GET_CRISTAL_3 = 1;
@@ -666,7 +665,7 @@ public class GameScript_Adv_Battle : MonoBehaviour
     {
         Vector3 Pos_Result01 = new Vector3(0,0,0);       
         
-        float Pos_Y = 1 + ((0.3f * (float)Rand_Depth_) * -1);
+        float Pos_Y = 1 + ((0.3f * Rand_Depth_) * -1);
         float Pos_X = Pos_P_MM.position.x;
 
         Pos_Result01 = new Vector3(Pos_X, Pos_Y, 0);
@@ -762,7 +761,7 @@ public class GameScript_Adv_Battle : MonoBehaviour
 
         int Rand_Depth_in = UnityEngine.Random.Range(-5, 1);
 
-        float Pos_Y = 1 + ((0.3f * (float)Rand_Depth_in) * -1);
+        float Pos_Y = 1 + ((0.3f * Rand_Depth_in) * -1);
         float Pos_X = Pos_E_MM.position.x;
 
         Pos_Result01 = new Vector3(Pos_X,Pos_Y, 0);
@@ -783,7 +782,7 @@ public class GameScript_Adv_Battle : MonoBehaviour
 
         int Rand_Depth_in = -2;
 
-        float Pos_Y = 1 + ((0.3f * (float)Rand_Depth_in) * -1);
+        float Pos_Y = 1 + ((0.3f * Rand_Depth_in) * -1);
         float Pos_X = Pos_E_MM.position.x;
 
         Pos_Result01 = new Vector3(Pos_X, Pos_Y, 0);
@@ -804,7 +803,7 @@ public class GameScript_Adv_Battle : MonoBehaviour
 
         int Rand_Depth_in = UnityEngine.Random.Range(-5, 1);
 
-        float Pos_Y = 1 + ((0.3f * (float)Rand_Depth_in) * -1);
+        float Pos_Y = 1 + ((0.3f * Rand_Depth_in) * -1);
         float Pos_X = Pos_E_MM_Tower.position.x;
 
         Pos_Result01 = new Vector3(Pos_X, Pos_Y, 0);
@@ -829,7 +828,7 @@ public class GameScript_Adv_Battle : MonoBehaviour
         
         int Rand_Depth_in = UnityEngine.Random.Range(-5, 1);
 
-        float Pos_Y = 1 + ((0.3f * (float)Rand_Depth_in) * -1);
+        float Pos_Y = 1 + ((0.3f * Rand_Depth_in) * -1);
         float Pos_X = Pos_E_MM.position.x;
 
         Pos_Result01 = new Vector3(Pos_X, Pos_Y, 0);
@@ -849,7 +848,7 @@ public class GameScript_Adv_Battle : MonoBehaviour
         Vector3 Pos_Result01 = new Vector3(0, 0, 0);     
         int Rand_Depth_in = -6;
 
-        float Pos_Y = 1 + ((0.3f * (float)Rand_Depth_in) * -1);
+        float Pos_Y = 1 + ((0.3f * Rand_Depth_in) * -1);
         float Pos_X = Pos_E_MM.position.x;
 
         Pos_Result01 = new Vector3(Pos_X, Pos_Y, 0);
@@ -870,7 +869,7 @@ public class GameScript_Adv_Battle : MonoBehaviour
 
         int Rand_Depth_in = UnityEngine.Random.Range(-5, 1);
 
-        float Pos_Y = 1 + ((0.3f * (float)Rand_Depth_in) * -1);
+        float Pos_Y = 1 + ((0.3f * Rand_Depth_in) * -1);
         float Pos_X = Pos_E_MM.position.x;
 
         Pos_Result01 = new Vector3(Pos_X, Pos_Y, 0);
@@ -890,7 +889,7 @@ public class GameScript_Adv_Battle : MonoBehaviour
         Vector3 Pos_Result01 = new Vector3(0, 0, 0);
         int Rand_Depth_in = -6;
 
-        float Pos_Y = 1 + ((0.3f * (float)Rand_Depth_in) * -1);
+        float Pos_Y = 1 + ((0.3f * Rand_Depth_in) * -1);
         float Pos_X = Pos_E_MM.position.x;
 
         Pos_Result01 = new Vector3(Pos_X, Pos_Y, 0);
@@ -1091,7 +1090,7 @@ public class GameScript_Adv_Battle : MonoBehaviour
             {
                 OB_MM_RARE_SKILL[i].SetActive(true);
 
-                Skill_MM_Rare_Float[i] = (float)INS_OB_IN_PLAYERMM_RARE_Compo[i].SKILL_P_STREAM / (float)INS_OB_IN_PLAYERMM_RARE_Compo[i].SKILL_P_PERSENT;
+                Skill_MM_Rare_Float[i] = INS_OB_IN_PLAYERMM_RARE_Compo[i].SKILL_P_STREAM / INS_OB_IN_PLAYERMM_RARE_Compo[i].SKILL_P_PERSENT;
 
                 Bar_MM_RARE_SKILL[i].value = Skill_MM_Rare_Float[i];
 
