@@ -83,12 +83,12 @@ public class Game_Option : MonoBehaviour
         Maxstage [5]= Singleton<DataManager>.Instance.gameData.Max_Stage [5];
 
         SocialManager.instance.RankEnd(0, (int)teampower);
-        SocialManager.instance.RankEnd(1, (int)PlayerLv);
-        SocialManager.instance.RankEnd(2, (int)Maxstage[1]);
-        SocialManager.instance.RankEnd(3, (int)Maxstage[2]);
-        SocialManager.instance.RankEnd(4, (int)Maxstage[3]);
-        SocialManager.instance.RankEnd(5, (int)Maxstage[4]);
-        SocialManager.instance.RankEnd(6, (int)Maxstage[5]);
+        SocialManager.instance.RankEnd(1, PlayerLv);
+        SocialManager.instance.RankEnd(2, Maxstage[1]);
+        SocialManager.instance.RankEnd(3, Maxstage[2]);
+        SocialManager.instance.RankEnd(4, Maxstage[3]);
+        SocialManager.instance.RankEnd(5, Maxstage[4]);
+        SocialManager.instance.RankEnd(6, Maxstage[5]);
     }
 	void DownURL ()
 	{
