@@ -321,13 +321,13 @@ public class Shop_Script : MonoBehaviour
 
     void Check_Time_Stream()//시간 체크
     {
-        LABEL_TIME_SKIN_VIDEO.text = "" + DataBaseScript.instance.SecondToTime((int)DataStreamManager.instance.TimeBuff[1]);
-        LABEL_TIME_SKIN_GOLD.text = "" + DataBaseScript.instance.SecondToTime((int)DataStreamManager.instance.TimeBuff[2]);
-        LABEL_TIME_SKIN_GOLD_11X.text = "" + DataBaseScript.instance.SecondToTime((int)DataStreamManager.instance.TimeBuff[5]);
+        LABEL_TIME_SKIN_VIDEO.text = "" + DataBaseScript.instance.SecondToTime(DataStreamManager.instance.TimeBuff[1]);
+        LABEL_TIME_SKIN_GOLD.text = "" + DataBaseScript.instance.SecondToTime(DataStreamManager.instance.TimeBuff[2]);
+        LABEL_TIME_SKIN_GOLD_11X.text = "" + DataBaseScript.instance.SecondToTime(DataStreamManager.instance.TimeBuff[5]);
 
-        LABEL_TIME_FREE_0.text = "" + DataBaseScript.instance.SecondToTime((int)DataStreamManager.instance.TimeBuff[0]);
-        LABEL_TIME_FREE_3.text = "" + DataBaseScript.instance.SecondToTime((int)DataStreamManager.instance.TimeBuff[3]);
-        LABEL_TIME_FREE_4.text = "" + DataBaseScript.instance.SecondToTime((int)DataStreamManager.instance.TimeBuff[4]);
+        LABEL_TIME_FREE_0.text = "" + DataBaseScript.instance.SecondToTime(DataStreamManager.instance.TimeBuff[0]);
+        LABEL_TIME_FREE_3.text = "" + DataBaseScript.instance.SecondToTime(DataStreamManager.instance.TimeBuff[3]);
+        LABEL_TIME_FREE_4.text = "" + DataBaseScript.instance.SecondToTime(DataStreamManager.instance.TimeBuff[4]);
     }
 
     public void Clicked_Chest()//가방 클릭
