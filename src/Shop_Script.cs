@@ -518,9 +518,7 @@ public class Shop_Script : MonoBehaviour
             {
                 UIEF_W_Script.instance.Make_UI_Effect(0);
 
-                int M_INDEX = mm_index_;
-
-                GameScript_Lobby_RENVATEC.instance.Make_Merge_Mon_Direct_Tier(M_INDEX);
+                GameScript_Lobby_RENVATEC.instance.Make_Merge_Mon_Direct_Tier(mm_index_);
 
                 GameScript_Lobby_RENVATEC.instance.GEM -= NEED_GEM;
 
@@ -559,9 +557,7 @@ public class Shop_Script : MonoBehaviour
             {
                 UIEF_W_Script.instance.Make_UI_Effect(0);
 
-                int M_INDEX = mm_index_;
-
-                GameScript_Lobby_RENVATEC.instance.Make_Merge_Mon_Direct_Tier(M_INDEX);
+                GameScript_Lobby_RENVATEC.instance.Make_Merge_Mon_Direct_Tier(mm_index_);
 
                 GameScript_Lobby_RENVATEC.instance.MILEAGE -= NEED_GEM;
 
