@@ -548,9 +548,9 @@ public class Shop_Script : MonoBehaviour
 
     void buy_mat_mergemon_mileage(int mm_index_)
     {
-        int NEED_GEM = DataBaseScript.instance.Need_Price_Buy_Mergemon_Mat(mm_index_);
+        int NEED_MILEAGE = DataBaseScript.instance.Need_Price_Buy_Mergemon_Mat(mm_index_);
 
-        if (GameScript_Lobby_RENVATEC.instance.MILEAGE >= NEED_GEM)
+        if (GameScript_Lobby_RENVATEC.instance.MILEAGE >= NEED_MILEAGE)
         {
 
             if (GameScript_Lobby_RENVATEC.instance.Can_Possible_Make())
@@ -559,7 +559,7 @@ public class Shop_Script : MonoBehaviour
 
                 GameScript_Lobby_RENVATEC.instance.Make_Merge_Mon_Direct_Tier(mm_index_);
 
-                GameScript_Lobby_RENVATEC.instance.MILEAGE -= NEED_GEM;
+                GameScript_Lobby_RENVATEC.instance.MILEAGE -= NEED_MILEAGE;
 
 
                 GameScript_Lobby_RENVATEC.instance.PlayerData_Save();
@@ -587,9 +587,9 @@ public class Shop_Script : MonoBehaviour
     void buy_rare_mergemon_mileage(int mm_index_)
     {
         int RARE_STAR = DataTableManager.Instance.refMergemon[mm_index_].MM_RARE;
-        int NEED_GEM = DataBaseScript.instance.Need_Price_Buy_Mergemon_Rare_Mileage(RARE_STAR);
+        int NEED_MILEAGE = DataBaseScript.instance.Need_Price_Buy_Mergemon_Rare_Mileage(RARE_STAR);
 
-        if (GameScript_Lobby_RENVATEC.instance.MILEAGE >= NEED_GEM)
+        if (GameScript_Lobby_RENVATEC.instance.MILEAGE >= NEED_MILEAGE)
         {
             UIEF_W_Script.instance.Make_UI_Effect(0);
 
@@ -612,7 +612,7 @@ public class Shop_Script : MonoBehaviour
             GET_MERGEMON.SendMessage("GetMergemonData", Plus_Mergemon, SendMessageOptions.RequireReceiver);
 
 
-            GameScript_Lobby_RENVATEC.instance.MILEAGE -= NEED_GEM;
+            GameScript_Lobby_RENVATEC.instance.MILEAGE -= NEED_MILEAGE;
             GameScript_Lobby_RENVATEC.instance.PlayerData_Save();
             GameScript_Lobby_RENVATEC.instance.CloseUI();
         }
@@ -625,11 +625,11 @@ public class Shop_Script : MonoBehaviour
     void buy_rare_mergemon(int mm_index_)
     {
         int RARE_STAR = DataTableManager.Instance.refMergemon[mm_index_].MM_RARE;
-        int NEED_GOLD = DataBaseScript.instance.Need_Price_Buy_Mergemon_Rare_Cristal(RARE_STAR);
+        int NEED_CRISTAL = DataBaseScript.instance.Need_Price_Buy_Mergemon_Rare_Cristal(RARE_STAR);
 
         int CRISTAL_WHAT = RARE_STAR;
 
-        if (GameScript_Lobby_RENVATEC.instance.Cristacl[CRISTAL_WHAT] >= NEED_GOLD)
+        if (GameScript_Lobby_RENVATEC.instance.Cristacl[CRISTAL_WHAT] >= NEED_CRISTAL)
         {
             UIEF_W_Script.instance.Make_UI_Effect(0);
 
@@ -652,7 +652,7 @@ public class Shop_Script : MonoBehaviour
             GET_MERGEMON.SendMessage("GetMergemonData", Plus_Mergemon, SendMessageOptions.RequireReceiver);
 
 
-            GameScript_Lobby_RENVATEC.instance.Cristacl[CRISTAL_WHAT] -= NEED_GOLD;
+            GameScript_Lobby_RENVATEC.instance.Cristacl[CRISTAL_WHAT] -= NEED_CRISTAL;
             GameScript_Lobby_RENVATEC.instance.PlayerData_Save();
             GameScript_Lobby_RENVATEC.instance.CloseUI();
         }
