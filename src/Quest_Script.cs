@@ -320,8 +320,8 @@ public class Quest_Script : MonoBehaviour {
 			// 1; 'set_new' follows only on a first unlock.
 			GameObject EF_MergeMonEnd = (GameObject)Instantiate(EffectManager.instance.OB_GET_Mergemon);
 
-			int[] SetInbreedingSlot = { Item_Quest, 1 };
-			EF_MergeMonEnd.SendMessage("GetMergemonData", SetInbreedingSlot, SendMessageOptions.DontRequireReceiver);
+			int[] Plus_Mergemon = { Item_Quest, 1 };
+			EF_MergeMonEnd.SendMessage("GetMergemonData", Plus_Mergemon, SendMessageOptions.DontRequireReceiver);
 		
 
 
@@ -373,8 +373,8 @@ public class Quest_Script : MonoBehaviour {
 			GameScript_Lobby_RENVATEC.instance.CloseUI();
 			GameObject EF_MergeMonEnd = (GameObject)Instantiate(EffectManager.instance.OB_GET_Mergemon);
 
-			int[] SetInbreedingSlot = { Merge_Mon_Get, 1 };
-			EF_MergeMonEnd.SendMessage("GetMergemonData", SetInbreedingSlot, SendMessageOptions.DontRequireReceiver);
+			int[] Plus_Mergemon = { Merge_Mon_Get, 1 };
+			EF_MergeMonEnd.SendMessage("GetMergemonData", Plus_Mergemon, SendMessageOptions.DontRequireReceiver);
 		}
 		else
 		{
