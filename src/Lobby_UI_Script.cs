@@ -347,17 +347,17 @@ public class Lobby_UI_Script : MonoBehaviour
             for (int i = 1; i < 6; i++) {
                 int _Lv = Singleton<DataManager>.Instance.gameData.Skill_Lv[i];
 
-                float[] _script_Types = DataBaseScript.instance.Get_Data_Trainer_Skill_Value(i, _Lv);
+                float[] _Skill_Value = DataBaseScript.instance.Get_Data_Trainer_Skill_Value(i, _Lv);
 
-                int _Index_Boost = (int)_script_Types[4];
-                int _Index_Lv = (int)_script_Types[5];
+                int _Index_Boost = (int)_Skill_Value[4];
+                int _Index_Lv = (int)_Skill_Value[5];
                 if (Singleton<DataManager>.Instance.gameData.Skill_Lv[_Index_Boost] >= _Index_Lv && _Lv < DataBaseScript.instance.MAX_LV_SKILL(i)) {
                     if (Singleton<DataManager>.Instance.gameData.Skill_Bool[i]) {
-                        if (_boost >= (int)_script_Types[3]) {
+                        if (_boost >= (int)_Skill_Value[3]) {
                             Bool_RI_Lab = true;  Bool_RI_Lab_Tap[2] = true;
                         }
                     } else {
-                        if (_boost >= (int)_script_Types[2]) {
+                        if (_boost >= (int)_Skill_Value[2]) {
                             Bool_RI_Lab = true;  Bool_RI_Lab_Tap[2] = true;
                         }
                     }
