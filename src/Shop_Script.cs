@@ -321,13 +321,13 @@ public class Shop_Script : MonoBehaviour
 
     void Check_Time_Stream()//시간 체크
     {
-        LABEL_TIME_SKIN_VIDEO.text = "" + DataBaseScript.instance.SecondToTime((int)DataStreamManager.instance.TimeBuff[1]);
-        LABEL_TIME_SKIN_GOLD.text = "" + DataBaseScript.instance.SecondToTime((int)DataStreamManager.instance.TimeBuff[2]);
-        LABEL_TIME_SKIN_GOLD_11X.text = "" + DataBaseScript.instance.SecondToTime((int)DataStreamManager.instance.TimeBuff[5]);
+        LABEL_TIME_SKIN_VIDEO.text = "" + DataBaseScript.instance.SecondToTime(DataStreamManager.instance.TimeBuff[1]);
+        LABEL_TIME_SKIN_GOLD.text = "" + DataBaseScript.instance.SecondToTime(DataStreamManager.instance.TimeBuff[2]);
+        LABEL_TIME_SKIN_GOLD_11X.text = "" + DataBaseScript.instance.SecondToTime(DataStreamManager.instance.TimeBuff[5]);
 
-        LABEL_TIME_FREE_0.text = "" + DataBaseScript.instance.SecondToTime((int)DataStreamManager.instance.TimeBuff[0]);
-        LABEL_TIME_FREE_3.text = "" + DataBaseScript.instance.SecondToTime((int)DataStreamManager.instance.TimeBuff[3]);
-        LABEL_TIME_FREE_4.text = "" + DataBaseScript.instance.SecondToTime((int)DataStreamManager.instance.TimeBuff[4]);
+        LABEL_TIME_FREE_0.text = "" + DataBaseScript.instance.SecondToTime(DataStreamManager.instance.TimeBuff[0]);
+        LABEL_TIME_FREE_3.text = "" + DataBaseScript.instance.SecondToTime(DataStreamManager.instance.TimeBuff[3]);
+        LABEL_TIME_FREE_4.text = "" + DataBaseScript.instance.SecondToTime(DataStreamManager.instance.TimeBuff[4]);
     }
 
     public void Clicked_Chest()//가방 클릭
@@ -518,9 +518,7 @@ public class Shop_Script : MonoBehaviour
             {
                 UIEF_W_Script.instance.Make_UI_Effect(0);
 
-                int M_INDEX = mm_index_;
-
-                GameScript_Lobby_RENVATEC.instance.Make_Merge_Mon_Direct_Tier(M_INDEX);
+                GameScript_Lobby_RENVATEC.instance.Make_Merge_Mon_Direct_Tier(mm_index_);
 
                 GameScript_Lobby_RENVATEC.instance.GEM -= NEED_GEM;
 
@@ -550,20 +548,18 @@ public class Shop_Script : MonoBehaviour
 
     void buy_mat_mergemon_mileage(int mm_index_)
     {
-        int NEED_GEM = DataBaseScript.instance.Need_Price_Buy_Mergemon_Mat(mm_index_);
+        int NEED_MILEAGE = DataBaseScript.instance.Need_Price_Buy_Mergemon_Mat(mm_index_);
 
-        if (GameScript_Lobby_RENVATEC.instance.MILEAGE >= NEED_GEM)
+        if (GameScript_Lobby_RENVATEC.instance.MILEAGE >= NEED_MILEAGE)
         {
 
             if (GameScript_Lobby_RENVATEC.instance.Can_Possible_Make())
             {
                 UIEF_W_Script.instance.Make_UI_Effect(0);
 
-                int M_INDEX = mm_index_;
+                GameScript_Lobby_RENVATEC.instance.Make_Merge_Mon_Direct_Tier(mm_index_);
 
-                GameScript_Lobby_RENVATEC.instance.Make_Merge_Mon_Direct_Tier(M_INDEX);
-
-                GameScript_Lobby_RENVATEC.instance.MILEAGE -= NEED_GEM;
+                GameScript_Lobby_RENVATEC.instance.MILEAGE -= NEED_MILEAGE;
 
 
                 GameScript_Lobby_RENVATEC.instance.PlayerData_Save();
@@ -591,9 +587,9 @@ public class Shop_Script : MonoBehaviour
     void buy_rare_mergemon_mileage(int mm_index_)
     {
         int RARE_STAR = DataTableManager.Instance.refMergemon[mm_index_].MM_RARE;
-        int NEED_GEM = DataBaseScript.instance.Need_Price_Buy_Mergemon_Rare_Mileage(RARE_STAR);
+        int NEED_MILEAGE = DataBaseScript.instance.Need_Price_Buy_Mergemon_Rare_Mileage(RARE_STAR);
 
-        if (GameScript_Lobby_RENVATEC.instance.MILEAGE >= NEED_GEM)
+        if (GameScript_Lobby_RENVATEC.instance.MILEAGE >= NEED_MILEAGE)
         {
             UIEF_W_Script.instance.Make_UI_Effect(0);
 
@@ -616,7 +612,7 @@ public class Shop_Script : MonoBehaviour
             GET_MERGEMON.SendMessage("GetMergemonData", Plus_Mergemon, SendMessageOptions.RequireReceiver);
 
 
-            GameScript_Lobby_RENVATEC.instance.MILEAGE -= NEED_GEM;
+            GameScript_Lobby_RENVATEC.instance.MILEAGE -= NEED_MILEAGE;
             GameScript_Lobby_RENVATEC.instance.PlayerData_Save();
             GameScript_Lobby_RENVATEC.instance.CloseUI();
         }
@@ -629,11 +625,11 @@ public class Shop_Script : MonoBehaviour
     void buy_rare_mergemon(int mm_index_)
     {
         int RARE_STAR = DataTableManager.Instance.refMergemon[mm_index_].MM_RARE;
-        int NEED_GOLD = DataBaseScript.instance.Need_Price_Buy_Mergemon_Rare_Cristal(RARE_STAR);
+        int NEED_CRISTAL = DataBaseScript.instance.Need_Price_Buy_Mergemon_Rare_Cristal(RARE_STAR);
 
         int CRISTAL_WHAT = RARE_STAR;
 
-        if (GameScript_Lobby_RENVATEC.instance.Cristacl[CRISTAL_WHAT] >= NEED_GOLD)
+        if (GameScript_Lobby_RENVATEC.instance.Cristacl[CRISTAL_WHAT] >= NEED_CRISTAL)
         {
             UIEF_W_Script.instance.Make_UI_Effect(0);
 
@@ -656,7 +652,7 @@ public class Shop_Script : MonoBehaviour
             GET_MERGEMON.SendMessage("GetMergemonData", Plus_Mergemon, SendMessageOptions.RequireReceiver);
 
 
-            GameScript_Lobby_RENVATEC.instance.Cristacl[CRISTAL_WHAT] -= NEED_GOLD;
+            GameScript_Lobby_RENVATEC.instance.Cristacl[CRISTAL_WHAT] -= NEED_CRISTAL;
             GameScript_Lobby_RENVATEC.instance.PlayerData_Save();
             GameScript_Lobby_RENVATEC.instance.CloseUI();
         }
