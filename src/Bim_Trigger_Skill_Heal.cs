@@ -57,13 +57,13 @@ public class Bim_Trigger_Skill_Heal : MonoBehaviour
 
     }
 
-    public void SET_DAMAGE(float[] getdam_int_)
+    public void SET_DAMAGE(float[] getdam_float_)
     {
-        send_bim_data[0] = getdam_int_[0];
-        send_bim_data[1] = getdam_int_[1];
-        send_bim_data[2] = getdam_int_[2];
-        send_bim_data[3] = getdam_int_[3];
-        send_bim_data[4] = getdam_int_[4];
+        send_bim_data[0] = getdam_float_[0];
+        send_bim_data[1] = getdam_float_[1];
+        send_bim_data[2] = getdam_float_[2];
+        send_bim_data[3] = getdam_float_[3];
+        send_bim_data[4] = getdam_float_[4];
     }
 
 
