@@ -102,8 +102,7 @@ public class BTN_Mergemon_Inven : MonoBehaviour {
 
       // The star method's name depends on rarity and receives the grade; if StarOb has no such
       // method, nothing happens.
-      string get_string_star = DataBaseScript.instance.Get_String_Star_Send(Mergemon_Rare);
-      StarOb.SendMessage (get_string_star, Mergemon_Star_, SendMessageOptions.DontRequireReceiver);
+      StarOb.SendMessage (DataBaseScript.instance.Get_String_Star_Send(Mergemon_Rare), Mergemon_Star_, SendMessageOptions.DontRequireReceiver);
     } else {
       // A locked cell hides its stars and clears both labels written above.
       UIOB_LOCK.SetActive (true);

@@ -52,8 +52,7 @@ public class BTN_Skin_Inven : MonoBehaviour {
     Skin_Have_ = Singleton<DataManager>.Instance.gameData.Trainer_Have [Skin_Index];
     // S_STAR sets both the frame color and the number of stars shown.
     Skin_Rare = DataTableManager.Instance.refSkin [Skin_Index].S_STAR;
-    string sprite_string = "c_" + Skin_Index;
-    Sprite_Skin.spriteName = sprite_string;
+    Sprite_Skin.spriteName = "c_" + Skin_Index;
 
     Label_Have.text = "" + Skin_Have_;
 

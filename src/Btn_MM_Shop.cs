@@ -76,8 +76,7 @@ public class Btn_MM_Shop : MonoBehaviour {
                 Sprite_Material.spriteName = "IMG_CRI_" + rare_type;
                 break;
         }
-        string OBSEND = DataBaseScript.instance.Get_String_Star_Send(rare_type);
-        OB_STAR.SendMessage(OBSEND, 1, SendMessageOptions.DontRequireReceiver);
+        OB_STAR.SendMessage(DataBaseScript.instance.Get_String_Star_Send(rare_type), 1, SendMessageOptions.DontRequireReceiver);
 
         Label_Buy_Price.text = "" + DataBaseScript.instance.Get_String_Number_Gold(Value_Need_Price);
         {

@@ -64,8 +64,7 @@ public class Btn_MM_Shop_Mat_Mileage : MonoBehaviour {
 		Value_Now_Have_Price = GameScript_Lobby_RENVATEC.instance.MILEAGE;
 		Value_Need_Price = DataBaseScript.instance.Need_Price_Buy_Mergemon_Mat (Index_);
 		
-		string Star_ = DataBaseScript.instance.Get_String_Star_Send(rare_type);
-		OB_STAR.SendMessage (Star_, 1, SendMessageOptions.DontRequireReceiver);
+		OB_STAR.SendMessage (DataBaseScript.instance.Get_String_Star_Send(rare_type), 1, SendMessageOptions.DontRequireReceiver);
 		
 		Label_Buy_Price.text = ""+DataBaseScript.instance.Get_String_Number_Gold(Value_Need_Price);
 		
