@@ -16,7 +16,7 @@ public class Btn_Quest_Merge : MonoBehaviour
 	public GameObject Reward_Yet;
 	public GameObject Reward_End;
 
-	public UnityEngine.Collider Collider_Get_Btn;
+	public Collider Collider_Get_Btn;
 	public UISprite Sprite_Get_Btn;
 	public UISprite[] Sprite_Reward;
 	public UISprite[] Sprite_Flame_Reward;
