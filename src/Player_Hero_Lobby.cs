@@ -121,7 +121,7 @@ public class Player_Hero_Lobby : MonoBehaviour {
     }
     void SetBar()
     {
-        ULT_X_SIZE = (float)ULT_Stream / (float)ULT_MAX;
+        ULT_X_SIZE = ULT_Stream / ULT_MAX;
         ULT_Bar.transform.localScale = new Vector3(ULT_X_SIZE, 1, 1);
 
         HP_X_SIZE = (float)HP / (float)HP_MAX;

@@ -91,9 +91,9 @@ public class Player_Mergemon : MonoBehaviour
         }
         if (Enemy || Index < 12)
         {
-            Damage = (float)DataBaseScript.instance.Get_Damage_By_Lv(Index, Lv);
+            Damage = DataBaseScript.instance.Get_Damage_By_Lv(Index, Lv);
             Hp_Max = (float)DataBaseScript.instance.Get_Hp_By_Lv(Index, Lv);
-            Defense = (float)DataBaseScript.instance.Get_Defense_By_Lv(Index, Lv);
+            Defense = DataBaseScript.instance.Get_Defense_By_Lv(Index, Lv);
         }
         else
         {
