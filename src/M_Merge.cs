@@ -119,7 +119,6 @@ public class M_Merge : MonoBehaviour {
     // The drop position is reported to the lobby before the merge test, so it is stored even when
     // no merge follows.
     GameScript_Lobby_RENVATEC.instance.Set_Pos_Mergemon (Index, this.transform.position);
-    int k = 0;
     TriggerOb_All = null;
     TriggerOb_All_Tier = null;
     TriggerOb_All_Distance = null;

@@ -45,8 +45,6 @@ public class Trainer_Taming_Ball : MonoBehaviour
     {
         if (other.tag == "Taming")
         {
-            Transform tr2 = other.transform;
-
             if (FX_HIT && PlayerPrefs.GetInt("effect2d_on") == 0)
             {
                 Instantiate(FX_HIT, transform.position, transform.rotation);
