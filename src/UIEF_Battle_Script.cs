@@ -25,8 +25,7 @@ public class UIEF_Battle_Script : MonoBehaviour {
 	/// </summary>
 	public void Make_UI_Effect(int efnum_)
 	{
-		Vector3 getclickpos = UICamera.currentCamera.ScreenToWorldPoint(Input.mousePosition);
-		POS_EFFECT.transform.position = getclickpos;
+		POS_EFFECT.transform.position = UICamera.currentCamera.ScreenToWorldPoint(Input.mousePosition);
 
 		GameObject MMR_EffectObj = (GameObject)Instantiate(UI_EFFECT[efnum_]);
 		MMR_EffectObj.transform.parent = POS_EFFECT.transform;
