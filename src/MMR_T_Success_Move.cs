@@ -23,8 +23,8 @@ public class MMR_T_Success_Move : MonoBehaviour
 
     IEnumerator WaitGetItme()   //코루틴 
     {
-        Vector2 Vec2 = new Vector2(Random.Range(-100, -150), Random.Range(200, 250));   //스티커 랜덤 움직임 설정
-        GetComponent<Rigidbody2D>().AddForce(Vec2); //스티커 첫 움직임
+        Vector2 ForceVec = new Vector2(Random.Range(-100, -150), Random.Range(200, 250));   //스티커 랜덤 움직임 설정
+        GetComponent<Rigidbody2D>().AddForce(ForceVec); //스티커 첫 움직임
         yield return new WaitForSeconds(0.5f); //0.5초 대기
 
         if (magnet == false) //자석 아이템이 없었으면 

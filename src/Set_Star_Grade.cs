@@ -31,11 +31,11 @@ public class Set_Star_Grade : MonoBehaviour {
 		} else if (numb_ > 5 && numb_ <= 10) {
 			// For 6 to 10, all five are full and the first numb_ - 5 use star_full_2; 7 gives 2
 			// star_full_2 and 3 star_full.
-			int Star_Empty = numb_ - 5;
+			int Star_Full_2 = numb_ - 5;
 			for (int Loop = 0; Loop < 5; Loop++) {
 				Sprite_Star [Loop].spriteName = "star_full";
 			}
-			for (int Loop = 0; Loop < Star_Empty; Loop++) {
+			for (int Loop = 0; Loop < Star_Full_2; Loop++) {
 				Sprite_Star [Loop].spriteName = "star_full_2";
 			}
 		} else {

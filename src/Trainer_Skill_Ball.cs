@@ -39,10 +39,10 @@ public class Trainer_Skill_Ball : MonoBehaviour {
 
     void BOMB_WAIT ()
     {
-        GameObject ConnectDie_ = (GameObject)Instantiate(FX_HIT, transform.position, FX_HIT.transform.rotation);
+        GameObject Hit_Ob = (GameObject)Instantiate(FX_HIT, transform.position, FX_HIT.transform.rotation);
         // Send_Data holds whatever Set_Skill_Data last received, or zero if it was never sent; an
         // effect with no Set_Skill_Data receiver is accepted without error.
-        ConnectDie_.gameObject.SendMessage("Set_Skill_Data", Send_Data, SendMessageOptions.DontRequireReceiver);
+        Hit_Ob.gameObject.SendMessage("Set_Skill_Data", Send_Data, SendMessageOptions.DontRequireReceiver);
 
         Destroy(gameObject);
     }

@@ -36,8 +36,8 @@ public class Trainer_Taming_Ball : MonoBehaviour
 
     void BOMB_WAIT()
     {
-        GameObject getobj = Instantiate(FX_HIT, transform.position, FX_HIT.transform.rotation) as GameObject;
-        getobj.gameObject.SendMessage("Set_Skill_Data", Send_Data, SendMessageOptions.DontRequireReceiver);
+        GameObject Hit_Ob = Instantiate(FX_HIT, transform.position, FX_HIT.transform.rotation) as GameObject;
+        Hit_Ob.gameObject.SendMessage("Set_Skill_Data", Send_Data, SendMessageOptions.DontRequireReceiver);
         Destroy(gameObject);
     }
 
