@@ -4,7 +4,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// The lobby's field jobs, through the host's scene builders and commands.
+// The lobby's merge field, through the host's scene builders and commands.
 public class HostTests : LobbyTest
 {
     public HostTests() : base("hosttest")

@@ -4,7 +4,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// The lab menu's jobs (State_UI 1) and the lobby battle's skills and rush, through the host's scene builders and commands.
+// The lab menu (State_UI 1) and the lobby battle's skills and rush, through the host's scene builders and commands.
 public class LabTests : LobbyTest
 {
     static GameScript_Lobby_Battle LB => GameScript_Lobby_Battle.instance;

@@ -6,7 +6,7 @@ using System.Text.Json;
 using UnityEngine;
 using Xunit;
 
-// The monster menu's jobs (State_UI 0), through the host's scene builders and commands.
+// The monster menu (State_UI 0), through the host's scene builders and commands.
 public class MonsterMenuTests : LobbyTest
 {
     public MonsterMenuTests() : base("monstertest")
@@ -256,7 +256,7 @@ public class MonsterMenuTests : LobbyTest
         Assert.Contains(DataTableManager.Instance.GetLanguageData(215), Label("Label_Infor_up"));
     }
 
-    // With no gold, gems, stones, soul stones or copies, each paid job leaves the save as it was.
+    // With no gold, gems, stones, soul stones or copies, each paid action leaves the save as it was.
     [Theory]
     [InlineData("send Lobby tolvup_mm")]
     [InlineData("send Lobby tolvup_mm_normal 1")]

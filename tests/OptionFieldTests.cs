@@ -6,7 +6,7 @@ using UnityEngine;
 using UnityEngine.Advertisements;
 using Xunit;
 
-// The options (issue 16) and the lobby's bottom bar, pop-ups and outside callers (issue 17),
+// The options and the lobby's bottom bar, pop-ups and outside callers,
 // through the host's scene builders and commands.
 public class OptionFieldTests : LobbyTest
 {

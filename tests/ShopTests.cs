@@ -5,7 +5,7 @@ using Prime31;
 using UnityEngine;
 using Xunit;
 
-// The shop's jobs (State_UI 3), through the host's scene builders and commands.
+// The shop (State_UI 3), through the host's scene builders and commands.
 public class ShopTests : LobbyTest
 {
     public ShopTests() : base("shoptest")
