@@ -138,8 +138,7 @@ public class Host
 
     static string Describe(GameObject go)
     {
-        Vector3 p = go.transform.position;
-        return Path(go) + (go.activeInHierarchy ? "" : " (hidden)") + " at " + Xy(p) + " [" +
+        return Path(go) + (go.activeInHierarchy ? "" : " (hidden)") + " at " + Xy(go.transform.position) + " [" +
             string.Join(", ", go.GetComponents<Component>().Where(c => !(c is Transform)).Select(c => c.GetType().Name)) + "]" +
             (go.tag != "Untagged" ? " tag " + go.tag : "");
     }
@@ -256,16 +255,16 @@ public class Host
             }
         }
 
-        public void Diff(Snap now, TextWriter o)
+        public void Diff(Snap now, TextWriter output)
         {
             foreach (var kv in now.Figures)
-                if (!Figures.TryGetValue(kv.Key, out string old) || old != kv.Value) o.WriteLine(kv.Key + ": " + (old == null ? "" : old + " -> ") + kv.Value);
+                if (!Figures.TryGetValue(kv.Key, out string old) || old != kv.Value) output.WriteLine(kv.Key + ": " + (old == null ? "" : old + " -> ") + kv.Value);
             foreach (var kv in now.Shown)
-                if (!Shown.TryGetValue(kv.Key, out int n) || n < kv.Value) o.WriteLine("+ " + kv.Key + Count(kv.Value));
+                if (!Shown.TryGetValue(kv.Key, out int n) || n < kv.Value) output.WriteLine("+ " + kv.Key + Count(kv.Value));
             foreach (var kv in Shown)
-                if (!now.Shown.TryGetValue(kv.Key, out int n) || n < kv.Value) o.WriteLine("- " + kv.Key + (n > 0 ? " (" + n + " left)" : ""));
+                if (!now.Shown.TryGetValue(kv.Key, out int n) || n < kv.Value) output.WriteLine("- " + kv.Key + (n > 0 ? " (" + n + " left)" : ""));
             foreach (var kv in now.Labels)
-                if (!Labels.TryGetValue(kv.Key, out string old) || old != kv.Value) o.WriteLine("label " + kv.Key + ": " + kv.Value);
+                if (!Labels.TryGetValue(kv.Key, out string old) || old != kv.Value) output.WriteLine("label " + kv.Key + ": " + kv.Value);
         }
     }
 }
