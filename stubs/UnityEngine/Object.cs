@@ -74,8 +74,7 @@ namespace UnityEngine {
         map[c] = copy.Attach((Component)Activator.CreateInstance(c.GetType(), true));
       }
       foreach (Transform child in source.transform.children) {
-        GameObject childCopy = CopyTree(child.gameObject, map);
-        childCopy.transform.Link(copy.transform);
+        CopyTree(child.gameObject, map).transform.Link(copy.transform);
       }
       return copy;
     }
