@@ -101,7 +101,6 @@ namespace UnityEngine {
       if (pendingLevel != null) {
         string level = pendingLevel;
         pendingLevel = null;
-        Application.loadedLevelName = level;
         LevelLoader?.Invoke(level);
       }
     }
@@ -316,7 +315,6 @@ namespace UnityEngine {
 
   public static class Application {
     public static int targetFrameRate { get; set; } = -1;
-    public static string loadedLevelName { get; internal set; } = "";
     public static string persistentDataPath => Directory.CreateDirectory(DataDir).FullName;
     internal static string DataDir {
       get {
@@ -394,7 +392,6 @@ namespace UnityEngine {
     public static void SetInt(string key, int value) => Set(key, value);
     public static void SetFloat(string key, float value) => Set(key, value);
     public static void SetString(string key, string value) => Set(key, value);
-    public static bool HasKey(string key) => Values.ContainsKey(key);
     public static void DeleteAll() {
       Values.Clear();
       Save();

@@ -59,16 +59,6 @@ namespace UnityEngine {
     public float x, y, z, w;
     public Quaternion(float x, float y, float z, float w) { this.x = x; this.y = y; this.z = z; this.w = w; }
     public static Quaternion identity => new Quaternion(0f, 0f, 0f, 1f);
-
-    // Rotation about z, then x, then y (degrees).
-    public static Quaternion Euler(float x, float y, float z) {
-      Quaternion qx = Axis(1f, 0f, 0f, x), qy = Axis(0f, 1f, 0f, y), qz = Axis(0f, 0f, 1f, z);
-      return qy * qx * qz;
-    }
-    static Quaternion Axis(float ax, float ay, float az, float deg) {
-      float h = deg * Mathf.Deg2Rad * 0.5f, s = MathF.Sin(h);
-      return new Quaternion(ax * s, ay * s, az * s, MathF.Cos(h));
-    }
     public static Quaternion Inverse(Quaternion q) => new Quaternion(-q.x, -q.y, -q.z, q.w);
     public static Quaternion operator *(Quaternion a, Quaternion b) => new Quaternion(
       a.w * b.x + a.x * b.w + a.y * b.z - a.z * b.y,
@@ -93,7 +83,6 @@ namespace UnityEngine {
     public static Color green => new Color(0f, 1f, 0f);
     public static Color yellow => new Color(1f, 0.92156863f, 0.015686275f);
     public static Color magenta => new Color(1f, 0f, 1f);
-    public static Color clear => new Color(0f, 0f, 0f, 0f);
     public static bool operator ==(Color x, Color y) => x.r == y.r && x.g == y.g && x.b == y.b && x.a == y.a;
     public static bool operator !=(Color x, Color y) => !(x == y);
     public override bool Equals(object o) => o is Color c && this == c;
@@ -127,7 +116,6 @@ namespace UnityEngine {
   }
 
   public static class Mathf {
-    public const float Deg2Rad = MathF.PI / 180f;
     public static float Abs(float f) => MathF.Abs(f);
     public static int Abs(int i) => Math.Abs(i);
     public static float Min(float a, float b) => a < b ? a : b;
@@ -138,8 +126,6 @@ namespace UnityEngine {
     public static int Clamp(int v, int min, int max) => v < min ? min : v > max ? max : v;
     public static float Clamp01(float v) => Clamp(v, 0f, 1f);
     public static float Lerp(float a, float b, float t) => a + (b - a) * Clamp01(t);
-    public static int FloorToInt(float f) => (int)MathF.Floor(f);
-    public static int RoundToInt(float f) => (int)MathF.Round(f, MidpointRounding.ToEven);
   }
 
   public static class Random {

@@ -29,7 +29,6 @@ namespace UnityEngine {
   public sealed class AudioSource : Behaviour {
     public AudioClip clip;
     public bool mute;
-    public float volume = 1f;
     public bool isPlaying { get; private set; }
     public void Play() { isPlaying = true; }
     public void PlayOneShot(AudioClip clip) { isPlaying = true; }

@@ -282,9 +282,6 @@ namespace UnityEngine {
     }
     static float Div(float a, float b) => b == 0f ? a : a / b;
 
-    public int childCount => children.Count;
-    public Transform GetChild(int index) => children[index];
-
     public Vector3 lossyScale => parentTransform == null ? localScale : Vector3.Scale(parentTransform.lossyScale, localScale);
     public Vector3 position {
       get => parentTransform == null ? localPosition : parentTransform.TransformPoint(localPosition);
