@@ -74,8 +74,7 @@ namespace UnityEngine {
         map[c] = copy.Attach((Component)Activator.CreateInstance(c.GetType(), true));
       }
       foreach (Transform child in source.transform.children) {
-        GameObject childCopy = CopyTree(child.gameObject, map);
-        childCopy.transform.Link(copy.transform);
+        CopyTree(child.gameObject, map).transform.Link(copy.transform);
       }
       return copy;
     }
@@ -282,9 +281,6 @@ namespace UnityEngine {
       p?.children.Add(this);
     }
     static float Div(float a, float b) => b == 0f ? a : a / b;
-
-    public int childCount => children.Count;
-    public Transform GetChild(int index) => children[index];
 
     public Vector3 lossyScale => parentTransform == null ? localScale : Vector3.Scale(parentTransform.lossyScale, localScale);
     public Vector3 position {
