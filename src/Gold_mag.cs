@@ -55,8 +55,7 @@ public class Gold_mag : MonoBehaviour {
     /// </summary>
     void Setgold(int goldnumber_)
     {
-        int lastnumber = goldnumber_ * 2;
-        GoldNum = lastnumber;
+        GoldNum = goldnumber_ * 2;
     }
 	
 	// Update is called once per frame

@@ -41,10 +41,9 @@ public class Gold_mag2 : MonoBehaviour {
     void Setgold ( int goldnumber_  )
     {
         // The received amount is doubled, so 5 becomes a GoldNum of 10.
-        int realnumber_ = goldnumber_ * 2;
+        GoldNum = goldnumber_ * 2;
 
       
-        GoldNum = realnumber_;
     }
 	
 	// Update is called once per frame

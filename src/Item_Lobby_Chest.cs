@@ -47,8 +47,7 @@ public class Item_Lobby_Chest : MonoBehaviour
     void ResetOb()
     {
 
-        int chest_type_ = DataBaseScript.instance.Get_Chest_Type();
-        SetChest(chest_type_);
+        SetChest(DataBaseScript.instance.Get_Chest_Type());
     }
 
     void Click_Chest()
