@@ -69,12 +69,12 @@ public class Enemy_InGame : MonoBehaviour {
         int GOLD_DROP_NUM = Random.Range(1, 6);
         // The gold is split over 1 to 5 pickups, because the integer max is exclusive. Any
         // remainder is dropped: 7 gold over 3 pickups gives 2 each.
-        int GOLD_DROP_NUM2 = Gold / GOLD_DROP_NUM;
+        int GOLD_PER_DROP = Gold / GOLD_DROP_NUM;
 
         for (int i = 0; i < GOLD_DROP_NUM; i++)
         {
             GameObject Gold_create_ = (GameObject)Instantiate(ItemManager.instance.Item[0], transform.position, transform.rotation);
-            Gold_create_.gameObject.SendMessage("Set_Gold", GOLD_DROP_NUM2, SendMessageOptions.DontRequireReceiver);
+            Gold_create_.gameObject.SendMessage("Set_Gold", GOLD_PER_DROP, SendMessageOptions.DontRequireReceiver);
         }
 
         

@@ -45,14 +45,14 @@ public class Lobby_Infor_Data : MonoBehaviour {
     void SetUI_Enable()
     {
         Sprite_Trainer.spriteName = "c_" + Singleton<DataManager>.Instance.gameData.Selected_Trainer;
-        int T_index = DataTableManager.Instance.refSkin[Singleton<DataManager>.Instance.gameData.Selected_Trainer].S_STAR;
-        Sprite_Trainer_Glow.color = DataBaseScript.instance.Get_Color_By_Star(T_index);
+        int T_star = DataTableManager.Instance.refSkin[Singleton<DataManager>.Instance.gameData.Selected_Trainer].S_STAR;
+        Sprite_Trainer_Glow.color = DataBaseScript.instance.Get_Color_By_Star(T_star);
 
         int Mergemon_index = Singleton<DataManager>.Instance.gameData.Index_MM_Rare[0];
-        int Mergemon_Lv = Singleton<DataManager>.Instance.gameData.MergeMon_Grade[Mergemon_index];
+        int Mergemon_Grade = Singleton<DataManager>.Instance.gameData.MergeMon_Grade[Mergemon_index];
         int MM_ty_star = DataTableManager.Instance.refMergemon[Mergemon_index].MM_RARE;
 
-        Sprite_Mon_1.spriteName = "" + DataBaseScript.instance.Get_String_Mergemon_Sprite_Name(Mergemon_index, Mergemon_Lv);
+        Sprite_Mon_1.spriteName = "" + DataBaseScript.instance.Get_String_Mergemon_Sprite_Name(Mergemon_index, Mergemon_Grade);
         Sprite_Mon_1_Glow.color = DataBaseScript.instance.Get_Color_By_Star(MM_ty_star);
 
         Power = 0;
