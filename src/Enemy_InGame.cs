@@ -113,8 +113,8 @@ public class Enemy_InGame : MonoBehaviour {
             Hp_Slow = Hp_Slow - (Time.deltaTime * Bar_Speed);
         }
 
-        X_SIZE = (float)HP / (float)MAX_HP;
-        X_SIZE_SLOW = (Hp_Slow) / (float)MAX_HP;
+        X_SIZE = (float)HP / MAX_HP;
+        X_SIZE_SLOW = Hp_Slow / MAX_HP;
         Hp_Bar.transform.localScale = new Vector3(X_SIZE, 1, 1);
         Hp_Bar_Slow.transform.localScale = new Vector3(X_SIZE_SLOW, 1, 1);
     }

@@ -108,9 +108,9 @@ public class Lobby_Mergemon_Book_Infor : MonoBehaviour {
         }
         Label_Rare.text = "" + DataBaseScript.instance.Get_Name_Rare(This_rare);
         Label_Rare.color = DataBaseScript.instance.Get_Color_By_Star(This_rare);
-        Label_Damage.text = "" + (int)(DataBaseScript.instance.Star_Plus_Damage(This_Selected_Star) * This_Damage);
-        Label_Hp.text = "" + (int)(DataBaseScript.instance.Star_Plus_Hp(This_Selected_Star) * This_Hp);
-        Label_Defense.text = "" + (int)(DataBaseScript.instance.Star_Plus_Defense(This_Selected_Star) * This_Defense);
+        Label_Damage.text = "" + (DataBaseScript.instance.Star_Plus_Damage(This_Selected_Star) * This_Damage);
+        Label_Hp.text = "" + (DataBaseScript.instance.Star_Plus_Hp(This_Selected_Star) * This_Hp);
+        Label_Defense.text = "" + (DataBaseScript.instance.Star_Plus_Defense(This_Selected_Star) * This_Defense);
         OB_UI_SOULSTONE.SetActive(true);
         if (Singleton<DataManager>.Instance.gameData.MergeMon_Bool[This_Index]) {
             if (This_Index > DataBaseScript.instance.MAX_MERGEMON_MATERIAL()) {
