@@ -179,9 +179,9 @@ public partial class GameScript_Lobby_RENVATEC : MonoBehaviour
 		this.Sprite_Bar_Exp.fillAmount = this.Now_Exp / this.Need_Exp;
 	}
 
-	public void GetExp(int enemy_lv_)
+	public void GetExp(int get_exp_)
 	{
-		this.EXP += DataBaseScript.instance.Get_Exp_by_PlayerLv(enemy_lv_);
+		this.EXP += DataBaseScript.instance.Get_Exp_by_PlayerLv(get_exp_);
 		if (this.EXP >= DataBaseScript.instance.Need_Exp(this.LV))
 		{
 			this.EXP -= DataBaseScript.instance.Need_Exp(this.LV);
