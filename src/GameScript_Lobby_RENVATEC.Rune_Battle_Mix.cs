@@ -299,7 +299,7 @@ public partial class GameScript_Lobby_RENVATEC : MonoBehaviour {
 			instance.PlayerData_Save();
 			instance.SetUI();
 			instance.CloseUI();
-			GameObject GET_Mergemon = (GameObject) GameObject.Instantiate(EffectManager.instance.OB_GET_Mergemon_With_Egg);
+			GameObject GET_Mergemon = GameObject.Instantiate(EffectManager.instance.OB_GET_Mergemon_With_Egg);
 			int[] send_Arr_ = new int[2];
 			send_Arr_[0] = mergemon_;
 			send_Arr_[1] = 1;

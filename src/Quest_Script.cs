@@ -318,7 +318,7 @@ public class Quest_Script : MonoBehaviour {
 
 			// Spawns the reward pop-up and passes it a two-element array, monster index and count
 			// 1; 'set_new' follows only on a first unlock.
-			GameObject EF_MergeMonEnd = (GameObject)Instantiate(EffectManager.instance.OB_GET_Mergemon);
+			GameObject EF_MergeMonEnd = Instantiate(EffectManager.instance.OB_GET_Mergemon);
 
 			int[] Plus_Mergemon = { Item_Quest, 1 };
 			EF_MergeMonEnd.SendMessage("GetMergemonData", Plus_Mergemon, SendMessageOptions.DontRequireReceiver);
@@ -371,7 +371,7 @@ public class Quest_Script : MonoBehaviour {
 
 
 			GameScript_Lobby_RENVATEC.instance.CloseUI();
-			GameObject EF_MergeMonEnd = (GameObject)Instantiate(EffectManager.instance.OB_GET_Mergemon);
+			GameObject EF_MergeMonEnd = Instantiate(EffectManager.instance.OB_GET_Mergemon);
 
 			int[] Plus_Mergemon = { Merge_Mon_Get, 1 };
 			EF_MergeMonEnd.SendMessage("GetMergemonData", Plus_Mergemon, SendMessageOptions.DontRequireReceiver);

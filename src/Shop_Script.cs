@@ -527,7 +527,7 @@ public class Shop_Script : MonoBehaviour
                 GameScript_Lobby_RENVATEC.instance.PlayerData_Save();
                 GameScript_Lobby_RENVATEC.instance.CloseUI();
 
-                GameObject GET_MERGEMON = (GameObject)Instantiate(EffectManager.instance.OB_GET_Mergemon);
+                GameObject GET_MERGEMON = Instantiate(EffectManager.instance.OB_GET_Mergemon);
                 int[] Plus_Mergemon = new int[2];
                 Plus_Mergemon[0] = mm_index_;
                 Plus_Mergemon[1] = 1;
@@ -565,7 +565,7 @@ public class Shop_Script : MonoBehaviour
                 GameScript_Lobby_RENVATEC.instance.PlayerData_Save();
                 GameScript_Lobby_RENVATEC.instance.CloseUI();
 
-                GameObject GET_MERGEMON = (GameObject)Instantiate(EffectManager.instance.OB_GET_Mergemon);
+                GameObject GET_MERGEMON = Instantiate(EffectManager.instance.OB_GET_Mergemon);
                 int[] Plus_Mergemon = new int[2];
                 Plus_Mergemon[0] = mm_index_;
                 Plus_Mergemon[1] = 1;
@@ -605,7 +605,7 @@ public class Shop_Script : MonoBehaviour
                 DataManager.Instance.gameData.MergeMon_Grade[mm_index_] = 1;
             }
 
-            GameObject GET_MERGEMON = (GameObject)Instantiate(EffectManager.instance.OB_GET_Mergemon);
+            GameObject GET_MERGEMON = Instantiate(EffectManager.instance.OB_GET_Mergemon);
             int[] Plus_Mergemon = new int[2];
             Plus_Mergemon[0] = mm_index_;
             Plus_Mergemon[1] = 1;
@@ -645,7 +645,7 @@ public class Shop_Script : MonoBehaviour
                 DataManager.Instance.gameData.MergeMon_Grade[mm_index_] = 1;
             }
 
-            GameObject GET_MERGEMON = (GameObject)Instantiate(EffectManager.instance.OB_GET_Mergemon);
+            GameObject GET_MERGEMON = Instantiate(EffectManager.instance.OB_GET_Mergemon);
             int[] Plus_Mergemon = new int[2];
             Plus_Mergemon[0] = mm_index_;
             Plus_Mergemon[1] = 1;

@@ -27,7 +27,7 @@ public class UIEF_Battle_Script : MonoBehaviour {
 	{
 		POS_EFFECT.transform.position = UICamera.currentCamera.ScreenToWorldPoint(Input.mousePosition);
 
-		GameObject MMR_EffectObj = (GameObject)Instantiate(UI_EFFECT[efnum_]);
+		GameObject MMR_EffectObj = Instantiate(UI_EFFECT[efnum_]);
 		MMR_EffectObj.transform.parent = POS_EFFECT.transform;
 		MMR_EffectObj.transform.localPosition = new Vector3(0,0,0);
 		MMR_EffectObj.transform.localScale = new Vector3(1,1,1);
