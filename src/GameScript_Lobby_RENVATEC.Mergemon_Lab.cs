@@ -82,8 +82,6 @@ public partial class GameScript_Lobby_RENVATEC : MonoBehaviour
 			int selectedMergemonRare= DataTableManager.Instance.refMergemon [State_Mergemon_T_Select_Numb].MM_RARE;
 			int Mergemon_Grade_2_=Singleton<DataManager>.Instance.gameData.MergeMon_Grade [State_Mergemon_T_Select_Numb];
 			int Skill_Index_1 = DataTableManager.Instance.refMergemon [State_Mergemon_T_Select_Numb].MM_SP1_INDEX;
-			int Skill_Persent_1=DataTableManager.Instance.refMergemon [State_Mergemon_T_Select_Numb].MM_SP1_PERSENT;
-			int Skill_Value_1 = DataTableManager.Instance.refMergemon [State_Mergemon_T_Select_Numb].MM_SP1_VALUE;
 			SELECTED_SPRITE_MERGEMON.enabled=true;
 			SELECTED_SPRITE_MERGEMON.spriteName = DataBaseScript.instance.Get_String_Mergemon_Sprite_Name (State_Mergemon_T_Select_Numb, Mergemon_Grade_2_);
 			if (Singleton<DataManager>.Instance.gameData.MergeMon_Bool [State_Mergemon_T_Select_Numb] == true) {
@@ -152,8 +150,7 @@ public partial class GameScript_Lobby_RENVATEC : MonoBehaviour
 			UPGRADE_SPRITE_FLAME [0].color = DataBaseScript.instance.Get_Color_Elemental_By_Monster_Index (State_Mergemon_T_Select_Numb);
 			UPGRADE_SPRITE_FLAME [1].color = DataBaseScript.instance.Get_Color_Elemental_By_Monster_Index (State_Mergemon_T_Select_Numb);
 			UPGRADE_OB_STAR.SetActive (true);
-			string star_send_2_ =DataBaseScript.instance.Get_String_Star_Send (selectedMergemonRare);
-			UPGRADE_OB_STAR.SendMessage (star_send_2_, Mergemon_Grade_2_, SendMessageOptions.DontRequireReceiver);
+			UPGRADE_OB_STAR.SendMessage (star_send_, Mergemon_Grade_2_, SendMessageOptions.DontRequireReceiver);
 			UPGRADE_Label_Lv_Rare_MM.text = "Lv." + Singleton<DataManager>.Instance.gameData.MergeMon_Lv [State_Mergemon_T_Select_Numb];
 			UPGRADE_Label_Plus_Rare_MM.text = "+" + DataBaseScript.instance.Get_Plus_All (State_Mergemon_T_Select_Numb);
 			if (DataBaseScript.instance.Get_Plus_All (State_Mergemon_T_Select_Numb) == 0) {
@@ -186,8 +183,8 @@ public partial class GameScript_Lobby_RENVATEC : MonoBehaviour
 			Evol_OB_STAR_Next.SetActive (true);
 			Evol_OB_Can.SetActive (true);
 			Evol_OB_Max.SetActive (false);
-			Evol_OB_STAR_Now.SendMessage (star_send_2_, Mergemon_Grade_2_, SendMessageOptions.DontRequireReceiver);
-			Evol_OB_STAR_Next.SendMessage (star_send_2_, Mergemon_Grade_2_ + 1, SendMessageOptions.DontRequireReceiver);
+			Evol_OB_STAR_Now.SendMessage (star_send_, Mergemon_Grade_2_, SendMessageOptions.DontRequireReceiver);
+			Evol_OB_STAR_Next.SendMessage (star_send_, Mergemon_Grade_2_ + 1, SendMessageOptions.DontRequireReceiver);
 			Evol_Label_Name.text = string.Empty + DataTableManager.Instance.GetData_Name (Monster_Name_Index_);
 			Evol_Label_Name.color = DataBaseScript.instance.Get_Color_Elemental_By_Monster_Index (State_Mergemon_T_Select_Numb);
 			Evol_Label_RARE.text = string.Empty + DataBaseScript.instance.Get_Name_Rare (selectedMergemonRare);
